@@ -7,7 +7,6 @@ using System.Linq;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using TMPro;
-using Commands;
 
     public partial class CharacterGroup : MonoBehaviour
     {

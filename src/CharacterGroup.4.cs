@@ -2,7 +2,6 @@ using Gamelogic.Grids;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Events;
 
 public partial class CharacterGroup : MonoBehaviour
 {

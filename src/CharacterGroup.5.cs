@@ -6,7 +6,6 @@ using Gamelogic.Grids;
 using TMPro;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using UnityEngine.Rendering;
 using System.Linq;
 using System;
 

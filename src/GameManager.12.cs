@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using Gamelogic;
 using Gamelogic.Grids;
 using UnityEngine.SceneManagement;
-using DG.Tweening;
 using TMPro;
 
 public partial class GameManager : MonoBehaviour

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using HexagonaLib;
 using UnityEngine.SceneManagement;
 using System.IO.Compression;
 using System.Xml.Serialization;

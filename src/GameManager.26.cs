@@ -1,8 +1,6 @@
-using UnityEngine.Audio;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using UnityEngine.Events;
 using TMPro;
 using System;
 

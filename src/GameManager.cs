@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using TMPro;
 using System.Xml.Serialization;
 using System.Linq;
-using UnityEngine.Events;
 using System;
 
 public partial class GameManager : MonoBehaviour

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Gamelogic;
-using Gamelogic.Extensions;
 using Gamelogic.Grids;
-using Gamelogic.Grids.Internal;
 using TMPro;
 using UnityEngine;
 

@@ -15,9 +15,6 @@ using TMPro;
 
 
 using System;
-using UnityEngine.PlayerLoop;
-using PixelCrushers.DialogueSystem;
-using UnityEngine.Rendering;
 
 public partial class MapGenerator : MonoBehaviour
 {

@@ -3,7 +3,6 @@ using UnityEngine;
 using TMPro;
 using Gamelogic;
 using Gamelogic.Grids;
-using UnityEngine.TextCore;
 using System.Collections;
 using System.Linq;
 using UnityEngine.UI;

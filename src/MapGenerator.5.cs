@@ -1,12 +1,9 @@
 using UnityEngine;
 using Gamelogic.Grids;
-using Gamelogic.Extensions;
 using System.Collections.Generic;
 using System.Linq;
 using System;
 using TMPro;
-using DigitalRuby.SoundManagerNamespace;
-using DigitalRuby.StarSystem;
 
 public partial class MapGenerator : MonoBehaviour
 {

@@ -1,14 +1,12 @@
 using Gamelogic.Grids;
 using UnityEngine;
 using System.Collections.Generic;
-using ECM.Common;
 using UnityEngine.UI;
 using System.Linq;
 using System.Collections;
 using System;
 using Random = UnityEngine.Random;
 using Gamelogic;
-using Gamelogic.Extensions;
 
 public partial class MapGenerator : MonoBehaviour
 {

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Gamelogic.Grids;
-using Gamelogic.Grids.Examples;
 using System;
 using TMPro;
 

@@ -4,8 +4,6 @@ using Gamelogic.Grids;
 using System;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using static GameEvent;
-using static GameLocation;
 using TMPro;
 using Random = UnityEngine.Random;
 

@@ -121,6 +121,8 @@ namespace UnityEngine
 
         public static Color white => new Color(1, 1, 1, 1);
 
+        public static Color operator *(Color c, float d) => new Color(c.r * d, c.g * d, c.b * d, c.a * d);
+
         public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
     }
 

@@ -11,30 +11,6 @@ using TMPro;
     public partial class CharacterGroup : MonoBehaviour
     {
         /// <summary>
-        /// Factions a group can belong to. NPC behaviour below checks for npcSurvivor when deciding
-        /// on farm harvesting and hostile dialogs.
-        /// </summary>
-        public enum Faction
-        {
-            survivors,
-
-            npcSurvivor,
-        }
-
-        /// <summary>
-        /// What an NPC group is doing. Each of these states switches to defender once the group
-        /// reaches its home point.
-        /// </summary>
-        public enum GroupBehavior
-        {
-            scavange,
-
-            raider,
-
-            defender,
-        }
-
-        /// <summary>
         /// Fades the group back in after it leaves an encampment. After the short delay, any
         /// running tweens on the three sprites are cancelled so the new fade cannot fight an older
         /// one.

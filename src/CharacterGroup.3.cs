@@ -7,17 +7,6 @@ using Random = UnityEngine.Random;
 
 public partial class CharacterGroup : MonoBehaviour
 {
-    public enum GroupBehavior
-    {
-        defender,
-        raider,
-        scavange,
-        hooded,
-        greater,
-        brute,
-		infectedZSH
-    }
-
     #region Animation methods
 
     /// <summary>

@@ -6,21 +6,6 @@ using UnityEngine;
 
 public partial class CharacterGroup : MonoBehaviour
 {
-    public enum Faction
-    {
-        
-        independent,
-        colonizer,
-        military,
-        probotector,
-        rebel,
-        zombie,
-        evilWhiteGirl,
-        encampment,
-        survivor,
-        player
-    } 
-
     /// <summary>
     /// Applies one weapon level to every member, then rewrites the NPC panel labels. Child indices
     /// 2, 5 and 7 must match the prefab's child order, or the wrong labels get the count, attack
@@ -459,7 +444,7 @@ public partial class CharacterGroup : MonoBehaviour
         List<Item> finalInventory = new List<Item>();
         for (int i = 0; i < itemsInInventory.Count; i++)
         {
-            if(itemsInInventory[i].GetTypeOfItem() == Item.TypeOfItem.isItem)
+            if(itemsInInventory[i].GetTypeOfItem() == Item.TypeOfItem.isMelee)
             {
                 itens.Add(itemsInInventory[i]);
             }
@@ -501,7 +486,7 @@ public partial class CharacterGroup : MonoBehaviour
                 junk.Add(itemsInInventory[i]);
             }
         }
-        // Order 0 is generic items, firearms, ammo, armor, helmet, accessories, medical, food,
+        // Order 0 is melee weapons, firearms, ammo, armor, helmet, accessories, medical, food,
         // resources, junk. Orders 1 to 6 move weapons, armor, helmets, medical, food or resources
         // respectively toward the front.
         if (typeOfORder == 0)

@@ -595,7 +595,7 @@ public partial class GameManager : MonoBehaviour
             mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().RemoveItemsWithId(indexOfItemsSelectedToThrowAway);
             InventoryUI.transform.GetChild(15).gameObject.SetActive(false);
             itemThrowAwaySound.Play();
-            OnClick_OpenInventory(isFromLongCraft: false);
+            OnClick_OpenInventory(openFromButton: false);
         }
         else
         {
@@ -604,7 +604,7 @@ public partial class GameManager : MonoBehaviour
             mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory().RemoveAt(aux_inventoryItemIndex);
             InventoryUI.transform.GetChild(15).gameObject.SetActive(false);
             itemThrowAwaySound.Play();
-            OnClick_OpenInventory(isFromLongCraft: false);
+            OnClick_OpenInventory(openFromButton: false);
         }
     }
 

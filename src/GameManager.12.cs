@@ -50,7 +50,7 @@ public partial class GameManager : MonoBehaviour
             GameObject shouldDisable = mapGenerator.selectedCharacterGroup;
             // The cell is looked up while the group is still selected, because it is read through
             // selectedCharacterGroup.
-            PointyHexCell currentPositionSelected = mapGenerator.GetGrid()[mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().currentPositionCell];
+            SpriteCell currentPositionSelected = mapGenerator.GetGrid()[mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().currentPositionCell];
             // Deselecting before disabling leaves selectedCharacterGroup null, so the inventory
             // step below is skipped for the emptied group.
             mapGenerator.DeselectAnyCharacterGroup();
@@ -136,7 +136,7 @@ public partial class GameManager : MonoBehaviour
             {
                 // The cell is looked up before DisableCharacterGroup runs, while
                 // currentPositionCell still holds this group's position.
-                PointyHexCell currentCellDestination = mapGenerator.GetGrid()[groupOnDestination.GetComponent<CharacterGroup>().currentPositionCell];
+                SpriteCell currentCellDestination = mapGenerator.GetGrid()[groupOnDestination.GetComponent<CharacterGroup>().currentPositionCell];
                 groupOnDestination.GetComponent<CharacterGroup>().DisableCharacterGroup();
             }
 
@@ -176,7 +176,7 @@ public partial class GameManager : MonoBehaviour
                 groupOnDestination.GetComponent<CharacterGroup>().SetSortingLayer(orderLayer);
 
                 // cellOfGroup is looked up from the position that was just assigned.
-                PointyHexCell cellOfGroup = mapGenerator.GetGrid()[groupOnDestination.GetComponent<CharacterGroup>().currentPositionCell];
+                SpriteCell cellOfGroup = mapGenerator.GetGrid()[groupOnDestination.GetComponent<CharacterGroup>().currentPositionCell];
 
                 //try to do the same of a moving cg but only with LOS
                 //SetLineOfSight needs the cellIndex changed

@@ -88,9 +88,9 @@ public partial class GameManager : MonoBehaviour
     //Hide icons and battle resume
     public void HideAllCharactersThatCanAttackSignal()
     {
-        // Icons are only cleared for controllable groups with no support faction. The battle
-        // resume panel is hidden in every case.
-        if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().IsControllable && mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.none)
+        // Icons are only cleared for controllable player groups. The battle resume panel is hidden
+        // in every case.
+        if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().IsControllable && mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor)
         {
             for (int x = 0; x < mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters().Count; x++)
             {
@@ -245,7 +245,7 @@ public partial class GameManager : MonoBehaviour
     public bool IsInventoryItemDraggedWeapon()
     {
         // Both melee weapons and firearms count as fitting the weapon slot.
-        if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[currentSlotIndexBeingDragged].GetTypeOfItem() == Item.TypeOfItem.isWeapon || mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[currentSlotIndexBeingDragged].GetTypeOfItem() == Item.TypeOfItem.isFireArm)
+        if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[currentSlotIndexBeingDragged].GetTypeOfItem() == Item.TypeOfItem.isMelee || mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[currentSlotIndexBeingDragged].GetTypeOfItem() == Item.TypeOfItem.isFireArm)
         {
             return true;
         }
@@ -488,9 +488,9 @@ public partial class GameManager : MonoBehaviour
         switch (questionType)
         {
             case 0: //NPC Survivor
-                // The NPC branch runs only for a group with no support faction standing on an NPC
-                // survivor cell. In every other case the target is treated as a zombie.
-                if (auxCharacterGroup != null && mapGenerator.HasNPCSurvivorGroup(auxPointToAttackOrMove) == true && auxCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.none)
+                // The NPC branch runs only for a player group targeting an NPC survivor cell. In
+                // every other case the target is treated as a zombie.
+                if (auxCharacterGroup != null && mapGenerator.HasNPCSurvivorGroup(auxPointToAttackOrMove) == true && auxCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor)
                 {
                     if (mapGenerator.HasNPCSurvivorAt2Range(mapGenerator.selectedCharacterGroup, auxPointToAttackOrMove) == true || (mapGenerator.HasNPCSurvivorMoreThan2DistanceAndLessThanMax(mapGenerator.selectedCharacterGroup, auxPointToAttackOrMove) == true && mapGenerator.SelectedGroupHasASniperOnTower() == true))
                     {

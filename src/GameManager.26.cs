@@ -293,7 +293,7 @@ public partial class GameManager : MonoBehaviour
                             if (randomizer2 == 1)
                             {
                                 SetMessageLootFromSurvivor();
-                                auxCharacterInEvent.GetComponent<CharacterGroup>().GiveItemToGroupAccordingToLocation();
+                                auxCharacterInEvent.GetComponent<CharacterGroup>().GiveItemToGroupAccordingToLocation(survivorNumberInEvent);
                             }
                             if (randomizer2 == 2)
                             {
@@ -303,7 +303,7 @@ public partial class GameManager : MonoBehaviour
                             if (randomizer2 == 3)
                             {
                                 SetMessageLootFromSurvivorDamaging();
-                                auxCharacterInEvent.GetComponent<CharacterGroup>().GiveItemToGroupAccordingToLocation();
+                                auxCharacterInEvent.GetComponent<CharacterGroup>().GiveItemToGroupAccordingToLocation(survivorNumberInEvent);
                                 auxCharacterInEvent.GetComponent<CharacterGroup>().CharactersTakeRandomDamage();
                             }
 
@@ -374,7 +374,7 @@ public partial class GameManager : MonoBehaviour
                             if (randomizer2 == 1)
                             {
                                 SetMessageLootFromSurvivor();
-                                auxCharacterInEvent.GetComponent<CharacterGroup>().GiveItemToGroupAccordingToLocation();
+                                auxCharacterInEvent.GetComponent<CharacterGroup>().GiveItemToGroupAccordingToLocation(survivorNumberInEvent);
                             }
                         }
 
@@ -458,7 +458,7 @@ public partial class GameManager : MonoBehaviour
                         if (randomizer == 0)
                         {
                             SetMessageSurvivorHadItemsToSteal();
-                            auxCharacterInEvent.GetComponent<CharacterGroup>().GiveItemToGroupAccordingToLocation();
+                            auxCharacterInEvent.GetComponent<CharacterGroup>().GiveItemToGroupAccordingToLocation(survivorNumberInEvent);
                         }
                         if (randomizer == 1)
                         {
@@ -486,7 +486,7 @@ public partial class GameManager : MonoBehaviour
 
                                 auxCharacterInEvent.GetComponent<CharacterGroup>().SetMorale(2);
                                 SetMessageSurvivorThankYouAndLeft();
-                                auxCharacterInEvent.GetComponent<CharacterGroup>().GiveItemToGroupAccordingToLocation();
+                                auxCharacterInEvent.GetComponent<CharacterGroup>().GiveItemToGroupAccordingToLocation(survivorNumberInEvent);
 
                             }
                             else
@@ -517,7 +517,7 @@ public partial class GameManager : MonoBehaviour
                         if (randomizer == 0)
                         {
                             SetMessageSurvivorHadItemsToSteal();
-                            auxCharacterInEvent.GetComponent<CharacterGroup>().GiveItemToGroupAccordingToLocation();
+                            auxCharacterInEvent.GetComponent<CharacterGroup>().GiveItemToGroupAccordingToLocation(survivorNumberInEvent);
                         }
                         if (randomizer == 1)
                         {
@@ -883,7 +883,7 @@ public partial class GameManager : MonoBehaviour
                         if (randomizer == 0)
                         {
                             SetMessageSurvivorHadItemsToSteal();
-                            auxCharacterInEvent.GetComponent<CharacterGroup>().GiveItemToGroupAccordingToLocation();
+                            auxCharacterInEvent.GetComponent<CharacterGroup>().GiveItemToGroupAccordingToLocation(survivorNumberInEvent);
                         }
                         if (randomizer == 1)
                         {
@@ -1778,7 +1778,7 @@ public partial class GameManager : MonoBehaviour
                         // survivor plus one new CharacterStats.
                         auxCharacterInEvent.GetComponent<CharacterGroup>().RemoveRandomCharacter();
                         auxCharacterInEvent.GetComponent<CharacterGroup>().SetMorale(-5);
-                        auxCharacterInEvent.GetComponent<CharacterGroup>().UpdateCharacterGroup();
+                        auxCharacterInEvent.GetComponent<CharacterGroup>().UpdateCharacterGroup(0);
                         PlaySurvivorLeavingSadSong();
                         Debug.Log("Raid was sucessful on characer group");
                         auxNPCGroupInEvent.GetComponent<CharacterGroup>().actionPoints = 0;
@@ -1800,7 +1800,7 @@ public partial class GameManager : MonoBehaviour
                         // CharacterStats, without AddNewNPCSurvivor.
                         auxCharacterInEvent.GetComponent<CharacterGroup>().RemoveCharacterAt(currentSelectedCharacterIndex);
                         auxCharacterInEvent.GetComponent<CharacterGroup>().SetMorale(-5);
-                        auxCharacterInEvent.GetComponent<CharacterGroup>().UpdateCharacterGroup();
+                        auxCharacterInEvent.GetComponent<CharacterGroup>().UpdateCharacterGroup(0);
                         PlaySurvivorLeavingSadSong();
                         Debug.Log("Raid was sucessful on characer group");
                         auxNPCGroupInEvent.GetComponent<CharacterGroup>().actionPoints = 0;
@@ -1830,7 +1830,7 @@ public partial class GameManager : MonoBehaviour
                     {
                         auxCharacterInEvent.GetComponent<CharacterGroup>().RemoveRandomCharacter();
                         auxCharacterInEvent.GetComponent<CharacterGroup>().SetMorale(-5);
-                        auxCharacterInEvent.GetComponent<CharacterGroup>().UpdateCharacterGroup();
+                        auxCharacterInEvent.GetComponent<CharacterGroup>().UpdateCharacterGroup(0);
                         PlaySurvivorLeavingSadSong();
                         Debug.Log("Raid was sucessful on characer group");
                         auxNPCGroupInEvent.GetComponent<CharacterGroup>().actionPoints = 0;
@@ -1847,7 +1847,7 @@ public partial class GameManager : MonoBehaviour
                     {
                         auxCharacterInEvent.GetComponent<CharacterGroup>().RemoveCharacterAt(currentSelectedCharacterIndex);
                         auxCharacterInEvent.GetComponent<CharacterGroup>().SetMorale(-5);
-                        auxCharacterInEvent.GetComponent<CharacterGroup>().UpdateCharacterGroup();
+                        auxCharacterInEvent.GetComponent<CharacterGroup>().UpdateCharacterGroup(0);
                         PlaySurvivorLeavingSadSong();
                         Debug.Log("Raid was sucessful on characer group");
                         auxNPCGroupInEvent.GetComponent<CharacterGroup>().actionPoints = 0;
@@ -1879,7 +1879,7 @@ public partial class GameManager : MonoBehaviour
                             RefreshInventoryOfSelectedCharacterGroup(mapGenerator.selectedCharacterGroup);
                         }
                         auxCharacterInEvent.GetComponent<CharacterGroup>().SetMorale(-2);
-                        auxCharacterInEvent.GetComponent<CharacterGroup>().UpdateCharacterGroup();
+                        auxCharacterInEvent.GetComponent<CharacterGroup>().UpdateCharacterGroup(0);
                         Debug.Log("Raid was sucessful on characer group");
                         auxNPCGroupInEvent.GetComponent<CharacterGroup>().actionPoints = 0;
                         auxNPCGroupInEvent.GetComponent<CharacterGroup>().currentBehaviourNPC = 2;
@@ -2407,12 +2407,12 @@ public partial class GameManager : MonoBehaviour
         // Both event groups are null-checked because an event may set only one of them.
         if (characterGroupInEvent != null)
         {
-            characterGroupInEvent.GetComponent<CharacterGroup>().UpdateCharacterGroup();
+            characterGroupInEvent.GetComponent<CharacterGroup>().UpdateCharacterGroup(0);
         }
 
         if (auxCharacterInEvent != null)
         {
-            auxCharacterInEvent.GetComponent<CharacterGroup>().UpdateCharacterGroup();
+            auxCharacterInEvent.GetComponent<CharacterGroup>().UpdateCharacterGroup(0);
         }
         // The event panel is closed before the selected character UI refreshes, so the refresh
         // shows the outcome.

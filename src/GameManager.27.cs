@@ -120,7 +120,7 @@ public partial class GameManager : MonoBehaviour {
 	{
 		// The character cards are rebuilt only when both panels are open and a player-faction
 		// group is selected. A null selection or a group of another faction leaves them untouched.
-		if (CharacterUI_ContainerCharacterCards.activeSelf && CharacterSelectionUI.activeSelf && mapGenerator.selectedCharacterGroup != null && mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup> ().SupportFaction == CharacterGroup.Faction.Player) {
+		if (CharacterUI_ContainerCharacterCards.activeSelf && CharacterSelectionUI.activeSelf && mapGenerator.selectedCharacterGroup != null && mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup> ().SupportFaction == CharacterGroup.Faction.survivor) {
 			ShowAndRefreshCharacterGroupInfo (mapGenerator.selectedCharacterGroup);
 		}
 		if (characterStatsPanel.activeSelf) {

@@ -342,7 +342,7 @@ public partial class GameManager : MonoBehaviour {
 				workshopItem.transform.GetChild(3).GetComponent<Text>().text = item.GetMinAttackBonus()+"-"+item.GetMaxAttackBonus();
 			}
 		}
-		if(item.GetTypeOfItem()==Item.TypeOfItem.isMeleeWeapon || item.GetTypeOfItem()==Item.TypeOfItem.isFireArm) {
+		if(item.GetTypeOfItem()==Item.TypeOfItem.isMelee || item.GetTypeOfItem()==Item.TypeOfItem.isFireArm) {
 			workshopItem.transform.GetChild(2).gameObject.SetActive(true);
 			workshopItem.transform.GetChild(3).gameObject.SetActive(true);
 			workshopItem.transform.GetChild(4).gameObject.SetActive(false);

@@ -111,7 +111,7 @@ public class ItemSlotScript : MonoBehaviour, IBeginDragHandler, IEventSystemHand
 
         if (isLongHover)
         {
-            gameManager.SetCorrectTooltip(itsCharacterEquipment, this.gameObject, indexInTheInventory, isEncampmentStorageInventory, isEncampmentGroupInventory);
+            gameManager.SetCorrectTooltip(itsCharacterEquipment, this.gameObject, indexInTheInventory, isEncampmentStorageInventory, isEncampmentGroupInventory, false, false);
         }
     }
 

@@ -8,6 +8,47 @@ using Random = UnityEngine.Random;
 
 public class Location : MonoBehaviour
 {
+    /// <summary>
+    /// The location type numbers that GetTypeOfLocation gives (SetCorrectInfoForUI). No location of
+    /// this map is an abandoned vehicle, a plain encampment or a farm (vehicles and farms are
+    /// temporary places), so those three match none.
+    /// </summary>
+    public enum LocationType
+    {
+        City = 0,
+        ResearchCenter = 3,
+        Military_Base = 4,
+        PlayerEncampment = 5,
+        NPCEncampment = 9,
+        Airport = 10,
+        AbandonedVehicle = 11,
+        Encampment = 12,
+        Farm = 13
+    }
+
+    /// <summary>
+    /// Location types of the exploration dropdowns, in the order of the dropdown children 2 to 9.
+    /// </summary>
+    public static class TypeOfLocation
+    {
+        public const int city = 0;
+        public const int subway = 1;
+        public const int industry = 2;
+        public const int street = 3;
+        public const int mall = 4;
+        public const int office = 5;
+        public const int hospital = 6;
+        public const int school = 7;
+    }
+
+    /// <summary>
+    /// Encampment building numbers, as GetHasThisBuilding takes them.
+    /// </summary>
+    public static class PlaceTypeBuilding
+    {
+        public const int placeTypeBuildingObservationPost = 1; // Watch Tower
+    }
+
     public GameObject characterGroupBelongs;
     public GameObject informationUI;
     public GameObject LocationObject;
@@ -3077,7 +3118,7 @@ LocationEncampment.transform.GetChild(12).gameObject.SetActive(true);
         
         for (int i = 0; i < itemsInInventory.Count; i++)
         {
-            if (itemsInInventory[i].GetTypeOfItem() == Item.TypeOfItem.isConsumable)
+            if (itemsInInventory[i].GetTypeOfItem() == Item.TypeOfItem.isMelee)
             {
                 consumableItems.Add(itemsInInventory[i]);
             }

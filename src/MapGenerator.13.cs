@@ -37,7 +37,7 @@ public partial class MapGenerator : MonoBehaviour
     {
         for(int i = 0; i < listOfCharacterGroups.Count; i++)
         {
-            if(listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.player &&
+            if(listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor &&
                 listOfCharacterGroups[i].GetComponent<CharacterGroup>().isCharacterGroupActive)
             {
                 return listOfCharacterGroups[i].GetComponent<CharacterGroup>().currentPositionCell;
@@ -209,7 +209,7 @@ public partial class MapGenerator : MonoBehaviour
         {
             if (thisPoint.Equals(listOfCharacterGroups[i].GetComponent<CharacterGroup>().currentPositionCell) && listOfCharacterGroups[i].GetComponent<CharacterGroup>().isCharacterGroupActive)
             {
-                if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.player ||
+                if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor ||
                     listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.npcSurvivor)
                 {
                     survivorInThePoint = listOfCharacterGroups[i];
@@ -231,7 +231,7 @@ public partial class MapGenerator : MonoBehaviour
         {
             if (thisPoint.Equals(listOfCharacterGroups[i].GetComponent<CharacterGroup>().currentPositionCell) && listOfCharacterGroups[i].GetComponent<CharacterGroup>().IsControllable && listOfCharacterGroups[i].GetComponent<CharacterGroup>().isCharacterGroupActive)
             {
-                if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.player ||
+                if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor ||
                     listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.npcSurvivor)
                 {
                     survivorInThePoint = listOfCharacterGroups[i];
@@ -250,7 +250,7 @@ public partial class MapGenerator : MonoBehaviour
         {
             if (thisPoint.Equals(listOfCharacterGroups[i].GetComponent<CharacterGroup>().currentPositionCell) && listOfCharacterGroups[i].GetComponent<CharacterGroup>().IsControllable)
             {
-                if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.player ||
+                if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor ||
                     listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.npcSurvivor)
                 {
                     return true;
@@ -714,7 +714,7 @@ public partial class MapGenerator : MonoBehaviour
 
         for (int i = 0; i < listOfCharacterGroups.Count; i++)
         {
-            if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.player &&
+            if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor &&
                 listOfCharacterGroups[i].GetComponent<CharacterGroup>().IsControllable)
             {
                 playerGroup.Add(listOfCharacterGroups[i]);
@@ -729,7 +729,7 @@ public partial class MapGenerator : MonoBehaviour
 
         for (int i = 0; i < listOfCharacterGroups.Count; i++)
         {
-            if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.player &&
+            if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor &&
                 listOfCharacterGroups[i].GetComponent<CharacterGroup>().IsControllable)
             {
                 playerGroup.Add(listOfCharacterGroups[i]);
@@ -777,7 +777,7 @@ public partial class MapGenerator : MonoBehaviour
         {
             if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().IsControllable &&
                 listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction ==
-                CharacterGroup.Faction.player)
+                CharacterGroup.Faction.survivor)
             {
                 for (int j = 0; j < listOfCharacterGroups[i].GetComponent<CharacterGroup>().GetItemsInInventory().Count; j++)
                 {

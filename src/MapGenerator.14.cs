@@ -32,7 +32,7 @@ public partial class MapGenerator : MonoBehaviour
             {
                 // Hearing range grows with difficulty. Example: difficulty 2 gives a range of 6
                 // cells.
-                if (MapGenerator.RealDistanceFromPoints(thisPoint, listOfCharacterGroups[i].GetComponent<CharacterGroup>().currentPositionCell) <= (4 + gameManager.GetGameDifficulty()))
+                if (RealDistanceFromPoints(thisPoint, listOfCharacterGroups[i].GetComponent<CharacterGroup>().currentPositionCell) <= (4 + gameManager.GetGameDifficulty()))
                 {
                     // Only groups that are not controllable get the sound target; player groups in
                     // range keep their state.
@@ -227,7 +227,7 @@ public partial class MapGenerator : MonoBehaviour
 
         for (int i = 0; i < listOfCharacterGroups.Count; i++)
         {
-           if(listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.FactionOfArmy.playerArmy)
+           if(listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor)
             {
                 if(listOfCharacterGroups[i].GetComponent<CharacterGroup>().isCharacterGroupActive && listOfCharacterGroups[i].GetComponent<CharacterGroup>().IsControllable)
                 {

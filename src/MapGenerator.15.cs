@@ -124,7 +124,7 @@ public partial class MapGenerator : MonoBehaviour
                 {
                     bool alreadyShowSurroundedMessage = false;
 
-                    if (listOfPlayerGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.BandType.survivor && listOfPlayerGroups[i].GetComponent<CharacterGroup>().IsControllable)
+                    if (listOfPlayerGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor && listOfPlayerGroups[i].GetComponent<CharacterGroup>().IsControllable)
                     {
                         if (IsSurvivorGroupSurroundedWithZombies(listOfPlayerGroups[i]))
                         {
@@ -687,7 +687,7 @@ public partial class MapGenerator : MonoBehaviour
 
                 }
 
-                if (selectedCharacterGroup != null && selectedCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.BandType.survivor)
+                if (selectedCharacterGroup != null && selectedCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor)
                 {
                     // 1-in-40 chance per turn for the selected group at its encampment, with no
                     // zombies adjacent. The speech also raises that group's morale by one.

@@ -43,7 +43,7 @@ public partial class MapGenerator : MonoBehaviour
                         GameObject charGroup = ReturnCharacterGroupIn(p);
                         // Only groups the player cannot control and that are not on the player
                         // side get revealed. Other player groups are left alone.
-                        if (!charGroup.GetComponent<CharacterGroup>().IsControllable && charGroup.GetComponent<CharacterGroup>().SupportFaction != CharacterGroup.Faction.player)
+                        if (!charGroup.GetComponent<CharacterGroup>().IsControllable && charGroup.GetComponent<CharacterGroup>().SupportFaction != CharacterGroup.Faction.survivor)
                         {
                             charGroup.GetComponent<CharacterGroup>().InSight();
                             // A revealed group is only alarmed when it is in direct line of sight
@@ -122,7 +122,7 @@ public partial class MapGenerator : MonoBehaviour
         int numbOfSurvs = 0;
         for (int i = 0; i < listOfCharacterGroups.Count; i++)
         {
-            if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.player && listOfCharacterGroups[i].GetComponent<CharacterGroup>().IsControllable)
+            if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor && listOfCharacterGroups[i].GetComponent<CharacterGroup>().IsControllable)
             {
                 // Adds the full character list count of each player group. It does not filter on
                 // alive characters as the group count below does.
@@ -137,7 +137,7 @@ public partial class MapGenerator : MonoBehaviour
         int numbOfSurvGroups = 0;
         for (int i = 0; i < listOfCharacterGroups.Count; i++)
         {
-            if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.player && listOfCharacterGroups[i].GetComponent<CharacterGroup>().IsControllable
+            if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor && listOfCharacterGroups[i].GetComponent<CharacterGroup>().IsControllable
                                 && listOfCharacterGroups[i].GetComponent<CharacterGroup>().GetNumberOfAliveCharacters() > 0)
             {
                 numbOfSurvGroups++;
@@ -163,7 +163,7 @@ public partial class MapGenerator : MonoBehaviour
         List<GameObject> listOfPlayerGroups = new List<GameObject>();
         for (int i = 0; i < listOfCharacterGroups.Count; i++)
         {
-            if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.player && listOfCharacterGroups[i].GetComponent<CharacterGroup>().IsControllable
+            if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor && listOfCharacterGroups[i].GetComponent<CharacterGroup>().IsControllable
                 && listOfCharacterGroups[i].GetComponent<CharacterGroup>().GetNumberOfAliveCharacters() > 0)
             {
                 listOfPlayerGroups.Add(listOfCharacterGroups[i]);
@@ -377,7 +377,7 @@ public partial class MapGenerator : MonoBehaviour
         for (int i = 0; i < listOfCharacterGroups.Count; i++)
         {
             if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.zombie && listOfCharacterGroups[i].GetComponent<CharacterGroup>().numberOfZombies > 0 &&
-                listOfCharacterGroups[i].GetComponent<CharacterGroup>().CharacterGroupBehavior == CharacterGroup.GroupBehavior.wander)
+                listOfCharacterGroups[i].GetComponent<CharacterGroup>().CharacterGroupBehavior == CharacterGroup.GroupBehavior.migration)
             {
                 numbOfZombieGroups++;
             }
@@ -727,7 +727,7 @@ public partial class MapGenerator : MonoBehaviour
                 {
                     writer.Write(listOfCharacterGroups[i].GetComponent<CharacterGroup>().GetGroupInfoInSaveFormat(), "characterGroup" + charGroupsNotSkippedCountSaveCounter);
                     // Only controllable player groups save an inventory.
-                    if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.player
+                    if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor
                         && listOfCharacterGroups[i].GetComponent<CharacterGroup>().IsControllable)
                     {
                         writer.Write(listOfCharacterGroups[i].GetComponent<CharacterGroup>().GetGroupInventoryInfoSaveFormat(), "characterGroupInventory" + charGroupsNotSkippedCountSaveCounter);
@@ -746,7 +746,7 @@ public partial class MapGenerator : MonoBehaviour
                     // Type 5 groups outside the player faction store a zombie character record in
                     // the character list key.
                     if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().typeOfZombieGroupValue == 5
-                        && listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction != CharacterGroup.Faction.player)
+                        && listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction != CharacterGroup.Faction.survivor)
                     {
                         writer.Write(listOfCharacterGroups[i].GetComponent<CharacterGroup>().GetGroupZombieCharSaveFormat(),
                                          "characterGroupListOfChars" + charGroupsNotSkippedCountSaveCounter);

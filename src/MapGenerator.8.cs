@@ -289,7 +289,7 @@ public partial class MapGenerator : MonoBehaviour
             {
                 // Only groups that are not controllable and not on the player's side are hidden;
                 // player groups stay visible.
-                if (!listOfCharacterGroups[i].GetComponent<CharacterGroup>().IsControllable && listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction != CharacterGroup.SupportFactions.Player)
+                if (!listOfCharacterGroups[i].GetComponent<CharacterGroup>().IsControllable && listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction != CharacterGroup.Faction.survivor)
                 {
                     listOfCharacterGroups[i].GetComponent<CharacterGroup>().OutOfSight();
                 }
@@ -300,7 +300,7 @@ public partial class MapGenerator : MonoBehaviour
         for (int i = 0; i < listOfCharacterGroups.Count; i++)
         {
             // se for do jogador 
-            if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().IsControllable && listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.SupportFactions.Player)
+            if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().IsControllable && listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor)
             {
                 // Visits every point within the group's line-of-sight range; the predicate admits
                 // every cell and each step costs 1, so the range is counted in hex steps, ignoring
@@ -364,7 +364,7 @@ public partial class MapGenerator : MonoBehaviour
                             GameObject otherCharacterGroupDetected = ReturnCharacterGroupIn(tp);
                             // Check if has any non player character group in this hex
                             // Se for um grupo hostil
-                            if (!otherCharacterGroupDetected.GetComponent<CharacterGroup>().IsControllable && otherCharacterGroupDetected.GetComponent<CharacterGroup>().SupportFaction != CharacterGroup.SupportFactions.Player)
+                            if (!otherCharacterGroupDetected.GetComponent<CharacterGroup>().IsControllable && otherCharacterGroupDetected.GetComponent<CharacterGroup>().SupportFaction != CharacterGroup.Faction.survivor)
                             {
                                 otherCharacterGroupDetected.GetComponent<CharacterGroup>().InSight();
                                 //confere se esse grupo disparou o alerta do outro                                

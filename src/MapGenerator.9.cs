@@ -126,7 +126,7 @@ public partial class MapGenerator : MonoBehaviour
     {
         for (int i = 0; i < listOfCharacterGroups.Count; i++)
         {
-            if (thisPoint == listOfCharacterGroups[i].GetComponent<CharacterGroup>().currentPositionCell && listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.playerSurvivor && listOfCharacterGroups[i].GetComponent<CharacterGroup>().isCharacterGroupActive && listOfCharacterGroups[i].GetComponent<CharacterGroup>().isCharacterGroupActive)
+            if (thisPoint == listOfCharacterGroups[i].GetComponent<CharacterGroup>().currentPositionCell && listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor && listOfCharacterGroups[i].GetComponent<CharacterGroup>().isCharacterGroupActive && listOfCharacterGroups[i].GetComponent<CharacterGroup>().isCharacterGroupActive)
             {
                 return true;
             }
@@ -392,7 +392,7 @@ public partial class MapGenerator : MonoBehaviour
     {
         for (int i = 0; i < listOfCharacterGroups.Count; i++)
         {
-            if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.playerSurvivor && listOfCharacterGroups[i].GetComponent<CharacterGroup>().IsControllable && listOfCharacterGroups[i].GetComponent<CharacterGroup>().isCharacterGroupActive)
+            if (listOfCharacterGroups[i].GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor && listOfCharacterGroups[i].GetComponent<CharacterGroup>().IsControllable && listOfCharacterGroups[i].GetComponent<CharacterGroup>().isCharacterGroupActive)
             {
                 return listOfCharacterGroups[i];
             }
@@ -585,7 +585,7 @@ public partial class MapGenerator : MonoBehaviour
     {
         if (selectedCharacterGroup != null)
         {
-            if (selectedCharacterGroup.GetComponent<CharacterGroup>().isCharacterGroupActive && selectedCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.playerSurvivor)
+            if (selectedCharacterGroup.GetComponent<CharacterGroup>().isCharacterGroupActive && selectedCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor)
             {
                 return true;
             }

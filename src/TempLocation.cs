@@ -9,6 +9,14 @@ using System;
 /// </summary>
 public class TempLocation : MonoBehaviour
 {
+	/// <summary>
+	/// The shack (type 4) is the hunter cabin that quests are given to.
+	/// </summary>
+	public enum TempLocationType
+	{
+		HunterCabin = 4
+	}
+
 	public GameObject TempLocationObject;
 	public GameObject TempLocationShadow;
 	public GameObject TempLocationFarm;

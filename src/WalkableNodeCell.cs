@@ -9,6 +9,15 @@ using UnityEngine.UI;
 
 public class WalkableNodeCell : SpriteCell
 {
+	/// <summary>
+	/// Zone types a survivor works in (CharacterStats.GetLocationZoneType): 19 is the cleaning of
+	/// a temporary place.
+	/// </summary>
+	public enum LocationsTypes
+	{
+		TempLocation = 19
+	}
+
 	public bool IsWalkable = true;
 
 	public bool IsOcupied;
@@ -736,7 +745,7 @@ public class WalkableNodeCell : SpriteCell
 								
 								//Ranged attack on zombie character
 								if (mapGenerator.selectedCharacterGroup && 
-										mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.Player)
+										mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor)
 								{
 									// && binds tighter than ||, so the sniper condition applies
 									// only to the long-range check: 2 tiles always qualifies,
@@ -817,7 +826,7 @@ public class WalkableNodeCell : SpriteCell
 								
 								//Attack zombie
 								if (mapGenerator.selectedCharacterGroup && mapGenerator.HasZombieCharacterNextTo(mapGenerator.selectedCharacterGroup, myPointyHexPoint) 
-								                  && mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.Player)
+								                  && mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor)
 								{
 									if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().actionPoints > 0 &&
 									    mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().canAction)
@@ -854,7 +863,7 @@ public class WalkableNodeCell : SpriteCell
 								{
 									//Ranged attack on NPCSurvivor character
 									if (mapGenerator.selectedCharacterGroup &&
-									    mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.Player)
+									    mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor)
 									{
 										if (mapGenerator.HasNPCSurvivorAt2Range(mapGenerator.selectedCharacterGroup, myPointyHexPoint) ||
 										    mapGenerator.HasNPCSurvivorMoreThan2DistanceAndLessThanMax(mapGenerator.selectedCharacterGroup, myPointyHexPoint) && mapGenerator.SelectedGroupHasASniperOnTower())
@@ -938,7 +947,7 @@ public class WalkableNodeCell : SpriteCell
 								
 								//Attack NPCSurvivor
 								if (mapGenerator.selectedCharacterGroup && mapGenerator.HasNPCSurvivorGroupNextTo(mapGenerator.selectedCharacterGroup, myPointyHexPoint) 
-								                  && mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.Player)
+								                  && mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor)
 								{
 									if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().actionPoints > 0 &&
 									    mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().canAction)
@@ -990,7 +999,7 @@ public class WalkableNodeCell : SpriteCell
 								if (mapGenerator.selectedCharacterGroup && mapGenerator.HasAnyCharacterGroup(myPointyHexPoint) == false && 
 										mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().actionPoints > 0 &&
 								    mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().canAction &&
-										mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.Player)
+										mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor)
 								{
 									if (mapGenerator.ThisCharacterGroupHasExploringChars(mapGenerator.selectedCharacterGroup) ||
 									    mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().isChoppingWood)
@@ -1050,7 +1059,7 @@ public class WalkableNodeCell : SpriteCell
 
 								//Join Characters
 								if (mapGenerator.selectedCharacterGroup && mapGenerator.HasPlayerSurvivorGroup(myPointyHexPoint) &&
-								    mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.Player &&
+								    mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.survivor &&
 								    !mapGenerator.ReturnCharacterGroupIn(myPointyHexPoint).Equals(mapGenerator.selectedCharacterGroup) && mapGenerator.PointIsNeighbour(mapGenerator.selectedCharacterGroup, myPointyHexPoint))
 								{
 									if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().actionPoints > 0)

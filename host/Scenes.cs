@@ -1,23 +1,143 @@
 // The engine's part for the scenes that are not shipped: each builder creates the scene's root
 // objects with their components, as the scene would, and gives every reference the scene would
-// have set in the inspector a blank placeholder. The stand-in then runs Awake, OnEnable, Start and
-// the frame loop.
+// have set in the inspector a blank placeholder (sprites as blank assets, prefabs as inactive blank
+// objects carrying the game component the code expects on them). The stand-in then runs Awake,
+// OnEnable, Start and the frame loop. Fields that the game sets itself stay empty.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 public static class Scenes
 {
+    public const string Game = "game";
+
+    // Inspector-visible fields that the game itself assigns while it runs.
+    static readonly HashSet<string> setByTheGame = new HashSet<string>
+    {
+        "selectedCharacterGroup", "mainCity", "targetMouse", "listOfHits", "auxCharacterGroup", "auxCurrentLocation",
+        "auxCharacterInEvent", "auxNPCCharInDiplomacy", "auxNPCGroupInEvent", "auxPlayerInDiplomacy", "characterGroupInEvent",
+    };
+
+    // Object arrays whose length the code relies on; sprite arrays get spareSprites blank sprites.
+    static readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>
+    {
+        { "EncampmentBuildings", 16 }, { "EncampmentExtensionBuildBuildings", 1 }, { "EncampmentExtensionManagerBuildingList", 1 },
+        { "characterGroupListingList", 20 }, { "GameRulesPanelWithInfosContent", 10 }, { "RaidedEffects", 3 }, { "farmedFoodsPop", 4 },
+    };
+    const int spareSprites = 100;
+
+    // GameManager's scene objects that are on screen when the game scene starts.
+    static readonly HashSet<string> shownAtStart = new HashSet<string> { "BlackFader", "Button_NextTurn", "canvas" };
+
+    // The game component each prefab carries.
+    static readonly Dictionary<string, Type> prefabComponents = new Dictionary<string, Type>
+    {
+        { "characterGroupPrefab", typeof(CharacterGroup) }, { "locationPrefab", typeof(Location) }, { "tempLocationPrefab", typeof(TempLocation) },
+        { "notificationPrefab", typeof(NotificationScript) }, { "InventorySlotItemPrefab", typeof(ItemSlotScript) },
+        { "InventoryItemSplitJoinPrefab", typeof(ItemSplitJoin) }, { "PerkPrefab", typeof(PerkScript) }, { "WorkshopItem", typeof(ArmouryItem) },
+        { "WoprkshopUpgradableItem", typeof(ArmouryItem) }, { "GroupInformationPrefab", null }, { "LocationInformationPrefab", null },
+    };
+
+    static GameObject prefabs;
+
     public static void Register()
     {
         Engine.RegisterScene("loading", BuildLoading);
+        Engine.RegisterScene("menu", BuildMenu);
+        Engine.RegisterScene(Game, BuildGame);
     }
 
     static void BuildLoading()
     {
-        var loading = Engine.Blank<Loading>("Loading");
-        loading.soundIntro = Engine.Blank<AudioSource>("soundIntro");
-        loading.circularLogo = Engine.Blank("circularLogo");
-        loading.shadowCircular = Engine.Blank("shadowCircular");
-        loading.shadownName = Engine.Blank("shadownName");
-        loading.gameName = Engine.Blank("gameName");
+        Fill(new GameObject("Loading").AddComponent<Loading>());
+    }
+
+    static void BuildMenu()
+    {
+        new GameObject("LocalizationManager").AddComponent<LocalizationManager>();
+        var menu = new GameObject("MainMenu") { tag = "mainmenu" }.AddComponent<MainMenu>();
+        Fill(menu);
+        menu.TooltipProfessions.AddComponent<TooltipMenuCharacter>();
+    }
+
+    static void BuildGame()
+    {
+        prefabs = new GameObject("Prefabs");
+        prefabs.SetActive(false);
+        Engine.Blank("Canvas").tag = "canvas";
+        Engine.Blank("ItemMover").tag = "itemMover";
+        new GameObject("EventSystem").AddComponent<EventSystem>();
+
+        var camera = new GameObject("Main Camera") { tag = "MainCamera" };
+        camera.AddComponent<Camera>();
+        Fill(camera.AddComponent<CameraRTS>());
+        Fill(camera.AddComponent<SmoothFollow2D>());
+        camera.AddComponent<CameraFilterPack_Film_Grain>();
+
+        var manager = new GameObject("GameManager") { tag = "manager" }.AddComponent<GameManager>();
+        manager.gameObject.AddComponent<SteamAchievements>();
+        Fill(manager);
+        // The scene shows its popups and panels only when the game opens them.
+        foreach (var f in typeof(GameManager).GetFields())
+            if (f.GetValue(manager) is GameObject panel && !shownAtStart.Contains(f.Name)) panel.SetActive(false);
+        manager.Button_NextTurn.transform.GetChild(5).gameObject.SetActive(false);
+        manager.Button_NextTurn.AddComponent<NextTurnColor>();
+        manager.ButtonQuests.transform.GetChild(1).gameObject.AddComponent<ColorFlash>();
+        foreach (var card in manager.characterGroupListingList) card.AddComponent<CardListing>();
+
+        var generator = new GameObject("MapGenerator") { tag = "generator" }.AddComponent<MapGenerator>();
+        generator.root = generator.gameObject;
+        generator.width = 30;
+        generator.outOfSightValue = new Color(0.5f, 0.5f, 0.5f);
+        var cell = Prefab("cellPrefab", typeof(WalkableNodeCell));
+        cell.gameObject.AddComponent<CircleCollider2D>().radius = cell.GetComponent<WalkableNodeCell>().Dimensions.y / 2;
+        var node = cell.GetComponent<WalkableNodeCell>();
+        for (int i = 1; i <= 6; i++) node.hexObject.transform.GetChild(i).gameObject.AddComponent<TreeWind>();
+        node.fogHex.AddComponent<CloudScript>();
+        node.fog.transform.GetChild(0).gameObject.AddComponent<CloudScript>();
+        generator.cellPrefab = cell.GetComponent<WalkableNodeCell>();
+        Fill(generator);
+    }
+
+    // A blank prefab, kept inactive like an asset, with its component's references filled in as
+    // its own children so that every copy gets its own.
+    static GameObject Prefab(string name, Type component)
+    {
+        var prefab = Engine.Blank(name, prefabs.transform);
+        if (component != null) Fill((Component)prefab.AddComponent(component));
+        return prefab;
+    }
+
+    public static void Fill(Component owner)
+    {
+        foreach (var f in owner.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+        {
+            bool inspector = (f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized && !f.IsInitOnly;
+            if (!inspector || setByTheGame.Contains(f.Name) || f.GetValue(owner) != null) continue;
+            object value = f.FieldType.IsArray ? Array(owner, f) : Blank(owner, f.FieldType, f.Name);
+            if (value != null) f.SetValue(owner, value);
+        }
+    }
+
+    static object Array(Component owner, FieldInfo f)
+    {
+        Type element = f.FieldType.GetElementType();
+        if (element != typeof(Sprite) && element != typeof(GameObject)) return null;
+        int length = arrayLengths.TryGetValue(f.Name, out int n) ? n : element == typeof(Sprite) ? spareSprites : 0;
+        var array = System.Array.CreateInstance(element, length);
+        for (int i = 0; i < length; i++) array.SetValue(Blank(owner, element, f.Name + " " + i), i);
+        return array;
+    }
+
+    static object Blank(Component owner, Type type, string name)
+    {
+        if (type == typeof(Sprite)) return new Sprite { name = name };
+        if (type == typeof(GameObject) && prefabComponents.TryGetValue(name, out Type component)) return Prefab(name, component);
+        if (type == typeof(GameObject)) return Engine.Blank(name, owner.transform);
+        if (typeof(Component).IsAssignableFrom(type) && type.Assembly == typeof(GameObject).Assembly)
+            return Engine.Blank(name, owner.transform).GetComponent(type);
+        return null;
     }
 }

@@ -13,8 +13,15 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        static readonly List<GameObject> all = new List<GameObject>();
+        static readonly HashSet<GameObject> all = new HashSet<GameObject>();
         static readonly HashSet<GameObject> kept = new HashSet<GameObject>();
+        static readonly Dictionary<string, List<GameObject>> tagged = new Dictionary<string, List<GameObject>>();
+        static readonly Dictionary<Type, List<Component>> registered = new Dictionary<Type, List<Component>>
+        {
+            { typeof(MonoBehaviour), new List<Component>() }, { typeof(Collider2D), new List<Component>() },
+            { typeof(Camera), new List<Component>() },
+        };
+        static List<GameObject> created;
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static readonly List<(Object obj, float at)> destroyQueue = new List<(Object, float)>();
         static readonly List<Action> frameHooks = new List<Action>();
@@ -44,6 +51,8 @@ namespace UnityEngine
             foreach (var g in all.ToList()) foreach (var c in g.components) c.destroyed = true;
             all.Clear();
             kept.Clear();
+            tagged.Clear();
+            foreach (var list in registered.Values) list.Clear();
             destroyQueue.Clear();
             Coroutines.Clear();
             Errors.Clear();
@@ -78,11 +87,13 @@ namespace UnityEngine
             foreach (var g in all.Where(g => g.transform.parentTransform == null && !kept.Contains(g)).ToList())
                 DestroyNow(g);
             ActiveScene = name;
-            var before = new HashSet<GameObject>(all);
+            created = new List<GameObject>();
             Building = true;
             try { builder(); }
             finally { Building = false; }
-            AwakeAll(all.Where(g => !before.Contains(g)).ToList());
+            var built = created;
+            created = null;
+            AwakeAll(built);
         }
 
         internal static AsyncOperation RequestScene(string name)
@@ -121,18 +132,19 @@ namespace UnityEngine
             FrameCount++;
             Time.Advance(FrameTime);
 
-            foreach (var mb in Behaviours())
-                if (!mb.started && mb.awoken && mb.isActiveAndEnabled && !mb.destroyed)
+            var behaviours = Registered<MonoBehaviour>().ToArray();
+            foreach (var mb in behaviours)
+                if (!mb.started && mb.awoken && (!HasMessage(mb, "Start") || mb.isActiveAndEnabled && !mb.destroyed))
                 {
                     mb.started = true;
                     if (mb.Send("Start") is IEnumerator routine) mb.StartCoroutine(routine);
                 }
-            foreach (var mb in Behaviours())
-                if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) mb.Send("Update");
+            foreach (var mb in behaviours)
+                if (mb.started && HasMessage(mb, "Update") && mb.isActiveAndEnabled && !mb.destroyed) mb.Send("Update");
             Coroutines.Resume();
             foreach (var hook in frameHooks.ToList()) hook();
-            foreach (var mb in Behaviours())
-                if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) mb.Send("LateUpdate");
+            foreach (var mb in behaviours)
+                if (mb.started && HasMessage(mb, "LateUpdate") && mb.isActiveAndEnabled && !mb.destroyed) mb.Send("LateUpdate");
             Input.Clear();
 
             foreach (var (obj, at) in destroyQueue.ToList())
@@ -143,12 +155,41 @@ namespace UnityEngine
                 }
         }
 
-        static List<MonoBehaviour> Behaviours() =>
-            all.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+        static bool HasMessage(MonoBehaviour mb, string message)
+        {
+            if (mb.messages == null) mb.messages = frameMessages.Where(m => FindMessage(mb.GetType(), m) != null).ToArray();
+            return Array.IndexOf(mb.messages, message) >= 0;
+        }
 
-        internal static IEnumerable<GameObject> AllObjects() => all.Where(g => !g.destroyed).ToList();
+        static readonly string[] frameMessages = { "Start", "Update", "LateUpdate" };
 
-        internal static void Register(GameObject g) => all.Add(g);
+        // The live components of one of the registered kinds, in the order they were added.
+        internal static IEnumerable<T> Registered<T>() where T : Component
+        {
+            var list = registered[typeof(T)];
+            list.RemoveAll(c => c.destroyed);
+            return list.Cast<T>();
+        }
+
+        // The live objects with this tag, in the order they were tagged.
+        internal static IEnumerable<GameObject> Tagged(string tag)
+        {
+            if (!tagged.TryGetValue(tag, out var list)) return Enumerable.Empty<GameObject>();
+            list.RemoveAll(g => g.destroyed || g.tag != tag);
+            return list.ToList();
+        }
+
+        internal static void OnTagged(GameObject g, string tag)
+        {
+            if (!tagged.TryGetValue(tag, out var list)) tagged[tag] = list = new List<GameObject>();
+            list.Add(g);
+        }
+
+        internal static void Register(GameObject g)
+        {
+            all.Add(g);
+            created?.Add(g);
+        }
 
         internal static void KeepOnLoad(Object target)
         {
@@ -158,6 +199,8 @@ namespace UnityEngine
 
         internal static void OnComponentAdded(Component c)
         {
+            foreach (var kind in registered)
+                if (kind.Key.IsInstanceOfType(c)) kind.Value.Add(c);
             if (Building || !c.gameObject.activeInHierarchy || !(c is MonoBehaviour mb)) return;
             mb.awoken = true;
             mb.Send("Awake");

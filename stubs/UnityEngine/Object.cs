@@ -63,7 +63,13 @@ namespace UnityEngine
         // engine components are made blank when first asked for.
         internal bool blank;
 
-        public string tag = "Untagged";
+        string tagName = "Untagged";
+
+        public string tag
+        {
+            get => tagName;
+            set { tagName = value; Engine.OnTagged(this, value); }
+        }
         public int layer;
 
         public GameObject() : this("New Game Object") { }
@@ -161,10 +167,10 @@ namespace UnityEngine
         }
 
         public static GameObject FindGameObjectWithTag(string tag) =>
-            Engine.AllObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
+            Engine.Tagged(tag).FirstOrDefault(g => g.activeInHierarchy);
 
         public static GameObject[] FindGameObjectsWithTag(string tag) =>
-            Engine.AllObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+            Engine.Tagged(tag).Where(g => g.activeInHierarchy).ToArray();
     }
 
     public class Component : Object
@@ -305,6 +311,7 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool awoken, started;
+        internal string[] messages;
 
         public Coroutine StartCoroutine(IEnumerator routine) => Coroutines.Start(this, routine, null);
 

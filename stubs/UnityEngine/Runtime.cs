@@ -189,8 +189,7 @@ namespace UnityEngine
         public float orthographicSize = 5f;
 
         public static Camera main =>
-            Engine.AllObjects().Where(g => g.tag == "MainCamera" && g.activeInHierarchy)
-                  .SelectMany(g => g.GetComponents<Camera>()).FirstOrDefault(c => c.enabled);
+            Engine.Registered<Camera>().FirstOrDefault(c => c.enabled && c.gameObject.activeInHierarchy && c.tag == "MainCamera");
     }
 
     public class AudioSource : Behaviour
@@ -244,12 +243,10 @@ namespace UnityEngine
             if (len < 1e-6f) return new RaycastHit2D[0];
             var d = new Vector2(direction.x / len, direction.y / len);
             var hits = new List<RaycastHit2D>();
-            foreach (var g in Engine.AllObjects())
+            foreach (var c in Engine.Registered<Collider2D>())
             {
-                if (!g.activeInHierarchy) continue;
-                foreach (var c in g.GetComponents<Collider2D>())
                 {
-                    if (!c.enabled) continue;
+                    if (!c.isActiveAndEnabled) continue;
                     Vector2 centre = (Vector2)c.transform.position + c.offset;
                     Vector2 oc = centre - origin;
                     float along = oc.x * d.x + oc.y * d.y;

@@ -65,12 +65,12 @@ namespace UnityEngine.EventSystems
     }
 
     // The scene's event system; with no pointer, nothing is under it.
-    public class EventSystem : Behaviour
+    public class EventSystem : MonoBehaviour
     {
         public GameObject currentSelectedGameObject;
 
         public static EventSystem current =>
-            Engine.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<EventSystem>()).FirstOrDefault();
+            Engine.Registered<MonoBehaviour>().OfType<EventSystem>().FirstOrDefault(e => e.isActiveAndEnabled);
 
         public bool IsPointerOverGameObject() => false;
     }

@@ -59,7 +59,9 @@ public static class Scenes
         new GameObject("LocalizationManager").AddComponent<LocalizationManager>();
         var menu = new GameObject("MainMenu") { tag = "mainmenu" }.AddComponent<MainMenu>();
         Fill(menu);
-        menu.TooltipProfessions.AddComponent<TooltipMenuCharacter>();
+        Add<TooltipMenuCharacter>(menu.TooltipProfessions);
+        // The new-survivor editor shows the sixteen professions, each with its tooltip.
+        for (int i = 0; i < 16; i++) Engine.Blank<ProfessionTooltipEdit>("profession " + i, menu.transform).perkNumber = i;
     }
 
     static void BuildGame()
@@ -83,9 +85,9 @@ public static class Scenes
         foreach (var f in typeof(GameManager).GetFields())
             if (f.GetValue(manager) is GameObject panel && !shownAtStart.Contains(f.Name)) panel.SetActive(false);
         manager.Button_NextTurn.transform.GetChild(5).gameObject.SetActive(false);
-        manager.Button_NextTurn.AddComponent<NextTurnColor>();
-        manager.ButtonQuests.transform.GetChild(1).gameObject.AddComponent<ColorFlash>();
-        foreach (var card in manager.characterGroupListingList) card.AddComponent<CardListing>();
+        Add<NextTurnColor>(manager.Button_NextTurn);
+        Add<ColorFlash>(manager.ButtonQuests.transform.GetChild(1).gameObject);
+        foreach (var card in manager.characterGroupListingList) Add<CardListing>(card);
 
         var generator = new GameObject("MapGenerator") { tag = "generator" }.AddComponent<MapGenerator>();
         generator.root = generator.gameObject;
@@ -94,9 +96,9 @@ public static class Scenes
         var cell = Prefab("cellPrefab", typeof(WalkableNodeCell));
         cell.gameObject.AddComponent<CircleCollider2D>().radius = cell.GetComponent<WalkableNodeCell>().Dimensions.y / 2;
         var node = cell.GetComponent<WalkableNodeCell>();
-        for (int i = 1; i <= 6; i++) node.hexObject.transform.GetChild(i).gameObject.AddComponent<TreeWind>();
-        node.fogHex.AddComponent<CloudScript>();
-        node.fog.transform.GetChild(0).gameObject.AddComponent<CloudScript>();
+        for (int i = 1; i <= 6; i++) Add<TreeWind>(node.hexObject.transform.GetChild(i).gameObject);
+        Add<CloudScript>(node.fogHex);
+        Add<CloudScript>(node.fog.transform.GetChild(0).gameObject);
         generator.cellPrefab = cell.GetComponent<WalkableNodeCell>();
         Fill(generator);
     }
@@ -108,6 +110,14 @@ public static class Scenes
         var prefab = Engine.Blank(name, prefabs.transform);
         if (component != null) Fill((Component)prefab.AddComponent(component));
         return prefab;
+    }
+
+    // A game component that the scene holds on one of its objects, with its own references filled.
+    static T Add<T>(GameObject holder) where T : Component
+    {
+        var component = holder.AddComponent<T>();
+        Fill(component);
+        return component;
     }
 
     public static void Fill(Component owner)

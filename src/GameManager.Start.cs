@@ -75,7 +75,16 @@ public partial class GameManager : MonoBehaviour
 	/// </summary>
 	void Update()
 	{
-		if (GetIsEditingName() || InputCodeField.activeSelf || mapGenerator.selectedCharacterGroup == null)
+		if (GetIsEditingName() || InputCodeField.activeSelf)
+		{
+			return;
+		}
+		if (Input.GetKeyDown(KeyCode.V))
+		{
+			SelectNextPlayerGroup();
+		}
+		// The other keys act on the selected group, as their buttons do.
+		if (mapGenerator.selectedCharacterGroup == null)
 		{
 			return;
 		}
@@ -113,10 +122,6 @@ public partial class GameManager : MonoBehaviour
 		if (Input.GetKeyDown(KeyCode.C))
 		{
 			PressPreviousPortrait();
-		}
-		if (Input.GetKeyDown(KeyCode.V))
-		{
-			SelectNextPlayerGroup();
 		}
 	}
 }

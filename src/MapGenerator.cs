@@ -589,7 +589,7 @@ public partial class MapGenerator : MonoBehaviour
             {
                 this.gameObject.transform.GetChild(i).GetComponent<WalkableNodeCell>().GenerateForest();
             }
-            else if (Random.Range(0,40) == 0 && i != (this.allMapCellsSaveFormat.Length)/2 - 1)
+            else if (Random.Range(0,40) == 0 && i != (this.allMapCellsSaveFormat.Length)/2)
             {
                 this.gameObject.transform.GetChild(i).GetComponent<WalkableNodeCell>().GenerateStone(true);
             }

@@ -62,6 +62,7 @@ namespace UnityEngine
             Building = false;
             Time.Reset();
             Input.Clear();
+            PlayerPrefs.Clear();
             foreach (var reset in resets) reset();
         }
 

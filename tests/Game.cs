@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Starts the program as the host does, in a save folder of its own: the loading scene, the menu
+// and, for most tests, a new game.
+public static class Game
+{
+    public static void Start(int seed = 1)
+    {
+        ES2.Folder = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString());
+        Engine.Reset();
+        UnityEngine.Random.InitState(seed);
+        UnityEngine.Debug.Output = TextWriter.Null;
+        Scenes.Register();
+        Engine.LoadScene("loading");
+    }
+
+    public static MainMenu ToMenu(int seed = 1)
+    {
+        Start(seed);
+        Assert.True(Play.UntilMenu());
+        return GameObject.FindGameObjectWithTag("mainmenu").GetComponent<MainMenu>();
+    }
+
+    public static GameManager NewGame(int difficulty = 0, int language = 0, int seed = 1)
+    {
+        var menu = ToMenu(seed);
+        menu.PressLanguage(language);
+        menu.PressGameDifficulty(difficulty);
+        menu.PressNewGame();
+        Assert.True(Play.UntilWorldIsReady());
+        Assert.Empty(Engine.Errors);
+        return Play.GameManager;
+    }
+
+    public static CharacterGroup SelectFirstPlayerGroup()
+    {
+        Play.GameManager.SelectNextPlayerGroup();
+        return Play.MapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>();
+    }
+}

@@ -1503,9 +1503,10 @@ public class CharacterStats
 	public int GetRandomAttackDamage()
 	{
 		// The upper bound of System.Random.Next is exclusive, hence the +1 so the maximum can be
-		// rolled. If the minimum ends up above the maximum, Next throws
-		// ArgumentOutOfRangeException.
-		return new System.Random().Next(GetMinDamage(), GetMaxDamage() + 1);
+		// rolled. A minimum above the maximum (a laser mod on a low-Focus survivor) rolls the
+		// minimum.
+		int minDamage = GetMinDamage();
+		return new System.Random().Next(minDamage, System.Math.Max(minDamage, GetMaxDamage()) + 1);
 	}
 
 	// Damage without a weapon

@@ -108,4 +108,15 @@ public class ProgramFlowTests
         Engine.Step();
         Assert.True(manager.InventoryUI.activeSelf);
     }
+
+    [Fact]
+    public void AchievementsUnlockWithoutSteamAndTheGameGoesOn()
+    {
+        Game.NewGame();
+        var location = Play.MapGenerator.GetListOfLocations()[0].GetComponent<Location>();
+        for (int i = 0; i < 3; i++) location.SetHasThisBuilding(i, true);
+        location.UpdateLineOfSight();
+        Assert.Equal(3, location.GetLineOfSightBonus());
+        Assert.Empty(UnityEngine.Engine.Errors);
+    }
 }

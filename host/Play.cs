@@ -13,13 +13,14 @@ public static class Play
     public static bool UntilWorldIsReady() =>
         Engine.RunUntil(() => Engine.ActiveScene == Scenes.Game && MapGenerator.GetListOfCharactersGroup().Count > 0 && !GameManager.BlackFader.activeSelf, 5000);
 
-    // Presses Next Turn and waits until the button is back; false if the turn was refused (the
-    // button then never went away) or did not end.
+    // Presses Next Turn and waits until the button is back and the zombies and NPC groups have
+    // acted; false if the turn was refused (the button then never went away) or did not end.
     public static bool NextTurn()
     {
         int turn = MapGenerator.GetTurnNumber();
         MapGenerator.ClickOn_NextTurn();
         if (GameManager.Button_NextTurn.activeSelf) return false;
-        return Engine.RunUntil(() => MapGenerator.GetTurnNumber() > turn && GameManager.Button_NextTurn.activeSelf, 20000);
+        return Engine.RunUntil(() => MapGenerator.GetTurnNumber() > turn && GameManager.Button_NextTurn.activeSelf
+            && !Engine.IsRunning(MapGenerator, "CheckForNPCActions"), 20000);
     }
 }

@@ -534,15 +534,16 @@ public partial class GameManager : MonoBehaviour
         StartCoroutine("ExitGameplay");
     }
     /// <summary>
-    /// Child 4 of the quit panel is shown first. The short realtime wait gives it a frame to draw
-    /// before the scene load starts. Realtime is used so the wait still ends when timeScale is 0.
+    /// Child 4 of the quit panel is shown first. The realtime wait gives it time to draw and lets
+    /// SaveLateGame, started with the exit, write the save (it waits 0.2 s) before the scene load
+    /// starts. Realtime is used so the wait still ends when timeScale is 0.
     /// </summary>
     IEnumerator ExitGameplay()
     {
         QuitConfirmationPanel.transform.GetChild(4).gameObject.SetActive(true);
         // WaitForSecondsRealtime ignores Time.timeScale, so this delay also works while the game
         // is paused.
-        yield return new WaitForSecondsRealtime(.01f);
+        yield return new WaitForSecondsRealtime(.25f);
         SceneManager.LoadSceneAsync("menu");
     }
     public void PressExitToMenu()

@@ -651,8 +651,9 @@ public partial class MapGenerator : MonoBehaviour
 
                 SaveRainState();
                 SaveQuests();
-                // Tile objects are saved only once, on turn 2, so later turns do not update them.
-                if(turnCounter == 2)
+                // Whole tiles are saved on the first two turns, so a save after the first turn already
+                // holds every tile; later turns save only the tiles that change.
+                if(turnCounter <= 2)
                 {
                     SaveTileObjects();
                 }

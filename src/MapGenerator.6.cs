@@ -372,6 +372,8 @@ public partial class MapGenerator : MonoBehaviour
         {
             SetCharacterGroupsFromTheString(allListOfCharacters[i], i);
         }
+        // The saved event names its group by index, so it is restored once every group is loaded.
+        CheckForLoadGameCurrentEvent();
         SetLineOfSightForPlayerGroups();
     }
 }

@@ -313,8 +313,6 @@ public partial class MapGenerator : MonoBehaviour
         // restored.
         _instantiate.GetComponent<CharacterGroup>().SetFactionSettings();
 
-        CheckForLoadGameCurrentEvent();
-
         if( _instantiate.GetComponent<CharacterGroup>().isChoppingWood == true )
         {
             // Wood collection is restored last, after the position, target and faction settings

@@ -27,7 +27,7 @@ public static class ES2
     public static T Load<T>(string path)
     {
         var (file, tag) = Split(path, true);
-        if (!Read(file).TryGetValue(tag, out string json))
+        if (!Cached(file).TryGetValue(tag, out string json))
             throw new KeyNotFoundException("ES2: no tag '" + tag + "' in " + file);
         return JsonSerializer.Deserialize<T>(json, Json);
     }
@@ -35,7 +35,7 @@ public static class ES2
     public static bool Exists(string path)
     {
         var (file, tag) = Split(path, false);
-        return tag == null ? File.Exists(FullPath(file)) : Read(file).ContainsKey(tag);
+        return tag == null ? File.Exists(FullPath(file)) : Cached(file).ContainsKey(tag);
     }
 
     public static void Delete(string path)
@@ -55,18 +55,29 @@ public static class ES2
 
     static string FullPath(string file) => Path.Combine(Folder, file);
 
-    internal static Dictionary<string, string> Read(string file)
+    // The last read or written content of each file, kept while the file is unchanged on disk, so
+    // loading a saved game's thousands of tags parses the file once.
+    static readonly Dictionary<string, (DateTime stamp, Dictionary<string, string> tags)> cache = new Dictionary<string, (DateTime, Dictionary<string, string>)>();
+
+    static Dictionary<string, string> Cached(string file)
     {
         string full = FullPath(file);
-        return File.Exists(full)
-            ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(full))
-            : new Dictionary<string, string>();
+        if (!File.Exists(full)) return new Dictionary<string, string>();
+        DateTime stamp = File.GetLastWriteTimeUtc(full);
+        if (cache.TryGetValue(full, out var entry) && entry.stamp == stamp) return entry.tags;
+        var tags = JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(full));
+        cache[full] = (stamp, tags);
+        return tags;
     }
+
+    internal static Dictionary<string, string> Read(string file) => new Dictionary<string, string>(Cached(file));
 
     internal static void Write(string file, Dictionary<string, string> tags)
     {
         Directory.CreateDirectory(Folder);
-        File.WriteAllText(FullPath(file), JsonSerializer.Serialize(tags));
+        string full = FullPath(file);
+        File.WriteAllText(full, JsonSerializer.Serialize(tags));
+        cache[full] = (File.GetLastWriteTimeUtc(full), new Dictionary<string, string>(tags));
     }
 }
 

@@ -75,6 +75,9 @@ namespace UnityEngine
             return c;
         }
 
+        internal static bool IsRunning(MonoBehaviour owner, string methodName) =>
+            running.Any(c => c.owner == (object)owner && c.methodName == methodName && !c.done);
+
         internal static void Stop(MonoBehaviour owner, Func<Coroutine, bool> which)
         {
             foreach (var c in running.Where(c => c.owner == (object)owner && which(c)).ToList())

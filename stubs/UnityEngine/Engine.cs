@@ -42,6 +42,9 @@ namespace UnityEngine
 
         public static void RegisterScene(string name, Action builder) => scenes[name] = builder;
 
+        // Whether a coroutine the behaviour started by that name is still running.
+        public static bool IsRunning(MonoBehaviour owner, string methodName) => Coroutines.IsRunning(owner, methodName);
+
         public static void AddFrameHook(Action hook) { if (!frameHooks.Contains(hook)) frameHooks.Add(hook); }
 
         // Drops every object, queued scene and hook: a fresh engine for the next run or test.

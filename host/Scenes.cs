@@ -51,17 +51,16 @@ public static class Scenes
 
     static void BuildLoading()
     {
-        Fill(new GameObject("Loading").AddComponent<Loading>());
+        Add<Loading>(new GameObject("Loading"));
     }
 
     static void BuildMenu()
     {
         new GameObject("LocalizationManager").AddComponent<LocalizationManager>();
-        var menu = new GameObject("MainMenu") { tag = "mainmenu" }.AddComponent<MainMenu>();
-        Fill(menu);
+        var menu = Add<MainMenu>(new GameObject("MainMenu") { tag = "mainmenu" });
         Add<TooltipMenuCharacter>(menu.TooltipProfessions);
         // The new-survivor editor shows the sixteen professions, each with its tooltip.
-        for (int i = 0; i < 16; i++) Engine.Blank<ProfessionTooltipEdit>("profession " + i, menu.transform).perkNumber = i;
+        for (int i = 0; i < 16; i++) Add<ProfessionTooltipEdit>(Engine.Blank("profession " + i, menu.transform)).perkNumber = i;
     }
 
     static void BuildGame()
@@ -74,13 +73,12 @@ public static class Scenes
 
         var camera = new GameObject("Main Camera") { tag = "MainCamera" };
         camera.AddComponent<Camera>();
-        Fill(camera.AddComponent<CameraRTS>());
-        Fill(camera.AddComponent<SmoothFollow2D>());
+        Add<CameraRTS>(camera);
+        Add<SmoothFollow2D>(camera);
         camera.AddComponent<CameraFilterPack_Film_Grain>();
 
-        var manager = new GameObject("GameManager") { tag = "manager" }.AddComponent<GameManager>();
+        var manager = Add<GameManager>(new GameObject("GameManager") { tag = "manager" });
         manager.gameObject.AddComponent<SteamAchievements>();
-        Fill(manager);
         // The scene shows its popups and panels only when the game opens them.
         foreach (var f in typeof(GameManager).GetFields())
             if (f.GetValue(manager) is GameObject panel && !shownAtStart.Contains(f.Name)) panel.SetActive(false);

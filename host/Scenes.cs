@@ -29,7 +29,7 @@ public static class Scenes
     const int spareSprites = 100;
 
     // GameManager's scene objects that are on screen when the game scene starts.
-    static readonly HashSet<string> shownAtStart = new HashSet<string> { "BlackFader", "Button_NextTurn", "canvas" };
+    static readonly HashSet<string> shownAtStart = new HashSet<string> { "BlackFader", "Button_NextTurn", "canvas", "NotificationArea" };
 
     // The game component each prefab carries.
     static readonly Dictionary<string, Type> prefabComponents = new Dictionary<string, Type>
@@ -86,6 +86,9 @@ public static class Scenes
         Add<NextTurnColor>(manager.Button_NextTurn);
         Add<ColorFlash>(manager.ButtonQuests.transform.GetChild(1).gameObject);
         foreach (var card in manager.characterGroupListingList) Add<CardListing>(card);
+        // Each area of the location panel holds a card per survivor that can be sent to explore it.
+        foreach (var area in new[] { manager.LocationAreaType1, manager.LocationAreaType2, manager.LocationAreaType3, manager.LocationAreaType4, manager.LocationAreaAction })
+            for (int i = 0; i < manager.characterGroupListingList.Length; i++) Add<LocationZoneCard>(Engine.Blank("card " + i, area.transform.GetChild(4))).isExploring = true;
 
         var generator = new GameObject("MapGenerator") { tag = "generator" }.AddComponent<MapGenerator>();
         generator.root = generator.gameObject;

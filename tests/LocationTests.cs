@@ -17,6 +17,22 @@ public class LocationTests
         group.transform.position = grid[point].transform.position;
     }
 
+    // Walks the group one step onto a cell, as a right-click does, and waits until it has arrived.
+    static void Step(CharacterGroup group, PointyHexPoint point)
+    {
+        Play.MapGenerator.MovePlayerCharacterGroupTo(group.gameObject, point);
+        Assert.True(Engine.RunUntil(() => !Play.GameManager.Button_NextTurn.transform.GetChild(5).gameObject.activeSelf, 500));
+        Assert.Equal(point, group.currentPositionCell);
+    }
+
+    // A free open cell next to the point.
+    static PointyHexPoint FreeNeighbour(PointyHexPoint point)
+    {
+        var map = Play.MapGenerator;
+        return map.GetGrid().GetNeighbors(point).First(p => map.IsCellAccessible(map.GetGrid()[p]) && !map.HasAnyCharacterGroup(p)
+            && !map.HasAnyTempLocation(p) && !map.HasAnyLocation(p));
+    }
+
     static Location EnterTheCity(GameManager manager, CharacterGroup group)
     {
         var city = Play.MapGenerator.GetListOfLocations().Select(l => l.GetComponent<Location>()).First(l => l.GetTypeOfLocation() == 0);
@@ -72,6 +88,83 @@ public class LocationTests
         card.GetComponent<LocationZoneCard>().PressCancelButton();
         Assert.Equal(CharacterStats.Job.none, survivor.currentJob);
         Assert.False(card.gameObject.activeSelf);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void ACarIsLootedOnceAndAgainAfterTwoHundredTurns()
+    {
+        var manager = Game.NewGame();
+        var group = Game.SelectFirstPlayerGroup();
+        var car = Play.MapGenerator.GetListOfTempLocations().Select(t => t.GetComponent<TempLocation>()).First(t => t.GetTypeOfTempLocation() < 4);
+        var beside = FreeNeighbour(car.myPointyHexPoint);
+        PutGroupOn(group, beside);
+
+        int items = group.GetItemsInInventory().Count;
+        Step(group, car.myPointyHexPoint);
+        Assert.True(group.GetItemsInInventory().Count == items + 1 || manager.EventPanel.activeSelf);
+        manager.EventPanel.SetActive(false);
+        Step(group, beside);
+        Assert.True(Play.NextTurn());
+        Assert.Equal(1, car.GetReadyToBeLootedValue());
+
+        items = group.GetItemsInInventory().Count;
+        Step(group, car.myPointyHexPoint);
+        Assert.Equal(items, group.GetItemsInInventory().Count);
+        Assert.EndsWith("Nothing to loot, maybe next time</color>", manager.ConsoleText.GetComponent<Text>().text);
+
+        Step(group, beside);
+        car.SetReadyToBeLooted(199);
+        Assert.True(Play.NextTurn());
+        items = group.GetItemsInInventory().Count;
+        Step(group, car.myPointyHexPoint);
+        Assert.True(group.GetItemsInInventory().Count == items + 1 || manager.EventPanel.activeSelf);
+        Assert.Equal(0, car.GetReadyToBeLootedValue());
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void AFarmBesideTheCampGrowsAndHarvestsToTheGroupOnIt()
+    {
+        var manager = Game.NewGame();
+        var group = Game.SelectFirstPlayerGroup();
+        manager.OnClick_SetEncampment();
+        manager.OnClick_QuestionPanelYes();
+        var camp = Play.MapGenerator.GetPlayerEncampment().GetComponent<Location>();
+        camp.SetWoodValue(20); camp.SetConstructionMaterialsValue(6); camp.SetToolsValue(3);
+        Step(group, FreeNeighbour(camp.myPointyHexPoint));
+        manager.PressBuyEncampmentExtension(0);
+        var farm = Play.MapGenerator.GetTempLocationWithThePoint(group.currentPositionCell).GetComponent<TempLocation>();
+        Assert.True(farm.IsFarm());
+
+        Assert.True(Play.NextTurn());
+        Assert.Equal(farm.GetFarmRatePerTurnValue(), farm.GetReadyToBeLootedValue());
+
+        farm.SetReadyToBeLooted(farm.GetFarmReadyValue() - 1);
+        int farmed = group.GetItemsInInventory().Count(i => i.GetItemID() >= 6006 && i.GetItemID() <= 6009);
+        Assert.True(Play.NextTurn());
+        Assert.Equal(0, farm.GetReadyToBeLootedValue());
+        Assert.Equal(farmed + 1, group.GetItemsInInventory().Count(i => i.GetItemID() >= 6006 && i.GetItemID() <= 6009));
+        Assert.Contains("Farm harvested", manager.ConsoleText.GetComponent<Text>().text);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void ACabinGivenAQuestByAnEventStartsItsEventWhenReached()
+    {
+        var manager = Game.NewGame();
+        var group = Game.SelectFirstPlayerGroup();
+        manager.SetGameEvent(20, group.gameObject, 0);
+        manager.OnClick_ChooseCharacterEventAnswer(0);
+        var cabin = Play.MapGenerator.GetListOfTempLocations().Select(t => t.GetComponent<TempLocation>()).Single(t => t.GetQuestNumber() != 0);
+        Assert.Equal((int)TempLocation.TempLocationType.HunterCabin, cabin.GetTypeOfTempLocation());
+        Assert.True(cabin.warningIconQuest.activeSelf);
+
+        PutGroupOn(group, FreeNeighbour(cabin.myPointyHexPoint));
+        Step(group, cabin.myPointyHexPoint);
+        Assert.True(manager.EventPanel.activeSelf);
+        Assert.Equal(0, cabin.GetQuestNumber());
+        Assert.False(cabin.warningIconQuest.activeSelf);
         Assert.Empty(Engine.Errors);
     }
 }

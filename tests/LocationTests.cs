@@ -167,4 +167,37 @@ public class LocationTests
         Assert.False(cabin.warningIconQuest.activeSelf);
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void SurvivorsCutWoodInAForestUntilItIsUsedUp()
+    {
+        var manager = Game.NewGame();
+        var group = Game.SelectFirstPlayerGroup();
+        var map = Play.MapGenerator;
+        var forest = map.GetGrid().Where(p => map.GetGrid()[p].GetComponent<WalkableNodeCell>().IsForest && map.IsCellAccessible(map.GetGrid()[p])
+            && !map.HasAnyTempLocation(p)).OrderBy(p => p.DistanceFrom(group.currentPositionCell)).First();
+        PutGroupOn(group, forest);
+
+        manager.PressCollectWood();
+        Assert.True(manager.QuestionConfirmationPanel.activeSelf);
+        manager.OnClick_QuestionPanelYes();
+        Assert.True(group.isChoppingWood);
+        Assert.Equal(1, group.actionPoints);
+        Assert.All(group.GetListOfCharacters(), c => Assert.Equal(CharacterStats.Job.lumberer, c.currentJob));
+
+        int wood = group.GetItemsInInventory().Count(i => i.GetItemID() == 1001);
+        var cell = map.GetGrid()[forest].GetComponent<WalkableNodeCell>();
+        for (int turn = 0; turn < 5 && group.GetItemsInInventory().Count(i => i.GetItemID() == 1001) == wood; turn++) Assert.True(Play.NextTurn());
+        int cut = group.GetItemsInInventory().Count(i => i.GetItemID() == 1001) - wood;
+        Assert.True(cut > 0);
+        Assert.Equal(cut, cell.usefullValue);
+
+        cell.usefullValue = map.GetMaxWoodInForests() - 1;
+        for (int turn = 0; turn < 5 && cell.IsForest; turn++) Assert.True(Play.NextTurn());
+        Assert.False(cell.IsForest);
+        Assert.True(cell.wasForest);
+        Assert.False(group.isChoppingWood);
+        Assert.All(group.GetListOfCharacters(), c => Assert.Equal(CharacterStats.Job.none, c.currentJob));
+        Assert.Empty(Engine.Errors);
+    }
 }

@@ -86,6 +86,7 @@ public static class Scenes
         Add<NextTurnColor>(manager.Button_NextTurn);
         Add<ColorFlash>(manager.ButtonQuests.transform.GetChild(1).gameObject);
         foreach (var card in manager.characterGroupListingList) Add<CardListing>(card);
+        for (int i = 0; i < manager.characterGroupListingList.Length; i++) manager.characterGroupListingList[i].GetComponent<CardListing>().indexOfCard = i;
         // Each area of the location panel holds a card per survivor that can be sent to explore it.
         foreach (var area in new[] { manager.LocationAreaType1, manager.LocationAreaType2, manager.LocationAreaType3, manager.LocationAreaType4, manager.LocationAreaAction })
             for (int i = 0; i < manager.characterGroupListingList.Length; i++) Add<LocationZoneCard>(Engine.Blank("card " + i, area.transform.GetChild(4))).isExploring = true;

@@ -29,7 +29,7 @@ public static class Scenes
     const int spareSprites = 100;
 
     // GameManager's scene objects that are on screen when the game scene starts.
-    static readonly HashSet<string> shownAtStart = new HashSet<string> { "BlackFader", "Button_NextTurn", "canvas", "NotificationArea" };
+    static readonly HashSet<string> shownAtStart = new HashSet<string> { "BlackFader", "Button_NextTurn", "canvas", "NotificationArea", "InventoryContent" };
 
     // The game component each prefab carries.
     static readonly Dictionary<string, Type> prefabComponents = new Dictionary<string, Type>
@@ -87,6 +87,14 @@ public static class Scenes
         Add<ColorFlash>(manager.ButtonQuests.transform.GetChild(1).gameObject);
         foreach (var card in manager.characterGroupListingList) Add<CardListing>(card);
         for (int i = 0; i < manager.characterGroupListingList.Length; i++) manager.characterGroupListingList[i].GetComponent<CardListing>().indexOfCard = i;
+        // The character sheet's equipment slots: weapon, cloth, utility 1 and 2, helmet, secondary weapon.
+        int[] equipmentSlots = { 18, 19, 20, 33, 54, 56 };
+        for (int i = 0; i < equipmentSlots.Length; i++)
+        {
+            var slot = Add<ItemSlotScript>(manager.characterStatsPanel.transform.GetChild(equipmentSlots[i]).gameObject);
+            slot.itsCharacterEquipment = true;
+            slot.indexInTheInventory = i;
+        }
         // Each area of the location panel holds a card per survivor that can be sent to explore it.
         foreach (var area in new[] { manager.LocationAreaType1, manager.LocationAreaType2, manager.LocationAreaType3, manager.LocationAreaType4, manager.LocationAreaAction })
             for (int i = 0; i < manager.characterGroupListingList.Length; i++) Add<LocationZoneCard>(Engine.Blank("card " + i, area.transform.GetChild(4))).isExploring = true;

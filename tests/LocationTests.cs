@@ -33,6 +33,13 @@ public class LocationTests
             && !map.HasAnyTempLocation(p) && !map.HasAnyLocation(p));
     }
 
+    static PointyHexPoint NearestForest(CharacterGroup group)
+    {
+        var map = Play.MapGenerator;
+        return map.GetGrid().Where(p => map.GetGrid()[p].GetComponent<WalkableNodeCell>().IsForest && map.IsCellAccessible(map.GetGrid()[p])
+            && !map.HasAnyTempLocation(p)).OrderBy(p => p.DistanceFrom(group.currentPositionCell)).First();
+    }
+
     static Location EnterTheCity(GameManager manager, CharacterGroup group)
     {
         var city = Play.MapGenerator.GetListOfLocations().Select(l => l.GetComponent<Location>()).First(l => l.GetTypeOfLocation() == 0);
@@ -174,8 +181,7 @@ public class LocationTests
         var manager = Game.NewGame();
         var group = Game.SelectFirstPlayerGroup();
         var map = Play.MapGenerator;
-        var forest = map.GetGrid().Where(p => map.GetGrid()[p].GetComponent<WalkableNodeCell>().IsForest && map.IsCellAccessible(map.GetGrid()[p])
-            && !map.HasAnyTempLocation(p)).OrderBy(p => p.DistanceFrom(group.currentPositionCell)).First();
+        var forest = NearestForest(group);
         PutGroupOn(group, forest);
 
         manager.PressCollectWood();
@@ -196,6 +202,34 @@ public class LocationTests
         for (int turn = 0; turn < 5 && cell.IsForest; turn++) Assert.True(Play.NextTurn());
         Assert.False(cell.IsForest);
         Assert.True(cell.wasForest);
+        Assert.False(group.isChoppingWood);
+        Assert.All(group.GetListOfCharacters(), c => Assert.Equal(CharacterStats.Job.none, c.currentJob));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void CuttingWoodIsRefusedWithoutActionPointsOrTwiceAndEndsWhenTheGroupMoves()
+    {
+        var manager = Game.NewGame();
+        var group = Game.SelectFirstPlayerGroup();
+        var forest = NearestForest(group);
+        PutGroupOn(group, forest);
+
+        var console = manager.ConsoleText.GetComponent<Text>();
+        group.actionPoints = 0;
+        manager.PressCollectWood();
+        Assert.False(manager.QuestionConfirmationPanel.activeSelf);
+        Assert.EndsWith("Not enough action points</color>", console.text);
+
+        group.actionPoints = 2;
+        manager.PressCollectWood();
+        manager.OnClick_QuestionPanelYes();
+        manager.PressCollectWood();
+        Assert.False(manager.QuestionConfirmationPanel.activeSelf);
+        Assert.EndsWith("The group is already collecting wood</color>", console.text);
+        Assert.Equal(1, group.actionPoints);
+
+        Step(group, FreeNeighbour(forest));
         Assert.False(group.isChoppingWood);
         Assert.All(group.GetListOfCharacters(), c => Assert.Equal(CharacterStats.Job.none, c.currentJob));
         Assert.Empty(Engine.Errors);

@@ -69,6 +69,7 @@ public static class Scenes
         prefabs.SetActive(false);
         Engine.Blank("Canvas").tag = "canvas";
         Engine.Blank("ItemMover").tag = "itemMover";
+        Engine.Blank("CardMover").tag = "cardMover";
         new GameObject("EventSystem").AddComponent<EventSystem>();
 
         var camera = new GameObject("Main Camera") { tag = "MainCamera" };
@@ -95,9 +96,14 @@ public static class Scenes
             slot.itsCharacterEquipment = true;
             slot.indexInTheInventory = i;
         }
-        // Each area of the location panel holds a card per survivor that can be sent to explore it.
-        foreach (var area in new[] { manager.LocationAreaType1, manager.LocationAreaType2, manager.LocationAreaType3, manager.LocationAreaType4, manager.LocationAreaAction })
-            for (int i = 0; i < manager.characterGroupListingList.Length; i++) Add<LocationZoneCard>(Engine.Blank("card " + i, area.transform.GetChild(4))).isExploring = true;
+        // Each area of the location panel (zones 0 to 3, the action area 4) takes a dropped survivor card and
+        // holds a card per survivor sent to explore it.
+        var areas = new[] { manager.LocationAreaType1, manager.LocationAreaType2, manager.LocationAreaType3, manager.LocationAreaType4, manager.LocationAreaAction };
+        for (int zone = 0; zone < areas.Length; zone++)
+        {
+            Add<LocationDropCard>(areas[zone]).currentLocationZone = zone;
+            for (int i = 0; i < manager.characterGroupListingList.Length; i++) Add<LocationZoneCard>(Engine.Blank("card " + i, areas[zone].transform.GetChild(4))).isExploring = true;
+        }
 
         var generator = new GameObject("MapGenerator") { tag = "generator" }.AddComponent<MapGenerator>();
         generator.root = generator.gameObject;

@@ -76,15 +76,18 @@ public class LocationTests
     }
 
     [Fact]
-    public void AFullyExploredZoneGivesNothingAndItsCardCallsTheSurvivorBack()
+    public void ASurvivorDraggedToAFullyExploredZoneFindsNothingAndItsCardCallsThemBack()
     {
         var manager = Game.NewGame();
         var group = Game.SelectFirstPlayerGroup();
         var city = EnterTheCity(manager, group);
         city.SetLocationArea2Explored(100f);
-        manager.SelectLocationDropZone(1);
-        manager.OnClick_CharacterCard(0);
         var survivor = group.GetListOfCharacters()[0];
+        var portrait = manager.characterGroupListingList[0].GetComponent<CardListing>();
+        portrait.OnBeginDrag(null);
+        manager.LocationAreaType2.GetComponent<LocationDropCard>().OnDrop(null);
+        portrait.OnEndDrag(null);
+        Assert.Equal(CharacterStats.Job.exploring, survivor.currentJob);
         int items = group.GetItemsInInventory().Count;
 
         Assert.True(Play.NextTurn());

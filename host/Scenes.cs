@@ -29,7 +29,7 @@ public static class Scenes
     const int spareSprites = 100;
 
     // GameManager's scene objects that are on screen when the game scene starts.
-    static readonly HashSet<string> shownAtStart = new HashSet<string> { "BlackFader", "Button_NextTurn", "canvas" };
+    static readonly HashSet<string> shownAtStart = new HashSet<string> { "BlackFader", "Button_NextTurn", "canvas", "NotificationArea" };
 
     // The game component each prefab carries.
     static readonly Dictionary<string, Type> prefabComponents = new Dictionary<string, Type>
@@ -86,6 +86,7 @@ public static class Scenes
         Add<NextTurnColor>(manager.Button_NextTurn);
         Add<ColorFlash>(manager.ButtonQuests.transform.GetChild(1).gameObject);
         foreach (var card in manager.characterGroupListingList) Add<CardListing>(card);
+        Add<TooltipScript>(manager.LocationButtonEvent);
 
         var generator = new GameObject("MapGenerator") { tag = "generator" }.AddComponent<MapGenerator>();
         generator.root = generator.gameObject;

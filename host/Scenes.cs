@@ -87,6 +87,8 @@ public static class Scenes
         Add<ColorFlash>(manager.ButtonQuests.transform.GetChild(1).gameObject);
         foreach (var card in manager.characterGroupListingList) Add<CardListing>(card);
         Add<TooltipScript>(manager.LocationButtonEvent);
+        Add<NPCGroupsInfo>(manager.GroupInformationPrefab.transform.GetChild(7).gameObject);
+        Add<LocationInfo>(manager.LocationInformationPrefab.transform.GetChild(3).gameObject);
 
         var generator = new GameObject("MapGenerator") { tag = "generator" }.AddComponent<MapGenerator>();
         generator.root = generator.gameObject;

@@ -109,4 +109,48 @@ public class EventsTests
         Assert.False(ES2.Load<bool>("settings.txt?tag=hasSavedGame"));
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void ObjectivesFollowTheQuestsAndTheLocationsListShowsTheDiscoveredOnes()
+    {
+        var manager = Game.NewGame();
+        Game.SelectFirstPlayerGroup().currentPositionCell = Play.MapGenerator.GetAirportPoint();
+        Play.MapGenerator.SetLineOfSightForPlayerGroups();
+        Engine.Step(20);
+        var objectives = manager.ExtraInfoObjectiveHolder.transform;
+        var militaryRow = objectives.GetChild(1).GetChild(0).GetChild(0).GetChild(0).GetChild(0);
+        manager.PressExtraInfoButton(0);
+        Assert.Equal("Military Rescue", militaryRow.GetChild(1).GetComponent<Text>().text);
+        Assert.False(militaryRow.GetChild(2).gameObject.activeSelf);
+        manager.GetQuests()[5] = 1;
+        manager.PressExtraInfoButton(0);
+        Assert.True(militaryRow.GetChild(2).gameObject.activeSelf);
+        // Without an encampment only the first step of the military rescue shows, unticked.
+        manager.SelectedQuest(0);
+        Assert.True(objectives.GetChild(2).GetChild(3).gameObject.activeSelf && !objectives.GetChild(2).GetChild(4).gameObject.activeSelf);
+        Assert.False(objectives.GetChild(2).GetChild(3).GetChild(0).GetChild(0).gameObject.activeSelf);
+
+        var map = Play.MapGenerator;
+        map.SpawnNPCGroupAccordingToGroupID(map.GetAirportPoint(), 3);
+        manager.PressExtraInfoButton(1);
+        var groupRow = Assert.Single(manager.ExtraInfoGroupsLocationHolder.transform.GetChild(1).GetChild(0).GetChild(0).Cast<Transform>());
+        Assert.True(groupRow.gameObject.activeSelf);
+        Assert.Equal("Red Wolves", groupRow.GetChild(1).GetComponent<Text>().text);
+        var rows = manager.ExtraInfoGroupsLocationHolder.transform.GetChild(2).GetChild(0).GetChild(0);
+        var sites = map.GetListOfLocations().Select(l => l.GetComponent<Location>()).Where(l => l.GetTypeOfLocation() != 9).ToList();
+        Assert.Equal(sites.Count, rows.childCount);
+        int discovered = sites.Count(l => !map.GetGrid()[l.myPointyHexPoint].GetComponent<WalkableNodeCell>().fogHex.activeSelf);
+        Assert.InRange(discovered, 1, sites.Count - 1);
+        Assert.Equal(discovered, rows.Cast<Transform>().Count(r => r.gameObject.activeSelf));
+        var shown = rows.Cast<Transform>().First(r => r.gameObject.activeSelf);
+        shown.GetChild(3).GetComponent<LocationInfo>().OnPointerClick(null);
+        Assert.Equal(map.transform.GetChild(shown.GetChild(3).GetComponent<LocationInfo>().indexOfLocation).position + new Vector3(0, 60, 0),
+            Camera.main.GetComponent<CameraRTS>().target.transform.position);
+
+        manager.PressSurvivalBookRule(3);
+        manager.PressExtraInfoButton(2);
+        Assert.True(manager.ExtraInfoSurvivalBookHolder.activeSelf && !manager.ExtraInfoGroupsLocationHolder.activeSelf);
+        Assert.Equal(new[] { 3 }, Enumerable.Range(0, 10).Where(i => manager.GameRulesPanelWithInfosContent[i].activeSelf));
+        Assert.Empty(Engine.Errors);
+    }
 }

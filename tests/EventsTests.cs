@@ -153,4 +153,37 @@ public class EventsTests
         Assert.Equal(new[] { 3 }, Enumerable.Range(0, 10).Where(i => manager.GameRulesPanelWithInfosContent[i].activeSelf));
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void OptionsAreSavedAndReadBackWhenTheGameStartsAgain()
+    {
+        var manager = Game.NewGame();
+        manager.PressPauseButton();
+        Assert.True(manager.OptionsPanel.activeSelf && manager.OptionsSettingsHolder.activeSelf);
+        manager.PressAutoStore(1);
+        Assert.False(manager.GetHasAutoStore());
+        Assert.True(manager.OptionsSettingsHolder.transform.GetChild(8).GetChild(1).gameObject.activeSelf);
+        manager.PressResolution(2);
+        Assert.Equal((1600, 900), (Screen.width, Screen.height));
+        Assert.True(manager.OptionsVideoHolder.activeSelf && manager.res3.transform.GetChild(1).gameObject.activeSelf);
+        manager.PressOptionsAudio();
+        var slider = manager.OptionsSoundHolder.transform.GetChild(4);
+        slider.GetComponent<Slider>().value = 0.3f;
+        manager.PressSoundChangeValue(slider.gameObject);
+        Assert.Equal(0.3f, manager.soundClickSelect.volume);
+        Assert.Equal("30", manager.OptionsSoundHolder.transform.GetChild(3).GetComponent<Text>().text);
+
+        manager.PressExitToMenu();
+        manager.PressYesExitApplication();
+        Assert.True(Play.UntilMenu());
+        GameObject.FindGameObjectWithTag("mainmenu").GetComponent<MainMenu>().PressNewGame();
+        Assert.True(Play.UntilWorldIsReady());
+        manager = Play.GameManager;
+        Assert.False(manager.GetHasAutoStore());
+        Assert.Equal(337.5f, Camera.main.orthographicSize);
+        Assert.Equal(0.3f, manager.soundClickSelect.volume);
+        manager.PressOptionsAudio();
+        Assert.Equal(0.3f, manager.OptionsSoundHolder.transform.GetChild(4).GetComponent<Slider>().value);
+        Assert.Empty(Engine.Errors);
+    }
 }

@@ -186,4 +186,33 @@ public class EventsTests
         Assert.Equal(0.3f, manager.OptionsSoundHolder.transform.GetChild(4).GetComponent<Slider>().value);
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void NotificationsAreReusedOnceDismissed()
+    {
+        var manager = Game.NewGame();
+        var player = Game.SelectFirstPlayerGroup();
+        var area = manager.NotificationArea.transform;
+        manager.RemoveAllNotifications();
+        int pooled = area.childCount;
+        manager.SetNotificationWasInfected(player.gameObject, "Kurt", false, 0);
+        manager.SetNotificationWasInfected(player.gameObject, "Ana", true, 1);
+        var shown = area.Cast<Transform>().Where(n => n.gameObject.activeSelf).ToList();
+        Assert.Equal(2, shown.Count);
+        Assert.Equal(System.Math.Max(pooled, 2), area.childCount);
+
+        shown[0].GetComponent<NotificationScript>().OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Right });
+        Assert.False(shown[0].gameObject.activeSelf);
+        manager.SetNotificationGroupRobbedNPC(player.gameObject);
+        Assert.True(shown[0].gameObject.activeSelf);
+        Assert.Equal(System.Math.Max(pooled, 2), area.childCount);
+        shown[0].GetComponent<NotificationScript>().ShowTooltipInfo();
+        Assert.True(manager.NotificationInfoTooltip.activeSelf);
+
+        manager.SetNotificationWasInfected(player.gameObject, "Kurt", false, 0);
+        Assert.Equal(System.Math.Max(pooled, 3), area.childCount);
+        manager.RemoveAllNotifications();
+        Assert.DoesNotContain(area.Cast<Transform>(), n => n.gameObject.activeSelf || n.GetComponent<NotificationScript>().isActivated);
+        Assert.Empty(Engine.Errors);
+    }
 }

@@ -86,9 +86,12 @@ public static class Scenes
         Add<NextTurnColor>(manager.Button_NextTurn);
         Add<ColorFlash>(manager.ButtonQuests.transform.GetChild(1).gameObject);
         foreach (var card in manager.characterGroupListingList) Add<CardListing>(card);
+        foreach (var card in manager.characterGroupListingList) card.transform.GetChild(20).gameObject.SetActive(false);
         Add<TooltipScript>(manager.LocationButtonEvent);
         Add<NPCGroupsInfo>(manager.GroupInformationPrefab.transform.GetChild(7).gameObject);
         Add<LocationInfo>(manager.LocationInformationPrefab.transform.GetChild(3).gameObject);
+        Add<CheatsScript>(manager.CheatsPanel);
+        manager.TextInputed.transform.SetParent(manager.InputCodeField.transform);
 
         var generator = new GameObject("MapGenerator") { tag = "generator" }.AddComponent<MapGenerator>();
         generator.root = generator.gameObject;

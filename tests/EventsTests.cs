@@ -215,4 +215,92 @@ public class EventsTests
         Assert.DoesNotContain(area.Cast<Transform>(), n => n.gameObject.activeSelf || n.GetComponent<NotificationScript>().isActivated);
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void ConsoleKeepsFiftyLinesSpeechShowsOnceAndRainSoundFadesIn()
+    {
+        var manager = Game.NewGame();
+        Game.SelectFirstPlayerGroup();
+        for (int i = 0; i < 60; i++) manager.SetMessageFromConsole("message " + i);
+        Engine.Step();
+        string[] lines = manager.ConsoleText.GetComponent<Text>().text.Split('\n');
+        Assert.InRange(lines.Length, 40, 50);
+        Assert.Equal("message 59", lines[^1]);
+
+        var bubble = manager.characterGroupListingList[1].transform.GetChild(20);
+        manager.SetCharacterCardSpeech(1, "I need food.");
+        manager.SetCharacterCardSpeech(2, "Not now.");
+        Engine.Step(25);
+        Assert.True(bubble.gameObject.activeSelf);
+        Assert.Equal("I need food.", bubble.GetChild(0).GetComponent<Text>().text);
+        Assert.False(manager.characterGroupListingList[2].transform.GetChild(20).gameObject.activeSelf);
+        Assert.True(Engine.RunUntil(() => !bubble.gameObject.activeSelf, 400));
+        manager.SetCharacterCardSpeech(2, "Now.");
+        Engine.Step(25);
+        Assert.True(manager.characterGroupListingList[2].transform.GetChild(20).gameObject.activeSelf);
+
+        var rain = manager.rainLightSound;
+        Play.MapGenerator.SetRainingLevel(1);
+        Engine.Step(10);
+        Assert.True(rain.isPlaying);
+        Assert.InRange(rain.volume, 0.1f, 0.9f);
+        Engine.Step(30);
+        Assert.Equal(1f, rain.volume);
+        Play.MapGenerator.SetRainingLevel(0);
+        Assert.True(Engine.RunUntil(() => !rain.isPlaying, 200));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void CodeConsoleOpensTheCheatsWhoseButtonsActOnTheSelection()
+    {
+        var manager = Game.NewGame();
+        var player = Game.SelectFirstPlayerGroup();
+        var map = Play.MapGenerator;
+        void Type(string code)
+        {
+            manager.InputCodeField.SetActive(true);
+            manager.TextInputed.GetComponent<Text>().text = code;
+            manager.InputText();
+            Assert.False(manager.InputCodeField.activeSelf);
+        }
+        Type("SetCheatsOn");
+        Assert.True(manager.CheatsPanel.activeSelf);
+        var cheats = manager.CheatsPanel.GetComponent<CheatsScript>();
+        manager.OnClick_CharacterCard(1);
+        int level = player.GetListOfCharacters()[1].currentLevel;
+        cheats.SetPanel(1);
+        cheats.LevelUp();
+        Assert.Equal(level + 1, player.GetListOfCharacters()[1].currentLevel);
+        int survivors = player.GetListOfCharacters().Count;
+        cheats.AddSurvivor();
+        Assert.Equal(survivors + 1, player.GetListOfCharacters().Count);
+        int items = player.GetItemsInInventory().Count;
+        cheats.SetItem(3001);
+        Assert.Equal(items + 1, player.GetItemsInInventory().Count);
+        cheats.SetBack();
+        Assert.True(cheats.CheatsPanelMenu.activeSelf && !cheats.SurvivorCheatsPanel.activeSelf);
+        cheats.SetAlwaysEvents();
+        Assert.True(map.GetTestForEvents());
+        cheats.InfectAlways();
+        Assert.True(manager.GetAlwaysInfected());
+        cheats.InstantBuild();
+        Assert.True(map.HasInstantBuilding());
+        cheats.SetRainLevel2();
+        Assert.Equal(2, map.GetCurrentRainLevel());
+        int groups = map.GetListOfCharactersGroup().Count;
+        cheats.SpawnNearby();
+        Assert.True(map.GetListOfCharactersGroup().Count > groups);
+        cheats.SpawnBrute();
+        Assert.Contains(map.GetListOfCharactersGroup(), g => g.GetComponent<CharacterGroup>().typeOfZombieGroupValue == 5);
+        Type("SetCheatsOff");
+        Assert.False(manager.CheatsPanel.activeSelf);
+
+        Type("SeeAll");
+        Engine.Step(20);
+        Assert.DoesNotContain(map.transform.Cast<Transform>(), c => c.GetComponent<WalkableNodeCell>().fog.transform.GetChild(0).gameObject.activeSelf);
+        Assert.True(Play.NextTurn());
+        Assert.All(map.GetListOfLocations(), l => Assert.True(l.GetComponent<Location>().informationUI.activeSelf));
+        Assert.Empty(Engine.Errors);
+    }
 }

@@ -82,6 +82,8 @@ public static class Scenes
         // The scene shows its popups and panels only when the game opens them.
         foreach (var f in typeof(GameManager).GetFields())
             if (f.GetValue(manager) is GameObject panel && !shownAtStart.Contains(f.Name)) panel.SetActive(false);
+        // Prefab assets themselves are active; only their holder keeps them out of the scene.
+        foreach (Transform prefab in prefabs.transform) prefab.gameObject.SetActive(true);
         manager.Button_NextTurn.transform.GetChild(5).gameObject.SetActive(false);
         Add<NextTurnColor>(manager.Button_NextTurn);
         Add<ColorFlash>(manager.ButtonQuests.transform.GetChild(1).gameObject);
@@ -91,6 +93,7 @@ public static class Scenes
         Add<NPCGroupsInfo>(manager.GroupInformationPrefab.transform.GetChild(7).gameObject);
         Add<LocationInfo>(manager.LocationInformationPrefab.transform.GetChild(3).gameObject);
         Add<CheatsScript>(manager.CheatsPanel);
+        Add<FollowMouse>(manager.TooltipOneLine);
         manager.TextInputed.transform.SetParent(manager.InputCodeField.transform);
 
         var generator = new GameObject("MapGenerator") { tag = "generator" }.AddComponent<MapGenerator>();

@@ -303,4 +303,45 @@ public class EventsTests
         Assert.All(map.GetListOfLocations(), l => Assert.True(l.GetComponent<Location>().informationUI.activeSelf));
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void StatPerkAndButtonTooltipsShowTheirTexts()
+    {
+        var manager = Game.NewGame();
+        var player = Game.SelectFirstPlayerGroup();
+        var kurt = new CharacterStats(3, "Kurt", 6, 3, 3, 2, 2, 2) { EquipmentClothItem = new Item(4001) };
+        kurt.RefreshStats();
+        kurt.HasLeftArm = false;
+        player.GetListOfCharacters()[0] = kurt;
+        manager.OnClick_CharacterCard(0);
+
+        // A stat label of the character sheet, as the scene holds it.
+        var label = new GameObject("STR").AddComponent<TooltipScript>();
+        label.tooltip = manager.TooltipOneLine;
+        label.tooltipNumber = 20;
+        label.OnPointerEnter(null);
+        Assert.True(manager.TooltipOneLine.activeSelf);
+        Assert.Equal("Strength: increases melee damage.\n-------------------------------------\nBase Strength -> 3\nFrom equipment -> 1\nFrom amputation -> -2",
+            manager.TooltipOneLine.transform.GetChild(1).GetComponent<Text>().text);
+        label.OnPointerExit(null);
+        Assert.False(manager.TooltipOneLine.activeSelf);
+        kurt.HasLeftArm = true;
+        kurt.EquipmentClothItem = null;
+        kurt.RefreshStats();
+        label.OnPointerEnter(null);
+        Assert.EndsWith("Base Strength -> 3", manager.TooltipOneLine.transform.GetChild(1).GetComponent<Text>().text);
+
+        var perk = manager.ContentPerks.transform.GetChild(0);
+        perk.GetComponent<PerkScript>().OnMouseEnter_Button(perk.gameObject);
+        Assert.True(manager.TooltipPerk.activeSelf);
+        Assert.Equal("Military", manager.TooltipPerk.transform.GetChild(1).GetComponent<Text>().text);
+        perk.GetComponent<PerkScript>().OnMouseExit_Button(perk.gameObject);
+        Assert.False(manager.TooltipPerk.activeSelf);
+
+        var button = new GameObject("Build Encampment").AddComponent<ButtonScript>();
+        button.OnMouseEnter_Button(button.gameObject);
+        Assert.Equal("Build Encampment (Q)", manager.TooltipButton.transform.GetChild(1).GetComponent<Text>().text);
+        Engine.Step();
+        Assert.Empty(Engine.Errors);
+    }
 }

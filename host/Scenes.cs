@@ -29,7 +29,7 @@ public static class Scenes
     const int spareSprites = 100;
 
     // GameManager's scene objects that are on screen when the game scene starts.
-    static readonly HashSet<string> shownAtStart = new HashSet<string> { "BlackFader", "Button_NextTurn", "canvas", "NotificationArea" };
+    static readonly HashSet<string> shownAtStart = new HashSet<string> { "BlackFader", "Button_NextTurn", "canvas", "NotificationArea", "TutBlock", "Tut1" };
 
     // The game component each prefab carries.
     static readonly Dictionary<string, Type> prefabComponents = new Dictionary<string, Type>

@@ -344,4 +344,46 @@ public class EventsTests
         Engine.Step();
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void TutorialStepsOnAndSkippingHidesItForGood()
+    {
+        var manager = Game.NewGame();
+        Assert.True(manager.TutBlock.activeSelf && manager.Tut1.activeSelf);
+        manager.PressContinueTutorial(0);
+        Assert.False(manager.Tut1.activeSelf || manager.TutBlock.activeSelf);
+        Assert.True(manager.Tut2.activeSelf);
+        // Selecting a group is what step 1 asks for.
+        var player = Game.SelectFirstPlayerGroup();
+        Assert.False(manager.Tut2.activeSelf);
+        Assert.True(manager.Tut3.activeSelf);
+        manager.PressContinueTutorial(2);
+        Assert.True(manager.Tut4.activeSelf && manager.Tut_to_select.activeSelf);
+
+        manager.PressSkipTutorial();
+        Assert.True(manager.skipedTutorial);
+        Assert.DoesNotContain(new[] { manager.TutBlock, manager.TutBlockButtons, manager.Tut_to_select, manager.Tut1, manager.Tut2, manager.Tut3, manager.Tut4, manager.Tut5 }, t => t.activeSelf);
+        // Opening the inventory, which step 3 asks for, no longer moves the tutorial on.
+        manager.OnClick_OpenInventory(true);
+        Assert.False(manager.Tut5.activeSelf);
+        manager.OnClick_CloseInventory();
+
+        // The location tooltip shows on entering until it is closed once.
+        player.currentPositionCell = Play.MapGenerator.GetAirportPoint();
+        manager.OnClick_EnterLocation();
+        Assert.True(manager.TooltipsTutorialLocation.activeSelf);
+        manager.CloseTutorialTooltips(0);
+        Assert.False(manager.TooltipsTutorialLocation.activeSelf);
+        manager.OnClick_CloseEnterLocation();
+        manager.OnClick_EnterLocation();
+        Assert.False(manager.TooltipsTutorialLocation.activeSelf);
+
+        manager.PressExitToMenu();
+        manager.PressYesExitApplication();
+        Assert.True(Play.UntilMenu());
+        GameObject.FindGameObjectWithTag("mainmenu").GetComponent<MainMenu>().PressContinue();
+        Assert.True(Play.UntilWorldIsReady());
+        Assert.False(Play.GameManager.Tut1.activeSelf || Play.GameManager.TutBlock.activeSelf);
+        Assert.Empty(Engine.Errors);
+    }
 }

@@ -743,11 +743,11 @@ public partial class GameManager : MonoBehaviour
 		}
 		if (language == 1)
 		{
-			textToAdd = "<color=#ff0002>" + thisCharacter.CharacterName + " sucumbiu à infecção zumbi</color>";
+			textToAdd = "<color=#ff0002>" + thisCharacter.CharacterName + " ha sucumbido a la infección zombie</color>";
 		}
 		if (language == 2)
 		{
-			textToAdd = "<color=#ff0002>" + thisCharacter.CharacterName + " ha sucumbido a la infección zombie</color>";
+			textToAdd = "<color=#ff0002>" + thisCharacter.CharacterName + " sucumbiu à infecção zumbi</color>";
 		}
 
 		StartCoroutine(SetTextConsoleScrollCorrect(textToAdd));

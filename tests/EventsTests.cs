@@ -386,4 +386,41 @@ public class EventsTests
         Assert.False(Play.GameManager.Tut1.activeSelf || Play.GameManager.TutBlock.activeSelf);
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void EventMetWhileExploringComesBackWhenTheGameIsContinued()
+    {
+        var manager = Game.NewGame();
+        var player = Game.SelectFirstPlayerGroup();
+        player.currentPositionCell = Play.MapGenerator.GetAirportPoint();
+        manager.OnClick_EnterLocation();
+        manager.SelectLocationDropZone(0);
+        manager.OnClick_CharacterCard(0);
+        Assert.Equal(CharacterStats.Job.exploring, player.GetListOfCharacters()[0].currentJob);
+        manager.OnClick_CloseEnterLocation();
+        Play.MapGenerator.SetTestForEvents(true);
+        Assert.True(Play.NextTurn());
+        Assert.True(manager.EventPanel.activeSelf);
+        string title = manager.EventPanel.transform.GetChild(1).GetComponent<Text>().text;
+        Assert.True(ES2.Exists("savegame.txt?tag=currentEventInfo"));
+
+        // The program stops with the event unanswered; Continue shows it again.
+        Engine.LoadScene("menu");
+        Assert.True(Play.UntilMenu());
+        GameObject.FindGameObjectWithTag("mainmenu").GetComponent<MainMenu>().PressContinue();
+        Assert.True(Play.UntilWorldIsReady());
+        Assert.True(Play.GameManager.EventPanel.activeSelf);
+        Assert.Equal(title, Play.GameManager.EventPanel.transform.GetChild(1).GetComponent<Text>().text);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void ZombificationIsToldInTheChosenLanguage()
+    {
+        var manager = Game.NewGame(language: 1);
+        var survivor = Game.SelectFirstPlayerGroup().GetListOfCharacters()[0];
+        manager.SetMessageCharacterKilledByZombification(survivor);
+        Engine.Step();
+        Assert.EndsWith(survivor.CharacterName + " ha sucumbido a la infección zombie</color>", manager.ConsoleText.GetComponent<Text>().text);
+    }
 }

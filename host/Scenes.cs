@@ -89,7 +89,9 @@ public static class Scenes
         Add<ColorFlash>(manager.ButtonQuests.transform.GetChild(1).gameObject);
         foreach (var card in manager.characterGroupListingList) Add<CardListing>(card);
         foreach (var card in manager.characterGroupListingList) card.transform.GetChild(20).gameObject.SetActive(false);
-        Add<TooltipScript>(manager.LocationButtonEvent);
+        Add<TooltipScript>(manager.LocationButtonEvent).tooltip = manager.TooltipOneLine;
+        manager.LocationButtonEvent.transform.SetParent(manager.LocationPendingEventsPanel.transform);
+        manager.LocationButtonEvent.SetActive(true);
         Add<NPCGroupsInfo>(manager.GroupInformationPrefab.transform.GetChild(7).gameObject);
         Add<LocationInfo>(manager.LocationInformationPrefab.transform.GetChild(3).gameObject);
         Add<CheatsScript>(manager.CheatsPanel);

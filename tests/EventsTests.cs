@@ -44,6 +44,8 @@ public class EventsTests
         player.currentPositionCell = militaryBase.myPointyHexPoint;
         manager.OnClick_EnterLocation();
         Assert.True(manager.LocationPendingEventsPanel.activeSelf);
+        manager.LocationButtonEvent.GetComponent<TooltipScript>().OnPointerEnter(null);
+        Assert.Equal("Special Military Safe", manager.TooltipOneLine.transform.GetChild(1).GetComponent<Text>().text);
         manager.SetEventByQuestLocation(manager.LocationButtonEvent);
         Assert.True(manager.EventPanel.activeSelf);
         manager.OnClick_ChooseCharacterEventAnswer(0);

@@ -29,7 +29,7 @@ public static class Scenes
     const int spareSprites = 100;
 
     // GameManager's scene objects that are on screen when the game scene starts.
-    static readonly HashSet<string> shownAtStart = new HashSet<string> { "BlackFader", "Button_NextTurn", "canvas", "NotificationArea", "InventoryContent" };
+    static readonly HashSet<string> shownAtStart = new HashSet<string> { "BlackFader", "Button_NextTurn", "canvas", "NotificationArea", "InventoryContent", "TutBlock", "Tut1" };
 
     // The game component each prefab carries.
     static readonly Dictionary<string, Type> prefabComponents = new Dictionary<string, Type>
@@ -83,6 +83,8 @@ public static class Scenes
         // The scene shows its popups and panels only when the game opens them.
         foreach (var f in typeof(GameManager).GetFields())
             if (f.GetValue(manager) is GameObject panel && !shownAtStart.Contains(f.Name)) panel.SetActive(false);
+        // Prefab assets themselves are active; only their holder keeps them out of the scene.
+        foreach (Transform prefab in prefabs.transform) prefab.gameObject.SetActive(true);
         manager.Button_NextTurn.transform.GetChild(5).gameObject.SetActive(false);
         Add<NextTurnColor>(manager.Button_NextTurn);
         Add<ColorFlash>(manager.ButtonQuests.transform.GetChild(1).gameObject);
@@ -104,6 +106,15 @@ public static class Scenes
             Add<LocationDropCard>(areas[zone]).currentLocationZone = zone;
             for (int i = 0; i < manager.characterGroupListingList.Length; i++) Add<LocationZoneCard>(Engine.Blank("card " + i, areas[zone].transform.GetChild(4))).isExploring = true;
         }
+        foreach (var card in manager.characterGroupListingList) card.transform.GetChild(20).gameObject.SetActive(false);
+        Add<TooltipScript>(manager.LocationButtonEvent).tooltip = manager.TooltipOneLine;
+        manager.LocationButtonEvent.transform.SetParent(manager.LocationPendingEventsPanel.transform);
+        manager.LocationButtonEvent.SetActive(true);
+        Add<NPCGroupsInfo>(manager.GroupInformationPrefab.transform.GetChild(7).gameObject);
+        Add<LocationInfo>(manager.LocationInformationPrefab.transform.GetChild(3).gameObject);
+        Add<CheatsScript>(manager.CheatsPanel);
+        Add<FollowMouse>(manager.TooltipOneLine);
+        manager.TextInputed.transform.SetParent(manager.InputCodeField.transform);
 
         var generator = new GameObject("MapGenerator") { tag = "generator" }.AddComponent<MapGenerator>();
         generator.root = generator.gameObject;

@@ -16,7 +16,7 @@ public static class Scenes
     // Inspector-visible fields that the game itself assigns while it runs.
     static readonly HashSet<string> setByTheGame = new HashSet<string>
     {
-        "selectedCharacterGroup", "mainCity", "targetMouse", "listOfHits", "auxCharacterGroup", "auxCurrentLocation",
+        "selectedCharacterGroup", "mainCity", "listOfHits", "auxCharacterGroup", "auxCurrentLocation",
         "auxCharacterInEvent", "auxNPCCharInDiplomacy", "auxNPCGroupInEvent", "auxPlayerInDiplomacy", "characterGroupInEvent",
     };
 
@@ -29,7 +29,8 @@ public static class Scenes
     const int spareSprites = 100;
 
     // GameManager's scene objects that are on screen when the game scene starts.
-    static readonly HashSet<string> shownAtStart = new HashSet<string> { "BlackFader", "Button_NextTurn", "canvas" };
+    static readonly HashSet<string> shownAtStart = new HashSet<string> { "BlackFader", "Button_NextTurn", "canvas", "InventoryContent", "NotificationArea",
+        "SplitJoinListOfCharactersSelected", "SplitJoinListOfCharactersDestiny", "SplitJoinItemsInCharacterSelected", "SplitJoinItemsInCharacterDestiny" };
 
     // The game component each prefab carries.
     static readonly Dictionary<string, Type> prefabComponents = new Dictionary<string, Type>
@@ -69,6 +70,7 @@ public static class Scenes
         prefabs.SetActive(false);
         Engine.Blank("Canvas").tag = "canvas";
         Engine.Blank("ItemMover").tag = "itemMover";
+        Engine.Blank("CardMover").tag = "cardMover";
         new GameObject("EventSystem").AddComponent<EventSystem>();
 
         var camera = new GameObject("Main Camera") { tag = "MainCamera" };
@@ -86,6 +88,23 @@ public static class Scenes
         Add<NextTurnColor>(manager.Button_NextTurn);
         Add<ColorFlash>(manager.ButtonQuests.transform.GetChild(1).gameObject);
         foreach (var card in manager.characterGroupListingList) Add<CardListing>(card);
+        // The trade panel's four deal rows (children 3 to 6) each start with a hover button.
+        for (int row = 3; row < 7; row++) Add<MouseOver>(manager.DiplomaticTradePanel.transform.GetChild(row).GetChild(0).gameObject);
+        // The character sheet's health and hunger values (children 4 and 5, their child 4) flash when a survivor consumes.
+        foreach (int stat in new[] { 4, 5 })
+        {
+            var flash = Add<FlashingScript>(manager.characterStatsPanel.transform.GetChild(stat).GetChild(4).gameObject);
+            flash.repeatTimes = 1;
+            flash.speedTime = 0.5f;
+        }
+        // The split/join panel holds a card for each of the most survivors a group can have, on both sides.
+        for (int i = 0; i < manager.GetCharacterMaxLimit(); i++)
+        {
+            Add<CharacterCardSplitJoin>(Engine.Blank("card " + i, manager.SplitJoinListOfCharactersSelected.transform)).indexOfCard = i;
+            var card = Add<CharacterCardSplitJoin>(Engine.Blank("card " + i, manager.SplitJoinListOfCharactersDestiny.transform));
+            card.indexOfCard = i;
+            card.isCurrentSelectedCharacterCard = false;
+        }
 
         var generator = new GameObject("MapGenerator") { tag = "generator" }.AddComponent<MapGenerator>();
         generator.root = generator.gameObject;

@@ -273,10 +273,8 @@ public partial class GameManager : MonoBehaviour
 	{
 		if (GetHasAutoUnequip())
 		{
-			// Equipment is moved using currentCharacterIndexInEvent, while morale, hit and leaving
-			// flag below use currentSelectedCharacterIndex; both must point at the same character
-			// for this to affect one survivor.
-			characterGroupInEvent.GetComponent<CharacterGroup>().SendEquipedItemsToInventory(characterGroupInEvent.GetComponent<CharacterGroup>().GetListOfCharacters()[currentCharacterIndexInEvent]);
+			// The dismissed survivor's equipment goes back to the group before the survivor leaves.
+			characterGroupInEvent.GetComponent<CharacterGroup>().SendEquipedItemsToInventory(characterGroupInEvent.GetComponent<CharacterGroup>().GetListOfCharacters()[currentSelectedCharacterIndex]);
 		}
 
 		characterGroupInEvent.GetComponent<CharacterGroup>().SetMorale(-5);

@@ -85,6 +85,7 @@ public static class Scenes
         foreach (var f in typeof(GameManager).GetFields())
             if (f.GetValue(manager) is GameObject panel && !shownAtStart.Contains(f.Name)) panel.SetActive(false);
         manager.Button_NextTurn.transform.GetChild(5).gameObject.SetActive(false);
+        manager.characterStatsPanel.transform.GetChild(52).gameObject.SetActive(false);
         Add<NextTurnColor>(manager.Button_NextTurn);
         Add<ColorFlash>(manager.ButtonQuests.transform.GetChild(1).gameObject);
         foreach (var card in manager.characterGroupListingList) Add<CardListing>(card);

@@ -42,4 +42,31 @@ public static class Game
         Play.GameManager.SelectNextPlayerGroup();
         return Play.MapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>();
     }
+
+    public static WalkableNodeCell Cell(Gamelogic.Grids.PointyHexPoint point) => Play.MapGenerator.GetGrid()[point].GetComponent<WalkableNodeCell>();
+
+    // A free cell of open ground next to the group.
+    public static Gamelogic.Grids.PointyHexPoint FreeNeighbour(CharacterGroup group)
+    {
+        var map = Play.MapGenerator;
+        foreach (var point in map.GetGrid().GetNeighbors(group.currentPositionCell))
+            if (Cell(point).IsNormalGround() && map.IsCellAccessible(map.GetGrid()[point]) && !map.HasAnyLocation(point)) return point;
+        throw new InvalidOperationException("no free neighbour");
+    }
+
+    // The player presses and releases the right button over a cell.
+    public static void RightClick(Gamelogic.Grids.PointyHexPoint point)
+    {
+        Input.PressMouseButton(1);
+        Input.ReleaseMouseButton(1);
+        Cell(point).OnMouseOver();
+    }
+
+    // The player left-clicks an inventory slot.
+    public static void Click(ItemSlotScript slot)
+    {
+        Input.PressMouseButton(0);
+        slot.OnPointerDown(null);
+        slot.OnSelected();
+    }
 }

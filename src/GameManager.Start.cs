@@ -53,6 +53,11 @@ public partial class GameManager : MonoBehaviour
 
 		SetLanguage();
 
+		// The music plays one of its four tracks; events duck and restore the one playing.
+		trackList.AddRange(new[] { music1, music2, music3, music4 });
+		SetCurrentMusicPlaying(trackList[Random.Range(0, trackList.Count)]);
+		currentMusicPlaying.Play();
+
 		if (LoadSetting("hasSavedGame", false))
 		{
 			mapGenerator.BuildLoadGame();

@@ -155,4 +155,18 @@ public class CombatTests
         Assert.True(Health(player) < health);
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void KillingABossBruteStopsTheMusicThatPlays()
+    {
+        var manager = Game.NewGame();
+        Play.MapGenerator.SpawnZombieBossBrute();
+        var brute = Play.MapGenerator.GetListOfCharactersGroup().Select(g => g.GetComponent<CharacterGroup>()).Single(g => g.typeOfZombieGroupValue == 5);
+        Assert.True(manager.CurrentMusicPlaying().isPlaying);
+
+        brute.GetListOfCharacters().Clear();
+        brute.UpdateCharacterGroup(0);
+        Assert.False(brute.isCharacterGroupActive);
+        Assert.False(manager.CurrentMusicPlaying().isPlaying);
+    }
 }

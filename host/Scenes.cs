@@ -28,8 +28,10 @@ public static class Scenes
     };
     const int spareSprites = 100;
 
-    // GameManager's scene objects that are on screen when the game scene starts.
-    static readonly HashSet<string> shownAtStart = new HashSet<string> { "BlackFader", "Button_NextTurn", "canvas" };
+    // GameManager's scene objects that are on screen when the game scene starts, and the lists that
+    // sit inside panels (they show with their panel).
+    static readonly HashSet<string> shownAtStart = new HashSet<string> { "BlackFader", "Button_NextTurn", "canvas", "NotificationArea",
+        "EncampmentGroupInventoryContent", "EncampmentStorageInventoryContent", "EncampmentArmouryWorkshopList", "EncampmentArmouryWorkshopUpgradeList" };
 
     // The game component each prefab carries.
     static readonly Dictionary<string, Type> prefabComponents = new Dictionary<string, Type>
@@ -69,6 +71,7 @@ public static class Scenes
         prefabs.SetActive(false);
         Engine.Blank("Canvas").tag = "canvas";
         Engine.Blank("ItemMover").tag = "itemMover";
+        Engine.Blank("CardMover").tag = "cardMover";
         new GameObject("EventSystem").AddComponent<EventSystem>();
 
         var camera = new GameObject("Main Camera") { tag = "MainCamera" };
@@ -82,10 +85,23 @@ public static class Scenes
         // The scene shows its popups and panels only when the game opens them.
         foreach (var f in typeof(GameManager).GetFields())
             if (f.GetValue(manager) is GameObject panel && !shownAtStart.Contains(f.Name)) panel.SetActive(false);
+        // Its prefabs are assets, active themselves: the inactive "Prefabs" root keeps them from running.
+        foreach (Transform prefab in prefabs.transform) prefab.gameObject.SetActive(true);
         manager.Button_NextTurn.transform.GetChild(5).gameObject.SetActive(false);
         Add<NextTurnColor>(manager.Button_NextTurn);
         Add<ColorFlash>(manager.ButtonQuests.transform.GetChild(1).gameObject);
         foreach (var card in manager.characterGroupListingList) Add<CardListing>(card);
+        for (int i = 0; i < manager.characterGroupListingList.Length; i++) manager.characterGroupListingList[i].GetComponent<CardListing>().indexOfCard = i;
+        // The camp panels that take a dragged survivor card, and the five training rows (one per
+        // stat) with their three survivor slots each.
+        foreach (var zone in new[] { manager.EncampmentAssignWorkersBuild, manager.EncampmentWatchTowerPanel, manager.EncampmentWoodHousesRecoverPanel,
+            manager.EncampmentExtensionManager.transform.GetChild(12).GetChild(4).gameObject }) Add<AssignBuilderDropCard>(zone);
+        for (int stat = 0; stat < 5; stat++)
+        {
+            var row = manager.EncampmentTrainStatPanel.transform.GetChild(stat + 1);
+            Add<AssignTrainStatsDropCard>(row.gameObject).stat = stat;
+            for (int slot = 0; slot < 3; slot++) Add<LocationZoneCard>(Engine.Blank("slot " + slot, row.GetChild(1))).gameObject.SetActive(false);
+        }
 
         var generator = new GameObject("MapGenerator") { tag = "generator" }.AddComponent<MapGenerator>();
         generator.root = generator.gameObject;
@@ -99,6 +115,8 @@ public static class Scenes
         Add<CloudScript>(node.fog.transform.GetChild(0).gameObject);
         generator.cellPrefab = cell.GetComponent<WalkableNodeCell>();
         Fill(generator);
+        // A location shows its raid effects only once it has been raided.
+        foreach (var effect in generator.locationPrefab.GetComponent<Location>().RaidedEffects) effect.SetActive(false);
     }
 
     // A blank prefab, kept inactive like an asset, with its component's references filled in as

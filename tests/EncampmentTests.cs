@@ -8,11 +8,13 @@ using Xunit;
 // electric fence.
 public class EncampmentTests
 {
-    // A new game whose first group founds its camp where it starts and opens the camp manager.
-    static (GameManager, CharacterGroup, Location) NewCamp(int seed = 1)
+    // A new game whose first group founds its camp where it starts and opens the camp manager. The
+    // group has no architect, so the costs are the tables' own.
+    static (GameManager, CharacterGroup, Location) NewCamp()
     {
-        var manager = Game.NewGame(seed: seed);
+        var manager = Game.NewGame();
         var group = Game.SelectFirstPlayerGroup();
+        Assert.False(group.HasArchitect());
         manager.OnClick_SetEncampment();
         manager.OnClick_QuestionPanelYes();
         manager.OnClick_ManageEncampment();
@@ -80,6 +82,14 @@ public class EncampmentTests
         manager.RenameEncampment();
         Assert.Equal("Haven", manager.auxCurrentLocation.GetComponent<Location>().GetCampName());
 
+        // A full inventory has no room for the camp item: packing up is refused.
+        var inventory = group.GetItemsInInventory();
+        int carried = inventory.Count;
+        while (!group.InventoryIsFull()) inventory.Add(new Item(2000));
+        manager.OnClick_PackUp();
+        Assert.False(manager.QuestionConfirmationPanel.activeSelf);
+        inventory.RemoveRange(carried, inventory.Count - carried);
+
         manager.OnClick_PackUp();
         manager.OnClick_QuestionPanelYes();
         Engine.Step();
@@ -109,7 +119,6 @@ public class EncampmentTests
     public void BuildingSpendsItsCostAndIsFinishedByItsBuilders()
     {
         var (manager, group, camp) = NewCamp();
-        Assert.False(group.HasArchitect());
         // Can and wire costs 6 wood and 1 tool; one wood short, nothing is spent or started.
         Stock(camp, 1001, 5);
         Stock(camp, 1005, 1);
@@ -144,15 +153,20 @@ public class EncampmentTests
     public void ElectricFenceNeedsTheWireFenceFirst()
     {
         var (manager, _, camp) = NewCamp();
+        // The electric fence costs 6 materials, 4 tools, 4 mechanic pieces and 4 circuits.
         Stock(camp, 1002, 6);
         Stock(camp, 1005, 4);
         Stock(camp, 1004, 4);
-        camp.AddResourceToLocation(new Item(1003));
-        var before = Resources(camp);
+        Stock(camp, 1003, 4);
         manager.OnMouseClick_PressEncampmentBuilding(6);
         manager.PressBuildOnEncampment();
-        Assert.Equal(before, Resources(camp));
+        Assert.Equal(new[] { 0, 6, 4, 4, 4, 0 }, Resources(camp));
         Assert.Equal(0, camp.GetIsBuildingThisBuilding(6));
+
+        camp.SetHasThisBuilding(5, true);
+        manager.PressBuildOnEncampment();
+        Assert.Equal(new int[6], Resources(camp));
+        Assert.Equal(1, camp.GetIsBuildingThisBuilding(6));
     }
 
     [Fact]

@@ -21,8 +21,8 @@ public class EncampmentTests
         return (manager, group, manager.auxCurrentLocation.GetComponent<Location>());
     }
 
-    // Puts resource items (1001 wood, 1002 materials, 1004 mechanic pieces, 1005 tools, 1006
-    // advanced tools) into the camp's stock.
+    // Puts resource items (1001 wood, 1002 materials, 1003 circuits, 1004 mechanic pieces, 1005
+    // tools, 1006 advanced tools) into the camp's stock.
     static void Stock(Location camp, int id, int amount)
     {
         for (int i = 0; i < amount; i++) camp.AddResourceToLocation(new Item(id));

@@ -403,7 +403,8 @@ public class EventsTests
         Play.MapGenerator.SetTestForEvents(true);
         Assert.True(Play.NextTurn());
         Assert.True(manager.EventPanel.activeSelf);
-        string title = manager.EventPanel.transform.GetChild(1).GetComponent<Text>().text;
+        // The event's picture names it; its text may draw other details again.
+        string picture = manager.EventPanel.transform.GetChild(3).GetComponent<Image>().sprite.name;
         Assert.True(ES2.Exists("savegame.txt?tag=currentEventInfo"));
 
         // The program stops with the event unanswered; Continue shows it again.
@@ -412,7 +413,7 @@ public class EventsTests
         GameObject.FindGameObjectWithTag("mainmenu").GetComponent<MainMenu>().PressContinue();
         Assert.True(Play.UntilWorldIsReady());
         Assert.True(Play.GameManager.EventPanel.activeSelf);
-        Assert.Equal(title, Play.GameManager.EventPanel.transform.GetChild(1).GetComponent<Text>().text);
+        Assert.Equal(picture, Play.GameManager.EventPanel.transform.GetChild(3).GetComponent<Image>().sprite.name);
         Assert.Empty(Engine.Errors);
     }
 

@@ -16,7 +16,7 @@ public static class Scenes
     // Inspector-visible fields that the game itself assigns while it runs.
     static readonly HashSet<string> setByTheGame = new HashSet<string>
     {
-        "selectedCharacterGroup", "mainCity", "targetMouse", "listOfHits", "auxCharacterGroup", "auxCurrentLocation",
+        "selectedCharacterGroup", "mainCity", "listOfHits", "auxCharacterGroup", "auxCurrentLocation",
         "auxCharacterInEvent", "auxNPCCharInDiplomacy", "auxNPCGroupInEvent", "auxPlayerInDiplomacy", "characterGroupInEvent",
     };
 
@@ -73,8 +73,15 @@ public static class Scenes
 
         var camera = new GameObject("Main Camera") { tag = "MainCamera" };
         camera.AddComponent<Camera>();
-        Add<CameraRTS>(camera);
-        Add<SmoothFollow2D>(camera);
+        // The camera eases toward one target object that the pan keys move and the clamp holds;
+        // a background follows the camera.
+        var cameraTarget = new GameObject("CameraTarget");
+        var rts = Add<CameraRTS>(camera);
+        rts.target = cameraTarget;
+        rts.speed = 50f;
+        typeof(CameraRTS).GetField("cameraOrthoValue", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(rts, 288);
+        Add<SmoothFollow2D>(camera).target = cameraTarget.transform;
+        Add<CameraSlowFollower>(new GameObject("Background"));
         camera.AddComponent<CameraFilterPack_Film_Grain>();
 
         var manager = Add<GameManager>(new GameObject("GameManager") { tag = "manager" });

@@ -29,7 +29,7 @@ public static class Scenes
     const int spareSprites = 100;
 
     // GameManager's scene objects that are on screen when the game scene starts.
-    static readonly HashSet<string> shownAtStart = new HashSet<string> { "BlackFader", "Button_NextTurn", "canvas" };
+    static readonly HashSet<string> shownAtStart = new HashSet<string> { "BlackFader", "Button_NextTurn", "canvas", "NotificationArea" };
 
     // The game component each prefab carries.
     static readonly Dictionary<string, Type> prefabComponents = new Dictionary<string, Type>
@@ -106,6 +106,8 @@ public static class Scenes
         Add<CloudScript>(node.fog.transform.GetChild(0).gameObject);
         generator.cellPrefab = cell.GetComponent<WalkableNodeCell>();
         Fill(generator);
+        // A location shows its raid effects only once it has been raided.
+        foreach (var effect in generator.locationPrefab.GetComponent<Location>().RaidedEffects) effect.SetActive(false);
     }
 
     // A blank prefab, kept inactive like an asset, with its component's references filled in as

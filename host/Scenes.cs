@@ -106,8 +106,6 @@ public static class Scenes
         Add<CloudScript>(node.fog.transform.GetChild(0).gameObject);
         generator.cellPrefab = cell.GetComponent<WalkableNodeCell>();
         Fill(generator);
-        // A location shows its raid effects only once it has been raided.
-        foreach (var effect in generator.locationPrefab.GetComponent<Location>().RaidedEffects) effect.SetActive(false);
     }
 
     // A blank prefab, kept inactive like an asset, with its component's references filled in as

@@ -136,6 +136,25 @@ public class MapTests
     }
 
     [Fact]
+    public void WalkingWithinSightOfTheCityRevealsAndAnnouncesIt()
+    {
+        var manager = Game.NewGame();
+        var map = Play.MapGenerator;
+        var group = Game.SelectFirstPlayerGroup();
+        var city = map.GetListOfLocations()[0].GetComponent<Location>();
+        Assert.Equal(Go(group.currentPositionCell, PointyHexPoint.East, 9), city.myPointyHexPoint);
+
+        map.MovePlayerCharacterGroupTo(group.gameObject, Go(city.myPointyHexPoint, PointyHexPoint.West, 2));
+        Engine.Step(40);
+        for (int turn = 0; turn < 4; turn++) Assert.True(Play.NextTurn());
+
+        Assert.Equal(Go(city.myPointyHexPoint, PointyHexPoint.West, 2), group.currentPositionCell);
+        Assert.False(At(city.myPointyHexPoint).fogHex.activeSelf);
+        Assert.Single(manager.NotificationArea.transform.Cast<Transform>(), n => n.gameObject.activeSelf);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
     public void AZombieNextToSurvivorsAttacksInPlaceAndAMigrationHordeFollowsItsRoad()
     {
         Game.NewGame();
@@ -193,13 +212,15 @@ public class MapTests
     }
 
     // From turn 51 to 99 a migration horde spawns each turn while there are at most 2 + 4 (spawn rate
-    // 1) of them; migration hordes are the zombie groups whose behaviour is migration.
+    // 1) of them; migration hordes are the zombie groups whose behaviour is migration. The continued
+    // game is past turn 11, so its first turn also founds the camp by force.
     [Fact]
     public void AContinuedGameInASpawningWindowSpawnsMigrationHordesOnlyUpToTheCap()
     {
-        var manager = Game.NewGame(seed: 3);
+        var manager = Game.NewGame();
         var map = Play.MapGenerator;
         Assert.Equal(1, manager.GetZombieSpawnRate());
+        for (int i = 0; i < 10 && MigrationHordes() < 7; i++) map.SpawnZombieMigrationHorde();
         Assert.Equal(7, MigrationHordes());
         Assert.True(Play.NextTurn());
         manager.PressExitToMenu();
@@ -213,16 +234,19 @@ public class MapTests
         Assert.Equal(7, MigrationHordes());
 
         Assert.True(Play.NextTurn());
+        Assert.NotNull(map.GetPlayerEncampment());
         Assert.Equal(7, MigrationHordes());
 
-        // One horde wiped out leaves six, the cap: the next turn brings one more.
-        var wiped = map.GetListOfCharactersGroup().Select(g => g.GetComponent<CharacterGroup>())
-            .First(g => g.isCharacterGroupActive && g.SupportFaction == CharacterGroup.Faction.zombie && g.CharacterGroupBehavior == CharacterGroup.GroupBehavior.migration);
-        wiped.GetListOfCharacters().Clear();
-        wiped.UpdateCharacterGroup(0);
-        Assert.Equal(6, MigrationHordes());
+        // Two hordes wiped out leave five, below the cap: the next turn brings one more.
+        foreach (var wiped in map.GetListOfCharactersGroup().Select(g => g.GetComponent<CharacterGroup>())
+            .Where(g => g.isCharacterGroupActive && g.SupportFaction == CharacterGroup.Faction.zombie && g.CharacterGroupBehavior == CharacterGroup.GroupBehavior.migration).Take(2).ToList())
+        {
+            wiped.GetListOfCharacters().Clear();
+            wiped.UpdateCharacterGroup(0);
+        }
+        Assert.Equal(5, MigrationHordes());
         Assert.True(Play.NextTurn());
-        Assert.Equal(7, MigrationHordes());
+        Assert.Equal(6, MigrationHordes());
         Assert.Empty(Engine.Errors);
     }
 

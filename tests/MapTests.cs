@@ -220,8 +220,12 @@ public class MapTests
         var manager = Game.NewGame();
         var map = Play.MapGenerator;
         Assert.Equal(1, manager.GetZombieSpawnRate());
-        for (int i = 0; i < 10 && MigrationHordes() < 7; i++) map.SpawnZombieMigrationHorde();
-        Assert.Equal(7, MigrationHordes());
+        // A horde wiped out before the save leaves five, below the cap.
+        var wiped = map.GetListOfCharactersGroup().Select(g => g.GetComponent<CharacterGroup>())
+            .First(g => g.SupportFaction == CharacterGroup.Faction.zombie && g.CharacterGroupBehavior == CharacterGroup.GroupBehavior.migration);
+        wiped.GetListOfCharacters().Clear();
+        wiped.UpdateCharacterGroup(0);
+        Assert.Equal(5, MigrationHordes());
         Assert.True(Play.NextTurn());
         manager.PressExitToMenu();
         manager.PressYesExitApplication();
@@ -230,23 +234,20 @@ public class MapTests
         GameObject.FindGameObjectWithTag("mainmenu").GetComponent<MainMenu>().PressContinue();
         Assert.True(Play.UntilWorldIsReady());
         map = Play.MapGenerator;
-        Assert.Equal(60, map.GetTurnNumber());
-        Assert.Equal(7, MigrationHordes());
+        Assert.Equal((60, 5), (map.GetTurnNumber(), MigrationHordes()));
 
         Assert.True(Play.NextTurn());
         Assert.NotNull(map.GetPlayerEncampment());
-        Assert.Equal(7, MigrationHordes());
-
-        // Two hordes wiped out leave five, below the cap: the next turn brings one more.
-        foreach (var wiped in map.GetListOfCharactersGroup().Select(g => g.GetComponent<CharacterGroup>())
-            .Where(g => g.isCharacterGroupActive && g.SupportFaction == CharacterGroup.Faction.zombie && g.CharacterGroupBehavior == CharacterGroup.GroupBehavior.migration).Take(2).ToList())
-        {
-            wiped.GetListOfCharacters().Clear();
-            wiped.UpdateCharacterGroup(0);
-        }
-        Assert.Equal(5, MigrationHordes());
-        Assert.True(Play.NextTurn());
         Assert.Equal(6, MigrationHordes());
+
+        // Seven, above the cap: no more come.
+        for (int i = 0; i < 10 && MigrationHordes() < 7; i++) map.SpawnZombieMigrationHorde();
+        for (int turn = 0; turn < 3; turn++)
+        {
+            Assert.Equal(7, MigrationHordes());
+            Assert.True(Play.NextTurn());
+        }
+        Assert.Equal(7, MigrationHordes());
         Assert.Empty(Engine.Errors);
     }
 

@@ -78,8 +78,15 @@ public static class Scenes
 
         var camera = new GameObject("Main Camera") { tag = "MainCamera" };
         camera.AddComponent<Camera>();
-        Add<CameraRTS>(camera);
-        Add<SmoothFollow2D>(camera);
+        // The camera eases toward one target object that the pan keys move and the clamp holds;
+        // a background follows the camera.
+        var cameraTarget = new GameObject("CameraTarget");
+        var rts = Add<CameraRTS>(camera);
+        rts.target = cameraTarget;
+        rts.speed = 50f;
+        typeof(CameraRTS).GetField("cameraOrthoValue", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(rts, 288);
+        Add<SmoothFollow2D>(camera).target = cameraTarget.transform;
+        Add<CameraSlowFollower>(new GameObject("Background"));
         camera.AddComponent<CameraFilterPack_Film_Grain>();
 
         var manager = Add<GameManager>(new GameObject("GameManager") { tag = "manager" });

@@ -53,11 +53,6 @@ public partial class GameManager : MonoBehaviour
 
 		SetLanguage();
 
-		// The music plays one of its four tracks; events duck and restore the one playing.
-		trackList.AddRange(new[] { music1, music2, music3, music4 });
-		SetCurrentMusicPlaying(trackList[Random.Range(0, trackList.Count)]);
-		currentMusicPlaying.Play();
-
 		if (LoadSetting("hasSavedGame", false))
 		{
 			mapGenerator.BuildLoadGame();
@@ -67,6 +62,15 @@ public partial class GameManager : MonoBehaviour
 			mapGenerator.BuildGrid();
 		}
 		SetOptionsSettingsVideoAudio();
+
+		// The music plays one of its four tracks, unless a loaded brute brought back its own;
+		// events duck and restore the one playing.
+		trackList.AddRange(new[] { music1, music2, music3, music4 });
+		if (currentMusicPlaying == null)
+		{
+			SetCurrentMusicPlaying(trackList[Random.Range(0, trackList.Count)]);
+			currentMusicPlaying.Play();
+		}
 	}
 
 	private static T LoadSetting<T>(string tag, T valueIfMissing)

@@ -5,13 +5,14 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Starts the program as the host does, in a save folder of its own: the loading scene, the menu
+// Starts the program as the host does, in an emptied save folder: the loading scene, the menu
 // and, for most tests, a new game.
 public static class Game
 {
     public static void Start(int seed = 1)
     {
-        ES2.Folder = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString());
+        ES2.Folder = Path.Combine(Path.GetTempPath(), "game-tests");
+        if (Directory.Exists(ES2.Folder)) Directory.Delete(ES2.Folder, true);
         Engine.Reset();
         UnityEngine.Random.InitState(seed);
         UnityEngine.Debug.Output = TextWriter.Null;

@@ -98,6 +98,8 @@ public static class Scenes
         foreach (Transform prefab in prefabs.transform) prefab.gameObject.SetActive(true);
         manager.Button_NextTurn.transform.GetChild(5).gameObject.SetActive(false);
         manager.characterStatsPanel.transform.GetChild(52).gameObject.SetActive(false);
+        // An inventory slot's selection mark (child 1) shows only once the slot is selected.
+        manager.InventorySlotItemPrefab.transform.GetChild(1).gameObject.SetActive(false);
         Add<NextTurnColor>(manager.Button_NextTurn);
         Add<ColorFlash>(manager.ButtonQuests.transform.GetChild(1).gameObject);
         foreach (var card in manager.characterGroupListingList) Add<CardListing>(card);

@@ -37,14 +37,6 @@ public class EncampmentTests
         dropZone.GetComponent<UnityEngine.EventSystems.IDropHandler>().OnDrop(null);
     }
 
-    static void Click(ItemSlotScript slot, int button)
-    {
-        Input.PressMouseButton(button);
-        slot.OnPointerDown(null);
-        slot.OnSelected();
-        Engine.Step();
-    }
-
     // A move is over once the cover over Next Turn (child 5) is gone.
     static bool Moved() => !Play.GameManager.Button_NextTurn.transform.GetChild(5).gameObject.activeSelf;
 
@@ -377,18 +369,18 @@ public class EncampmentTests
         inventory.Add(new Item(2000));
         inventory.Add(new Item(3001));
         manager.PressButtonSetStorage();
-        Click(manager.EncampmentGroupInventoryContent.transform.GetChild(0).GetComponent<ItemSlotScript>(), 0);
+        Game.Click(manager.EncampmentGroupInventoryContent.transform.GetChild(0).GetComponent<ItemSlotScript>(), 0);
         Assert.Equal(new[] { 3001 }, inventory.Select(i => i.GetItemID()));
         Assert.Equal(new[] { 2000 }, camp.GetItemsInInventory().Select(i => i.GetItemID()));
 
         // Scrapping the knife (2000) gives a construction material and a tool.
-        Click(manager.EncampmentStorageInventoryContent.transform.GetChild(0).GetComponent<ItemSlotScript>(), 1);
+        Game.Click(manager.EncampmentStorageInventoryContent.transform.GetChild(0).GetComponent<ItemSlotScript>(), 1);
         Assert.Empty(camp.GetItemsInInventory());
         Assert.Equal(new[] { 0, 1, 1, 0, 0, 0 }, Resources(camp));
 
         // With the confirmation on, the group's submachine gun is scrapped only on Yes.
         manager.PressConfirmToScrap(0);
-        Click(manager.EncampmentGroupInventoryContent.transform.GetChild(0).GetComponent<ItemSlotScript>(), 1);
+        Game.Click(manager.EncampmentGroupInventoryContent.transform.GetChild(0).GetComponent<ItemSlotScript>(), 1);
         Assert.True(manager.EncampmentStorageStuffHolder.transform.GetChild(9).gameObject.activeSelf);
         Assert.Single(inventory);
         manager.PressConfirmScrapYes();

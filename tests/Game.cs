@@ -63,11 +63,14 @@ public static class Game
         Cell(point).OnMouseOver();
     }
 
-    // The player left-clicks an inventory slot.
-    public static void Click(ItemSlotScript slot)
+    // A click on an inventory slot as the player makes it: the button and keys held, pointer down,
+    // then the slot's button.
+    public static void Click(ItemSlotScript slot, int mouseButton = 0, params KeyCode[] keys)
     {
-        Input.PressMouseButton(0);
+        Input.PressMouseButton(mouseButton);
+        foreach (var key in keys) Input.PressKey(key);
         slot.OnPointerDown(null);
         slot.OnSelected();
+        Engine.Step();
     }
 }

@@ -19,17 +19,6 @@ public class InventoryTests
 
     static ItemSlotScript Slot(GameManager manager, int index) => manager.InventoryContent.transform.GetChild(index).GetComponent<ItemSlotScript>();
 
-    // A click on a slot as the player makes it: the button and keys held, pointer down, then the
-    // slot's button.
-    static void Click(ItemSlotScript slot, int mouseButton, params KeyCode[] keys)
-    {
-        Input.PressMouseButton(mouseButton);
-        foreach (var key in keys) Input.PressKey(key);
-        slot.OnPointerDown(null);
-        slot.OnSelected();
-        Engine.Step();
-    }
-
     // Drags one slot onto another, the pointer resting over the target.
     static void Drag(ItemSlotScript from, ItemSlotScript to)
     {
@@ -49,8 +38,8 @@ public class InventoryTests
         manager.SortInventoryItemsBy(1);
         Assert.Equal(new[] { 3001, 6000, 1001 }, group.GetItemsInInventory().Select(i => i.GetItemID()));
 
-        Click(Slot(manager, 0), 0, KeyCode.LeftControl);
-        Click(Slot(manager, 2), 0, KeyCode.LeftControl);
+        Game.Click(Slot(manager, 0), 0, KeyCode.LeftControl);
+        Game.Click(Slot(manager, 2), 0, KeyCode.LeftControl);
         manager.PressRemoveSelectedItems();
         Assert.True(manager.InventoryUI.transform.GetChild(15).gameObject.activeSelf);
         manager.PressYesThrowItem();
@@ -77,7 +66,7 @@ public class InventoryTests
         Drag(Slot(manager, 1), Slot(manager, 0));
         Assert.Equal(new[] { 50 }, group.GetItemsInInventory().Select(i => i.GetQuantity()));
 
-        Click(Slot(manager, 0), 0, KeyCode.LeftShift);
+        Game.Click(Slot(manager, 0), 0, KeyCode.LeftShift);
         Assert.Equal(new[] { 25, 25 }, group.GetItemsInInventory().Select(i => i.GetQuantity()));
         Assert.Empty(Engine.Errors);
     }
@@ -96,7 +85,7 @@ public class InventoryTests
         Assert.Equal(2001, survivor.EquipmentWeaponItem.GetItemID());
         Assert.Equal(new[] { 6000 }, group.GetItemsInInventory().Select(i => i.GetItemID()));
 
-        Click(weaponSlot, 0);
+        Game.Click(weaponSlot, 0);
         Assert.Null(survivor.EquipmentWeaponItem);
         Assert.Equal(new[] { 6000, 2001 }, group.GetItemsInInventory().Select(i => i.GetItemID()));
         Assert.Empty(Engine.Errors);

@@ -14,17 +14,6 @@ public class MapTests
     static WalkableNodeCell At(PointyHexPoint p) => Play.MapGenerator.GetGrid()[p].GetComponent<WalkableNodeCell>();
     static CharacterGroup LastGroup() => Play.MapGenerator.GetListOfCharactersGroup().Last().GetComponent<CharacterGroup>();
 
-    // A right-click on a cell, pressed and released over it, as the player does it.
-    static void RightClick(PointyHexPoint p)
-    {
-        Input.PressMouseButton(1);
-        At(p).OnMouseOver();
-        Engine.Step();
-        Input.ReleaseMouseButton(1);
-        At(p).OnMouseOver();
-        Engine.Step();
-    }
-
     static int MigrationHordes() => Play.MapGenerator.GetListOfCharactersGroup().Select(g => g.GetComponent<CharacterGroup>())
         .Count(g => g.isCharacterGroupActive && g.SupportFaction == CharacterGroup.Faction.zombie && g.CharacterGroupBehavior == CharacterGroup.GroupBehavior.migration);
 
@@ -78,7 +67,7 @@ public class MapTests
         var start = group.currentPositionCell;
         var target = Go(start, PointyHexPoint.East, 4);
 
-        RightClick(target);
+        Game.RightClick(target);
         Engine.Step(40);
         Assert.Equal(Go(start, PointyHexPoint.East, 2), group.currentPositionCell);
         Assert.Equal(0, group.actionPoints);
@@ -99,7 +88,7 @@ public class MapTests
 
         // Without action points a right-click moves nothing.
         group.actionPoints = 0;
-        RightClick(target + PointyHexPoint.East);
+        Game.RightClick(target + PointyHexPoint.East);
         Engine.Step(40);
         Assert.Equal(target, group.currentPositionCell);
         Assert.Empty(Engine.Errors);

@@ -22,25 +22,15 @@ namespace UnityEngine
         public WaitForSecondsRealtime(float time) { seconds = time; }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-
     public sealed class WaitUntil : YieldInstruction
     {
         internal readonly Func<bool> predicate;
         public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
     }
 
-    public sealed class WaitWhile : YieldInstruction
-    {
-        internal readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
-        public float progress => isDone ? 1f : 0f;
-        public bool allowSceneActivation { get; set; } = true;
     }
 
     public sealed class Coroutine : YieldInstruction
@@ -132,7 +122,6 @@ namespace UnityEngine
                 case WaitForSeconds w: { float until = Time.time + w.seconds; return () => Time.time >= until - 1e-4f; }
                 case WaitForSecondsRealtime w: { float until = Time.unscaledTime + w.seconds; return () => Time.unscaledTime >= until - 1e-4f; }
                 case WaitUntil w: return w.predicate;
-                case WaitWhile w: return () => !w.predicate();
                 case Coroutine other: return () => other.done;
                 case AsyncOperation op: return () => op.isDone;
                 default: return null;

@@ -80,10 +80,6 @@ namespace UnityEngine
             return g;
         }
 
-        // A blank placeholder carrying a component of type T (a prefab, a panel with its script).
-        public static T Blank<T>(string name, Transform parent = null) where T : Component =>
-            Blank(name, parent).AddComponent<T>();
-
         public static void LoadScene(string name)
         {
             if (!scenes.TryGetValue(name, out var builder))

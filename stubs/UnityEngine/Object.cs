@@ -70,7 +70,6 @@ namespace UnityEngine
             get => tagName;
             set { tagName = value; Engine.OnTagged(this, value); }
         }
-        public int layer;
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
@@ -87,15 +86,12 @@ namespace UnityEngine
 
         public Transform transform => (Transform)components[0];
         public GameObject gameObject => this;
-        public bool IsBlank => blank;
 
         public bool activeSelf => activeSelfFlag;
         public bool activeInHierarchy => activeSelfFlag && (transform.parentTransform == null || transform.parentTransform.gameObject.activeInHierarchy);
 
         [Obsolete("GameObject.active is obsolete. Use GameObject.SetActive instead.")]
         public bool active { get => activeInHierarchy; set => SetActive(value); }
-
-        public bool CompareTag(string t) => tag == t;
 
         public void SetActive(bool value)
         {
@@ -168,9 +164,6 @@ namespace UnityEngine
 
         public static GameObject FindGameObjectWithTag(string tag) =>
             Engine.Tagged(tag).FirstOrDefault(g => g.activeInHierarchy);
-
-        public static GameObject[] FindGameObjectsWithTag(string tag) =>
-            Engine.Tagged(tag).Where(g => g.activeInHierarchy).ToArray();
     }
 
     public class Component : Object
@@ -184,7 +177,6 @@ namespace UnityEngine
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
-        public bool CompareTag(string t) => gameObject.tag == t;
 
         // Calls the message method of that name (Awake, Start, Update, OnEnable ...) if the
         // component declares one; an exception is logged, as the engine does, and the game goes on.
@@ -267,15 +259,6 @@ namespace UnityEngine
             return children[index];
         }
 
-        public void SetSiblingIndex(int index)
-        {
-            if (parentTransform == null) return;
-            parentTransform.children.Remove(this);
-            parentTransform.children.Insert(Math.Min(index, parentTransform.children.Count), this);
-        }
-
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-
         public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
         public void Translate(Vector3 translation) => position += rotation * translation;
 
@@ -333,17 +316,6 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine) => Coroutines.Stop(this, c => c.root == routine);
         public void StopCoroutine(Coroutine routine) => Coroutines.Stop(this, c => c == routine);
         public void StopAllCoroutines() => Coroutines.Stop(this, c => true);
-
-        public void Invoke(string methodName, float time) =>
-            StartCoroutine(Delayed(methodName, time));
-
-        IEnumerator Delayed(string methodName, float time)
-        {
-            yield return new WaitForSeconds(time);
-            Send(methodName);
-        }
-
-        public static void print(object message) => Debug.Log(message);
     }
 
     public class UnityException : Exception
@@ -383,7 +355,7 @@ namespace UnityEngine
 
         static GameObject CreateShell(GameObject source, Transform parent, Dictionary<Object, Object> map)
         {
-            var g = new GameObject(source.name, source.blank) { tag = source.tag, layer = source.layer, activeSelfFlag = source.activeSelfFlag };
+            var g = new GameObject(source.name, source.blank) { tag = source.tag, activeSelfFlag = source.activeSelfFlag };
             map[source] = g;
             Transform st = source.transform, gt = g.transform;
             if (st is RectTransform && !(gt is RectTransform))

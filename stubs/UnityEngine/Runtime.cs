@@ -17,7 +17,6 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
-        public static float realtimeSinceStartup => unscaledTime;
 
         internal static void Advance(float step)
         {
@@ -36,10 +35,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None, Escape, Return, Space, Tab, Delete,
-        UpArrow, DownArrow, LeftArrow, RightArrow,
-        LeftControl, LeftShift, LeftAlt,
-        A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z
+        None, UpArrow, DownArrow, LeftControl, LeftShift, LeftAlt, C, E, Q, V, X, Z
     }
 
     // No device: nothing is pressed unless the host or a test presses it for the next frame.
@@ -100,8 +96,7 @@ namespace UnityEngine
     public static class Application
     {
         public static bool runInBackground { get; set; }
-        public static bool HasQuit { get; private set; }
-        public static void Quit() => HasQuit = true;
+        public static void Quit() { } // the host ends the program itself
     }
 
     public static class PlayerPrefs
@@ -153,7 +148,6 @@ namespace UnityEngine
     {
         static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
         public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, options);
-        public static string ToJson(object obj) => JsonSerializer.Serialize(obj, obj.GetType(), options);
     }
 
     public class Sprite : Object { }
@@ -174,7 +168,6 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public int sortingOrder;
-        public string sortingLayerName = "Default";
         public Material material = new Material();
     }
 

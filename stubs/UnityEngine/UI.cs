@@ -59,7 +59,6 @@ namespace UnityEngine.EventSystems
         public enum InputButton { Left, Right, Middle }
 
         public InputButton button;
-        public GameObject pointerDrag;
 
         public PointerEventData(EventSystem eventSystem) { }
     }

@@ -79,18 +79,27 @@ public partial class GameManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// E inventory, Q the action of the selected group's tile, Z split/join, X and C the next and
-	/// previous survivor, V the next group. Not while a name or the code is being typed.
+	/// E inventory, Q the action of the selected group's tile, Z split/join, X and V the next
+	/// survivor, C the previous one. Return opens the code field and, on the open field, ends the
+	/// typing as the field's own submit would. Not while a name or the code is being typed.
 	/// </summary>
 	void Update()
 	{
+		if (!GetIsEditingName() && Input.GetKeyDown(KeyCode.Return))
+		{
+			if (InputCodeField.activeSelf)
+			{
+				InputText();
+			}
+			else
+			{
+				InputCodeField.SetActive(true);
+			}
+			return;
+		}
 		if (GetIsEditingName() || InputCodeField.activeSelf)
 		{
 			return;
-		}
-		if (Input.GetKeyDown(KeyCode.V))
-		{
-			SelectNextPlayerGroup();
 		}
 		// The other keys act on the selected group, as their buttons do.
 		if (mapGenerator.selectedCharacterGroup == null)
@@ -124,7 +133,7 @@ public partial class GameManager : MonoBehaviour
 		{
 			OnPressSplitJoinGroup();
 		}
-		if (Input.GetKeyDown(KeyCode.X))
+		if (Input.GetKeyDown(KeyCode.X) || Input.GetKeyDown(KeyCode.V))
 		{
 			PressNextPortrait();
 		}

@@ -261,9 +261,12 @@ public class EventsTests
         var map = Play.MapGenerator;
         void Type(string code)
         {
-            manager.InputCodeField.SetActive(true);
+            Input.PressKey(KeyCode.Return);
+            Engine.Step();
+            Assert.True(manager.InputCodeField.activeSelf);
             manager.TextInputed.GetComponent<Text>().text = code;
-            manager.InputText();
+            Input.PressKey(KeyCode.Return);
+            Engine.Step();
             Assert.False(manager.InputCodeField.activeSelf);
         }
         Type("SetCheatsOn");

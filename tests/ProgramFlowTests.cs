@@ -100,10 +100,14 @@ public class ProgramFlowTests
     }
 
     [Fact]
-    public void HotkeyEOpensTheSelectedGroupsInventory()
+    public void HotkeysOpenTheInventoryAndTurnToTheNextSurvivor()
     {
         var manager = Game.NewGame();
-        Game.SelectFirstPlayerGroup();
+        var group = Game.SelectFirstPlayerGroup();
+        int next = (group.currentIndexOfFrontCharacter + 1) % group.GetListOfCharacters().Count;
+        Input.PressKey(KeyCode.V);
+        Engine.Step();
+        Assert.Equal(next, group.currentIndexOfFrontCharacter);
         Input.PressKey(KeyCode.E);
         Engine.Step();
         Assert.True(manager.InventoryUI.activeSelf);

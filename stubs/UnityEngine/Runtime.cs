@@ -35,7 +35,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None, UpArrow, DownArrow, LeftControl, LeftShift, LeftAlt, C, E, Q, V, X, Z
+        None, UpArrow, DownArrow, LeftControl, LeftShift, LeftAlt, Return, C, E, Q, V, X, Z
     }
 
     // No device: nothing is pressed unless the host or a test presses it for the next frame.

@@ -28,12 +28,16 @@ public static class Scenes
     };
     const int spareSprites = 100;
 
-    // GameManager's scene objects that are on screen when the game scene starts, and the lists that
-    // sit inside panels (they show with their panel).
+    // GameManager's scene objects that are on screen when the game scene starts, and those that the
+    // game never shows itself (they show with their panel).
     static readonly HashSet<string> shownAtStart = new HashSet<string> { "BlackFader", "Button_NextTurn", "canvas", "NotificationArea", "TutBlock", "Tut1",
         "InventoryContent", "EncampmentGroupInventoryContent", "EncampmentStorageInventoryContent", "EncampmentArmouryWorkshopList",
         "EncampmentArmouryWorkshopUpgradeList", "SplitJoinListOfCharactersSelected", "SplitJoinListOfCharactersDestiny",
-        "SplitJoinItemsInCharacterSelected", "SplitJoinItemsInCharacterDestiny" };
+        "SplitJoinItemsInCharacterSelected", "SplitJoinItemsInCharacterDestiny", "ButtonAutoFeed", "ButtonFollowGroupCamear", "ButtonQuests",
+        "ButtonShowGrid", "ButtonThrowAThrowable", "CharacterUI_ContainerCorner", "ConsoleText", "ConsoleTextScrollRect", "ContentPerks",
+        "CurrentSelectedMaxInventory", "DayCounter", "DestinySelectedMaxInventory", "EncampmentButtonPackUp", "EncampmentResourcesHolder",
+        "GameRulesListContent", "LocationCharacterList", "TextInputed", "fullResOff", "fullResOn", "res1", "res2", "res3", "res4", "res5", "res6",
+        "vsyncOff", "vsyncOn" };
 
     // The game component each prefab carries.
     static readonly Dictionary<string, Type> prefabComponents = new Dictionary<string, Type>
@@ -65,13 +69,21 @@ public static class Scenes
         Add<TooltipMenuCharacter>(menu.TooltipProfessions);
         // The new-survivor editor shows the sixteen professions, each with its tooltip.
         for (int i = 0; i < 16; i++) Add<ProfessionTooltipEdit>(Engine.Blank("profession " + i, menu.transform)).perkNumber = i;
+        // Its six survivor slots, each with a portrait (child 0) that changes on a click.
+        for (int i = 0; i < 6; i++)
+        {
+            var slot = Engine.Blank("survivor " + i, menu.transform).AddComponent<CharacterEditorSurvivor>();
+            slot.survivorNumber = i;
+            slot.transform.GetChild(0).gameObject.AddComponent<TooltipMainMenu>().mainmenu = menu;
+        }
     }
 
     static void BuildGame()
     {
         prefabs = new GameObject("Prefabs");
         prefabs.SetActive(false);
-        Engine.Blank("Canvas").tag = "canvas";
+        var canvas = Engine.Blank("Canvas");
+        canvas.tag = "canvas";
         Engine.Blank("ItemMover").tag = "itemMover";
         Engine.Blank("CardMover").tag = "cardMover";
         new GameObject("EventSystem").AddComponent<EventSystem>();
@@ -122,6 +134,47 @@ public static class Scenes
         }
         foreach (var card in manager.characterGroupListingList) card.transform.GetChild(20).gameObject.SetActive(false);
         Add<TooltipScript>(manager.LocationButtonEvent).tooltip = manager.TooltipOneLine;
+        // The hover targets of the game's tooltips, each on the object whose text it explains; the
+        // buttons that the game never reaches by name are named objects on the canvas.
+        GameObject Hud(string name) => Engine.Blank(name, canvas.transform);
+        var stats = manager.characterStatsPanel.transform;
+        var corner = manager.CharacterUI_ContainerCorner.transform;
+        var tips = new List<(GameObject, int)> { (Hud("Send to group inventory"), 13), (manager.RainInfoIcon, 40) };
+        for (int i = 0; i < 7; i++) tips.Add((Hud("Sort by " + i), i));
+        int[] bodyParts = { 27, 29, 30, 31, 32, 28 }, statLabels = { 7, 9, 11, 13, 15, 22 };
+        for (int i = 0; i < 6; i++)
+            tips.AddRange(new[] { (manager.EncampmentResourcesHolder.transform.GetChild(2 * i).gameObject, 7 + i), (stats.GetChild(bodyParts[i]).gameObject, 14 + i), (stats.GetChild(statLabels[i]).gameObject, 20 + i) });
+        for (int i = 0; i < 3; i++) tips.Add((manager.EncampmentRadioPanel.transform.GetChild(7).GetChild(1 + 2 * i).gameObject, 41 + i));
+        foreach (var (target, number) in tips)
+        {
+            var tip = target.AddComponent<TooltipScript>();
+            tip.tooltip = manager.TooltipOneLine;
+            tip.tooltipNumber = number;
+        }
+        var buttons = new List<(GameObject, int)> { (manager.ButtonBuildEncampment, 0), (manager.ButtonEnterLocation, 1), (Hud("Split/Add Group"), 2),
+            (Hud("Group Inventory"), 3), (manager.ButtonManageEncampment, 4), (Hud("Buildings"), 8), (Hud("Storage"), 9), (manager.ButtonCollectWood, 16),
+            (corner.GetChild(2).gameObject, 17), (corner.GetChild(1).gameObject, 18), (Hud("Settings"), 19), (Hud("Video"), 20), (Hud("Audio"), 21),
+            (manager.EncampmentButtonPackUp, 22), (Hud("Dismiss survivor"), 23), (Hud("Unspent Level Points"), 24), (manager.ButtonBuildStuff, 25),
+            (manager.ButtonManageEncampmentExtension, 26), (manager.ButtonThrowAThrowable, 27), (Hud("Guard Mode"), 28), (manager.ButtonPillageEncampment, 29),
+            (manager.ButtonProxMine, 30), (manager.ButtonAutoFeed, 31) };
+        // Each location area's six loot-type icons (child 3).
+        foreach (var area in new[] { manager.LocationAreaType1, manager.LocationAreaType2, manager.LocationAreaType3, manager.LocationAreaType4 })
+            for (int i = 0; i < 6; i++) buttons.Add((area.transform.GetChild(3).GetChild(i).gameObject, 10 + i));
+        foreach (var (target, type) in buttons) target.AddComponent<ButtonScript>().buttonType = type;
+        var smallTooltip = Engine.Blank("TooltipSmall", canvas.transform);
+        Add<FollowMouse>(smallTooltip);
+        smallTooltip.SetActive(false);
+        // The survivor arrows beside the portrait (children 2 and 3), then the HUD's small buttons.
+        var smalls = new[] { (corner.GetChild(0).GetChild(2).gameObject, 0), (manager.ButtonQuests, 1), (Hud("NPC Groups & Locations"), 2), (Hud("Survival Book"), 3),
+            (manager.ButtonFindHome, 4), (corner.GetChild(0).GetChild(3).gameObject, 5), (Hud("Next Survivor"), 6), (Hud("Swap Weapons"), 7),
+            (manager.ButtonShowGrid, 8), (manager.ButtonFollowGroupCamear, 9) };
+        foreach (var (target, number) in smalls)
+        {
+            var tip = target.AddComponent<TooltipSmall>();
+            tip.tooltip = smallTooltip;
+            tip.tooltipNumber = number;
+        }
+        Hud("Locations help").AddComponent<TooltipLarge>().tooltip = manager.TooltipButton;
         manager.LocationButtonEvent.transform.SetParent(manager.LocationPendingEventsPanel.transform);
         manager.LocationButtonEvent.SetActive(true);
         Add<NPCGroupsInfo>(manager.GroupInformationPrefab.transform.GetChild(7).gameObject);

@@ -94,6 +94,23 @@ public class MainMenu : MonoBehaviour
     }
 
     /// <summary>
+    /// A click on a slot's portrait gives it the next portrait that no other slot has, with the name
+    /// that goes with it.
+    /// </summary>
+    public void PressChangePortrait(CharacterEditorSurvivor slot)
+    {
+        CharacterStats survivor = survivors[slot.survivorNumber];
+        int portrait = survivor.characterID;
+        do
+        {
+            portrait = (portrait + 1) % numberOfPortraits;
+        }
+        while (survivors.Any(s => s.characterID == portrait));
+        survivor.SetCharacterID(portrait);
+        survivor.SetNameByID();
+    }
+
+    /// <summary>
     /// Writes what the new game reads: the survivors in the customSurvivor format that
     /// CharacterGroup reads (portrait,name,profession,str,spd,foc,end,int; one per slot), the
     /// difficulty and language, and no saved game.

@@ -82,6 +82,7 @@ public class EncampmentTests
         Assert.False(manager.QuestionConfirmationPanel.activeSelf);
         inventory.RemoveRange(carried, inventory.Count - carried);
 
+        Assert.True(manager.EncampmentButtonPackUp.activeSelf);
         manager.OnClick_PackUp();
         manager.OnClick_QuestionPanelYes();
         Engine.Step();

@@ -320,10 +320,8 @@ public class EventsTests
         player.GetListOfCharacters()[0] = kurt;
         manager.OnClick_CharacterCard(0);
 
-        // A stat label of the character sheet, as the scene holds it.
-        var label = new GameObject("STR").AddComponent<TooltipScript>();
-        label.tooltip = manager.TooltipOneLine;
-        label.tooltipNumber = 20;
+        // The character sheet's STRENGTH label.
+        var label = manager.characterStatsPanel.transform.GetChild(7).GetComponent<TooltipScript>();
         label.OnPointerEnter(null);
         Assert.True(manager.TooltipOneLine.activeSelf);
         Assert.Equal("Strength: increases melee damage.\n-------------------------------------\nBase Strength -> 3\nFrom equipment -> 1\nFrom amputation -> -2",
@@ -343,9 +341,12 @@ public class EventsTests
         perk.GetComponent<PerkScript>().OnMouseExit_Button(perk.gameObject);
         Assert.False(manager.TooltipPerk.activeSelf);
 
-        var button = new GameObject("Build Encampment").AddComponent<ButtonScript>();
+        var button = manager.ButtonBuildEncampment.GetComponent<ButtonScript>();
         button.OnMouseEnter_Button(button.gameObject);
         Assert.Equal("Build Encampment (Q)", manager.TooltipButton.transform.GetChild(1).GetComponent<Text>().text);
+        var quests = manager.ButtonQuests.GetComponent<TooltipSmall>();
+        quests.OnPointerEnter(null);
+        Assert.Equal("Objectives", quests.tooltip.transform.GetChild(0).GetComponent<Text>().text);
         Engine.Step();
         Assert.Empty(Engine.Errors);
     }

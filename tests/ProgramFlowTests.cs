@@ -21,7 +21,7 @@ public class ProgramFlowTests
     }
 
     [Fact]
-    public void MenuShowsProfessionTooltipsAndRefusesContinueWithoutASave()
+    public void MenuShowsItsTooltipsChangesAPortraitAndRefusesContinueWithoutASave()
     {
         var menu = Game.ToMenu();
         var profession = menu.transform.Cast<Transform>().Select(t => t.GetComponent<ProfessionTooltipEdit>()).First(p => p != null && p.perkNumber == 7);
@@ -33,6 +33,27 @@ public class ProgramFlowTests
         menu.PressContinue();
         Engine.Step(5);
         Assert.Equal("menu", Engine.ActiveScene);
+
+        // The same draw again, with the first slot's portrait hovered and clicked.
+        string[] Survivors() => ES2.Load<string>("settings.txt?tag=customSurvivor").Split(';');
+        int Portrait(string survivor) => int.Parse(survivor.Split(',')[0]);
+        menu.PressNewGame();
+        var drawn = Survivors();
+        menu = Game.ToMenu();
+        var slot = menu.transform.Cast<Transform>().Select(t => t.GetComponent<CharacterEditorSurvivor>()).First(s => s != null && s.survivorNumber == 0);
+        var portrait = slot.transform.GetChild(0).GetComponent<TooltipMainMenu>();
+        portrait.OnMouseEnter_Button(portrait.gameObject);
+        Assert.True(menu.TooltipButton.activeSelf);
+        Assert.Equal("Change Portrait", menu.TooltipButton.transform.GetChild(1).GetComponent<Text>().text);
+        menu.PressChangePortrait(slot);
+        menu.PressNewGame();
+        var changed = Survivors();
+        int next = Enumerable.Range(1, 40).Select(k => (Portrait(drawn[0]) + k) % 40).First(p => !drawn.Any(s => Portrait(s) == p));
+        var named = new CharacterStats();
+        named.SetCharacterID(next);
+        named.SetNameByID();
+        Assert.Equal(next + "," + named.CharacterName, string.Join(",", changed[0].Split(',').Take(2)));
+        Assert.Equal(drawn.Skip(1), changed.Skip(1));
     }
 
     [Theory]

@@ -110,8 +110,8 @@ public static class Scenes
         foreach (Transform prefab in prefabs.transform) prefab.gameObject.SetActive(true);
         manager.Button_NextTurn.transform.GetChild(5).gameObject.SetActive(false);
         manager.characterStatsPanel.transform.GetChild(52).gameObject.SetActive(false);
-        // An inventory slot's selection mark (child 1) shows only once the slot is selected.
-        manager.InventorySlotItemPrefab.transform.GetChild(1).gameObject.SetActive(false);
+        // An inventory slot's selection marks (child 1 in the inventory, 6 in the camp) show only once the slot is selected.
+        foreach (int mark in new[] { 1, 6 }) manager.InventorySlotItemPrefab.transform.GetChild(mark).gameObject.SetActive(false);
         Add<NextTurnColor>(manager.Button_NextTurn);
         Add<ColorFlash>(manager.ButtonQuests.transform.GetChild(1).gameObject);
         foreach (var card in manager.characterGroupListingList) Add<CardListing>(card);

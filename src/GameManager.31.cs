@@ -721,6 +721,33 @@ public partial class GameManager : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// A Ctrl+click on a storage or camp-group slot toggles its highlight (child 6) and its index in
+    /// encampmentSelectedItems for PressTransferItems. A click on the other side starts a new
+    /// selection.
+    /// </summary>
+    public void SelectItemOnEncampment(int indexOfItem, bool isFromStorage)
+    {
+        if (isFromStorage ? wasGroupInventoryLastSelection : wasStorageInventoryLastSelection)
+        {
+            DeselectAllEncampmentGroupInventoryItems();
+            DeselectAllEncampmentStorageInventoryItems();
+            encampmentSelectedItems.Clear();
+        }
+        wasStorageInventoryLastSelection = isFromStorage;
+        wasGroupInventoryLastSelection = !isFromStorage;
+        GameObject selection = (isFromStorage ? EncampmentStorageInventoryContent : EncampmentGroupInventoryContent).transform.GetChild(indexOfItem).GetChild(6).gameObject;
+        selection.SetActive(!selection.activeSelf);
+        if (selection.activeSelf)
+        {
+            encampmentSelectedItems.Add(indexOfItem);
+        }
+        else
+        {
+            encampmentSelectedItems.Remove(indexOfItem);
+        }
+    }
+
     public void PressTransferAll()
     {//METODO DESCONTINUADO
     }

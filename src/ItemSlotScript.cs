@@ -1000,12 +1000,16 @@ public class ItemSlotScript : MonoBehaviour, IBeginDragHandler, IEventSystemHand
                     gameManager.RefreshEncampmentStorageHolder();
                     gameManager.TooltipItemSlot.SetActive(false);
                 }
-                else if (!isLeft && !isMultipleSelection && gameManager.auxCurrentLocation.GetComponent<Location>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isFireArm
+                else if (isLeft)
+                {
+                    gameManager.SelectItemOnEncampment(indexInTheInventory, true);
+                }
+                else if (!isLeft && !isMultipleSelection && (gameManager.auxCurrentLocation.GetComponent<Location>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isFireArm
                    || (int)gameManager.auxCurrentLocation.GetComponent<Location>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == 0
                    || gameManager.auxCurrentLocation.GetComponent<Location>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isArmor
                    || gameManager.auxCurrentLocation.GetComponent<Location>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isAccessory
                    || gameManager.auxCurrentLocation.GetComponent<Location>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isJunk
-                   || gameManager.auxCurrentLocation.GetComponent<Location>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isHelmet)
+                   || gameManager.auxCurrentLocation.GetComponent<Location>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isHelmet))
                 {
                     // Right-click scrap: if the confirmation setting is on, a panel is shown and
                     // nothing is removed yet. The true argument marks the request as coming from
@@ -1063,12 +1067,16 @@ public class ItemSlotScript : MonoBehaviour, IBeginDragHandler, IEventSystemHand
                         }
                     }
                 }
-                else if (!isLeft && !isMultipleSelection && mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isFireArm
+                else if (isLeft)
+                {
+                    gameManager.SelectItemOnEncampment(indexInTheInventory, false);
+                }
+                else if (!isLeft && !isMultipleSelection && (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isFireArm
                     || (int)mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == 0
                     || mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isArmor
                     || mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isAccessory
                     || mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isJunk
-                    || mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isHelmet)
+                    || mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isHelmet))
                 {
                     if (gameManager.IsScrapConfirmation())
                     {

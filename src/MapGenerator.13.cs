@@ -592,16 +592,12 @@ public partial class MapGenerator : MonoBehaviour
     {
         int numberOfFarmers = 0;
 
-        // Assumes the farm cell is next to a player encampment; a null result here would throw on
-        // the following line.
-        GameObject encampmentNear = GetEncampmentNear(FarmTempLocation.
-            GetComponent<TempLocation>().myPointyHexPoint);
-        // Only a player group sitting on the encampment cell itself contributes farmers; otherwise
-        // the count is 0.
-        if (HasPlayerSurvivorGroup(encampmentNear.GetComponent<Location>().myPointyHexPoint))
+        // Only a player group standing on the farm's own cell, where its farmers were assigned,
+        // contributes farmers; otherwise the count is 0.
+        if (HasPlayerSurvivorGroup(FarmTempLocation.GetComponent<TempLocation>().myPointyHexPoint))
         {
-            numberOfFarmers = ReturnCharacterGroupIn(encampmentNear.
-                GetComponent<Location>().myPointyHexPoint).GetComponent<CharacterGroup>().GetNumberOfFarmers();
+            numberOfFarmers = ReturnCharacterGroupIn(FarmTempLocation.
+                GetComponent<TempLocation>().myPointyHexPoint).GetComponent<CharacterGroup>().GetNumberOfFarmers();
             return numberOfFarmers;
         }
 

@@ -277,6 +277,13 @@ public class EncampmentTests
         farmers.SetActive(true);
         DragCard(manager, 0, farmers);
         Assert.Equal(CharacterStats.Job.farming, group.GetListOfCharacters()[0].currentJob);
+
+        // Each farmer standing on the farm adds one to its growth per turn.
+        var farm = map.GetTempLocationWithThePoint(field.myPointyHexPoint).GetComponent<TempLocation>();
+        DragCard(manager, 1, farmers);
+        int grown = farm.GetReadyToBeLootedValue();
+        farm.IncrementReadyToBeLooted();
+        Assert.Equal(grown + farm.GetFarmRatePerTurnValue() + 2, farm.GetReadyToBeLootedValue());
         Assert.Empty(Engine.Errors);
     }
 
@@ -391,6 +398,17 @@ public class EncampmentTests
         manager.PressSendResourceToInventory(1);
         Assert.Equal(new[] { 1002 }, inventory.Select(i => i.GetItemID()));
         Assert.Equal(2, camp.GetConstructionMaterialsNumber());
+
+        // Ctrl+click marks a knife and an alarm clock (junk) in storage for Transfer and scraps neither.
+        camp.GetItemsInInventory().AddRange(new[] { new Item(2000), new Item(1100), new Item(4001) });
+        manager.PressButtonSetStorage();
+        var resources = Resources(camp);
+        for (int i = 0; i < 2; i++) Game.Click(manager.EncampmentStorageInventoryContent.transform.GetChild(i).GetComponent<ItemSlotScript>(), 0, KeyCode.LeftControl);
+        Assert.Equal(3, camp.GetItemsInInventory().Count);
+        manager.PressTransferItems();
+        Assert.Equal(new[] { 1002, 2000, 1100 }, inventory.Select(i => i.GetItemID()));
+        Assert.Equal(new[] { 4001 }, camp.GetItemsInInventory().Select(i => i.GetItemID()));
+        Assert.Equal(resources, Resources(camp));
         Assert.Empty(Engine.Errors);
     }
 

@@ -542,8 +542,7 @@ public partial class GameManager : MonoBehaviour
                         if (randomizer < auxCharacterStats.GetIntelligence())
                         {
                             SetMessageSafeSuccessfulOpen(auxCharacterStats);
-                            // The survivorNumberInEvent overload is used for the safe's loot,
-                            // unlike the camp events, which call the overload without it.
+                            // The survivorNumberInEvent overload is used for the safe's loot.
                             auxCharacterInEvent.GetComponent<CharacterGroup>().GiveItemToGroupAccordingToLocation(survivorNumberInEvent);
                         }
                         else

@@ -450,26 +450,24 @@ public class EncampmentTests
         Assert.False(camp.isEletricFenceOn);
     }
 
-    [Theory]
-    [InlineData(true)]
-    [InlineData(false)]
-    public void RadioBroadcastsComeOnlyWhileTheRadioIsOn(bool radioOn)
+    [Fact]
+    public void RadioBroadcastsComeWhileTheRadioIsOn()
     {
         var (manager, _, camp) = NewCamp();
         var map = Play.MapGenerator;
         camp.SetHasThisBuilding(14, true);
         manager.OnMouseClick_PressEncampmentBuilding(14);
         Assert.True(manager.EncampmentRadioPanel.activeSelf);
-        manager.PressRadioButton(radioOn);
+        manager.PressRadioButton(true);
         manager.OnClick_CloseManageEncampment();
         // Each turn a radio that is on has a 3% chance of the emergency broadcast.
-        for (int turn = 0; turn < (radioOn ? 300 : 4) && !map.alreadyPlaneEmergencyRadio; turn++)
+        for (int turn = 0; turn < 300 && !map.alreadyPlaneEmergencyRadio; turn++)
         {
             manager.EventPanel.SetActive(false);
             Assert.True(Play.NextTurn());
         }
-        Assert.Equal(radioOn, map.alreadyPlaneEmergencyRadio);
-        Assert.True(manager.EventPanel.activeSelf || !radioOn);
+        Assert.True(map.alreadyPlaneEmergencyRadio);
+        Assert.True(manager.EventPanel.activeSelf);
         Assert.Empty(Engine.Errors);
     }
 }

@@ -9,6 +9,7 @@ public class ProgramFlowTests
     [Fact]
     public void LoadingWritesMissingSettingsAppliesTheResolutionAndOpensTheMenu()
     {
+        Screen.SetResolution(800, 600, false);
         Game.Start();
         Assert.True(ES2.Exists("settings.txt?tag=isFullScreen") && ES2.Exists("settings.txt?tag=currentResolution") && ES2.Exists("settings.txt?tag=isVSync"));
         Assert.Equal((1366, 768), (Screen.width, Screen.height));

@@ -8,7 +8,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
-public enum LeanTweenType { notUsed, linear, easeInQuart, easeInCubic, easeOutCubic, easeInOutCirc }
+public enum LeanTweenType { easeInQuart }
 
 public class LTBezierPath
 {

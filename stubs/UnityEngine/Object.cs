@@ -138,8 +138,6 @@ namespace UnityEngine
             return null;
         }
 
-        public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
-
         public T GetComponentInChildren<T>()
         {
             foreach (var g in Subtree())
@@ -175,7 +173,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
-        public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
 
         // Calls the message method of that name (Awake, Start, Update, OnEnable ...) if the
@@ -214,7 +211,6 @@ namespace UnityEngine
             set => localRotation = parentTransform == null ? value : Inverse(parentTransform.rotation) * value;
         }
 
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
 
         Vector3 lossyScale => parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale);

@@ -189,7 +189,6 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public float volume = 1f;
-        public bool loop;
         public bool isPlaying { get; private set; }
         public void Play() => isPlaying = true;
         public void Stop() => isPlaying = false;
@@ -203,7 +202,7 @@ namespace UnityEngine
         public void Stop() => isPlaying = false;
     }
 
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum ForceMode { Acceleration }
 
     // No physics run: torque is summed into the angular velocity.
     public class Rigidbody : Component
@@ -239,19 +238,17 @@ namespace UnityEngine
             var hits = new List<RaycastHit2D>();
             foreach (var c in Engine.Registered<Collider2D>())
             {
-                {
-                    if (!c.isActiveAndEnabled) continue;
-                    Vector2 centre = (Vector2)c.transform.position + c.offset;
-                    Vector2 oc = centre - origin;
-                    float along = oc.x * d.x + oc.y * d.y;
-                    float perp2 = oc.x * oc.x + oc.y * oc.y - along * along;
-                    if (perp2 > c.radius * c.radius) continue;
-                    float half = (float)Math.Sqrt(c.radius * c.radius - perp2);
-                    if (along + half < 0) continue;
-                    float enter = Math.Max(0f, along - half);
-                    if (enter > distance) continue;
-                    hits.Add(new RaycastHit2D { collider = c, distance = enter });
-                }
+                if (!c.isActiveAndEnabled) continue;
+                Vector2 centre = (Vector2)c.transform.position + c.offset;
+                Vector2 oc = centre - origin;
+                float along = oc.x * d.x + oc.y * d.y;
+                float perp2 = oc.x * oc.x + oc.y * oc.y - along * along;
+                if (perp2 > c.radius * c.radius) continue;
+                float half = (float)Math.Sqrt(c.radius * c.radius - perp2);
+                if (along + half < 0) continue;
+                float enter = Math.Max(0f, along - half);
+                if (enter > distance) continue;
+                hits.Add(new RaycastHit2D { collider = c, distance = enter });
             }
             return hits.OrderBy(h => h.distance).ToArray();
         }

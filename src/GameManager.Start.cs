@@ -85,7 +85,11 @@ public partial class GameManager : MonoBehaviour
 	/// </summary>
 	void Update()
 	{
-		if (!GetIsEditingName() && Input.GetKeyDown(KeyCode.Return))
+		if (GetIsEditingName())
+		{
+			return;
+		}
+		if (Input.GetKeyDown(KeyCode.Return))
 		{
 			if (InputCodeField.activeSelf)
 			{
@@ -97,7 +101,7 @@ public partial class GameManager : MonoBehaviour
 			}
 			return;
 		}
-		if (GetIsEditingName() || InputCodeField.activeSelf)
+		if (InputCodeField.activeSelf)
 		{
 			return;
 		}

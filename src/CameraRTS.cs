@@ -51,6 +51,8 @@ public class CameraRTS : MonoBehaviour
     void On_DragEnd(Gesture gesture)
     {
         isSwipping = false;
+        targetMouse.SetActive(false);
+        Cursor.visible = true;
     }
 
     void On_SwipeEnd(Gesture gesture)

@@ -110,8 +110,8 @@ public class CardListing : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
     {
 
         gameManager.mouseOverCardChar = true;
-        // Each enter starts another coroutine. All of them add to the same shared timer, so
-        // repeated entries make the tooltip appear sooner.
+        // Each enter starts another coroutine. It adds to the same shared timer until the
+        // pointer leaves this card.
         StartCoroutine("StartMouseOverCardCounter");
     }
     IEnumerator StartMouseOverCardCounter()
@@ -165,6 +165,7 @@ public class CardListing : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
     /// </summary>
     public void OnPointerExit(PointerEventData eventData)
     {
+        StopCoroutine("StartMouseOverCardCounter");
         gameManager.mouseOverCardChar = false;
         gameManager.timerMouseOnCards = 0;
         gameManager.TooltipCharCards.SetActive(false);

@@ -93,6 +93,7 @@ public class CardListing : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
     {
         // Hides the drag image even if the drag was refused, so it can never stay visible.
         CharacterCardToMove.GetComponent<Image>().enabled = false;
+        gameManager.isDraggingCharacterCard = false;
     }
     public void OnPointerClick(PointerEventData eventData)
     {

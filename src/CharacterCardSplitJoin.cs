@@ -76,6 +76,7 @@ public class CharacterCardSplitJoin : MonoBehaviour, IBeginDragHandler, IDragHan
     public void OnEndDrag(PointerEventData eventData)
     {
         CharacterCardToMove.GetComponent<Image>().enabled = false;
+        gameManager.isDraggingCharacterCard = false;
     }
     public void OnPointerEnter(PointerEventData eventData)
     {

@@ -123,6 +123,7 @@ using TMPro;
                         {
                             mapGenerator.GetLocationWithThePoint(currentPositionCell).GetComponent<Location>().HideGroupInsideIn();
                         }
+                        PointyHexPoint previousPositionCell = currentPositionCell;
                         currentPositionCell = hexP;
 
                         // Reaching the stored destination clears it and hides its marker.
@@ -141,7 +142,7 @@ using TMPro;
                         SetSortingLayer(positionInCell.GetComponent<WalkableNodeCell>().hexObject.GetComponent<SpriteRenderer>().sortingOrder);
                         SetLineOfSight();
 
-                        int distantToAdd = mapGenerator.RealDistanceFromPoints(currentPositionCell, hexP);
+                        int distantToAdd = mapGenerator.RealDistanceFromPoints(previousPositionCell, hexP);
                         LTBezierPath ltbPath = new LTBezierPath(new Vector3[] { this.transform.position, GetFirstBezierPoint(this.transform.position, targetVec, 6),  GetSecondBezierPoint(this.transform.position, targetVec, 6), targetVec });
                         LeanTween.move(gameObject, ltbPath.pts, 0.18f * distantToAdd).setOrientToPath2d(false);
 
@@ -486,6 +487,7 @@ using TMPro;
         }
 
         mapGenerator.GetGrid()[currentPositionCell].GetComponent<WalkableNodeCell>().IsOcupied = false;
+            PointyHexPoint previousPositionCell = currentPositionCell;
             currentPositionCell = thisPoint;
             SpriteCell positionInCell = mapGenerator.GetGrid()[thisPoint];
             positionInCell.GetComponent<WalkableNodeCell>().IsOcupied = true;
@@ -507,7 +509,7 @@ using TMPro;
             
         Vector3 targetVec = positionInCell.transform.position + mapGenerator.characterVecCompensator;
 
-            int distantToAdd = mapGenerator.RealDistanceFromPoints(currentPositionCell, thisPoint);
+            int distantToAdd = mapGenerator.RealDistanceFromPoints(previousPositionCell, thisPoint);
             LTBezierPath ltbPath = new LTBezierPath(new Vector3[] { this.transform.position, GetFirstBezierPoint(this.transform.position, targetVec, 6), GetSecondBezierPoint(this.transform.position, targetVec, 6), targetVec });
             LeanTween.move(gameObject, ltbPath.pts, 0.18f * distantToAdd).setOrientToPath2d(false);
 
@@ -582,6 +584,7 @@ using TMPro;
 
         mapGenerator.GetGrid()[currentPositionCell].GetComponent<WalkableNodeCell>().IsOcupied = false;
 
+            PointyHexPoint previousPositionCell = currentPositionCell;
             currentPositionCell = thisPoint;
             SpriteCell positionInCell = mapGenerator.GetGrid()[thisPoint];
             positionInCell.GetComponent<WalkableNodeCell>().IsOcupied = true;
@@ -590,7 +593,7 @@ using TMPro;
         
         SetSortingLayer(positionInCell.GetComponent<WalkableNodeCell>().hexObject.GetComponent<SpriteRenderer>().sortingOrder);
 
-            int distantToAdd = mapGenerator.RealDistanceFromPoints(currentPositionCell, thisPoint);
+            int distantToAdd = mapGenerator.RealDistanceFromPoints(previousPositionCell, thisPoint);
             LTBezierPath ltbPath = new LTBezierPath(new Vector3[] { this.transform.position, GetFirstBezierPoint(this.transform.position, targetVec, 6), GetSecondBezierPoint(this.transform.position, targetVec, 6), targetVec });
             LeanTween.move(gameObject, ltbPath.pts, 0.18f * distantToAdd).setOrientToPath2d(false);
 

@@ -545,6 +545,7 @@ public partial class CharacterGroup : MonoBehaviour
                             // indexed by the loop variable.
                             GetListOfCharacters()[0].GetHit(6);
                             GetListOfCharacters().RemoveAt(0);
+                            i--;
                             numberOfZombikesKilled++;
                             numberOfZombiesKilled++;
                         }
@@ -601,6 +602,7 @@ public partial class CharacterGroup : MonoBehaviour
                     {
                         GetListOfCharacters()[0].GetHit(6);
                         GetListOfCharacters().RemoveAt(0);
+                        i--;
                         numberOfZombikesKilled++;
                         numberOfZombiesKilled++;
                     }
@@ -645,6 +647,7 @@ public partial class CharacterGroup : MonoBehaviour
                         {
                             GetListOfCharacters()[0].GetHit(6);
                             GetListOfCharacters().RemoveAt(0);
+                            i--;
                             numberOfZombikesKilled++;
                             numberOfZombiesKilled++;
                         }

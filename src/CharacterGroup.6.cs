@@ -98,11 +98,11 @@ public partial class CharacterGroup : MonoBehaviour
 								if (num2 >= currentHealth)
 								{
 									targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].GetHit(6);
-									// The whole remaining damage is added on every kill, so with
-									// carry-over the same points are counted more than once.
-									// Example: 15 kills an 8-health zombie and adds 15, then adds
+									// Each kill adds the zombie's health, so with carry-over
+									// every point is counted once.
+									// Example: 15 kills an 8-health zombie and adds 8, then adds
 									// the remaining 7.
-									result += num2;
+									result += currentHealth;
 									targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters().RemoveAt(0);
 									num++;
 									num2 -= currentHealth;
@@ -404,7 +404,7 @@ public partial class CharacterGroup : MonoBehaviour
 								if (num2 >= currentHealth)
 								{
 									targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].GetHit(6);
-									result += num2;
+									result += currentHealth;
 									targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters().RemoveAt(0);
 									num++;
 									num2 -= currentHealth;
@@ -711,7 +711,7 @@ public partial class CharacterGroup : MonoBehaviour
 				if (num2 >= currentHealth)
 				{
 					GetListOfCharacters()[0].GetHit(6);
-					result += num2;
+					result += currentHealth;
 					GetListOfCharacters().RemoveAt(0);
 					num++;
 					num2 -= currentHealth;

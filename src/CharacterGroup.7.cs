@@ -695,13 +695,12 @@ public partial class CharacterGroup : MonoBehaviour
         thisCharacter.GetHit(damage);
         if (thisCharacter.currentHealth <= 4 && thisCharacter.currentHealth > 0)
         {
-            // The index comes from this group's listOfCharacters, not from thisCharacterGroup. It
-            // is -1 when the character is not in this group's list.
-            gameManager.SetMessageLowHealth(listOfCharacters.IndexOf(thisCharacter), thisCharacter);
+            // The index comes from the character list of thisCharacterGroup, the group that was hit.
+            gameManager.SetMessageLowHealth(thisCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters().IndexOf(thisCharacter), thisCharacter);
         }
         if (thisCharacter.currentHealth <= 0)
         {
-            gameManager.SetMessageCharacterKilled(listOfCharacters.IndexOf(thisCharacter), thisCharacter, 0);
+            gameManager.SetMessageCharacterKilled(thisCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters().IndexOf(thisCharacter), thisCharacter, 0);
             if (thisCharacter.GetIsFemale())
             {
                 gameManager.GetRandomFemaleDeathSound();

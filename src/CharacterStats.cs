@@ -672,6 +672,13 @@ public class CharacterStats
 
         IsDead = false;
 
+        HungryLevel = 400;
+
+        HasLeftArm = true;
+        HasRightArm = true;
+        HasLeftLeg = true;
+        HasRightLeg = true;
+
         SetWeaponLevel(0);
 	}
 
@@ -2270,8 +2277,8 @@ public class CharacterStats
 	}
 
     /// <summary>
-    /// Builds a new list without perks 19–22 and replaces the field with it. The old list is
-    /// cleared first, so a reference taken earlier from GetPerkList() ends up empty.
+    /// Builds a new list without perks 19–22 and refills the existing list from it, so a
+    /// reference taken earlier from GetPerkList() keeps the remaining perks.
     /// </summary>
     private void RemoveMoraleRelatedPerks()
     {
@@ -2286,7 +2293,7 @@ public class CharacterStats
         }
 
         perks.Clear();
-        perks = perksIdsToKeep;
+        perks.AddRange(perksIdsToKeep);
     }
     #endregion
 

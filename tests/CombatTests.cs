@@ -143,6 +143,8 @@ public class CombatTests
         map.SpawnHostileGroup(Game.Cell(point).numberInGrid);
         var npc = map.ReturnCharacterGroupIn(point).GetComponent<CharacterGroup>();
         int health = Health(player), npcHealth = Health(npc);
+        // Survivors made for the group have all their limbs and are fed.
+        Assert.All(npc.GetListOfCharacters(), c => Assert.Equal((c.BaseStrength + c.BonusStrength, 400), (c.GetStrengh(), c.HungryLevel)));
 
         Game.RightClick(point);
         Assert.True(manager.AttackDialogPanelChoice.activeSelf);

@@ -96,13 +96,6 @@ public partial class GameManager : MonoBehaviour
         {
             //there is already a group there...
             GameObject groupOnDestination = mapGenerator.ReturnCharacterGroupIn(aux_pointClicked);
-            // The destination roster is replaced in full by the panel's destination list.
-            groupOnDestination.GetComponent<CharacterGroup>().GetListOfCharacters().Clear();
-            foreach (CharacterStats charStats in aux_destinyListOfChars)
-            {
-                groupOnDestination.GetComponent<CharacterGroup>().GetListOfCharacters().Add(charStats);
-            }
-
             //refresh location with the aux destiny list of chars, only if some char has been added
             for(int i = 0; i < (aux_destinyListOfChars.Count); i++)
             {
@@ -129,6 +122,13 @@ public partial class GameManager : MonoBehaviour
                     aux_destinyListOfChars[i].SetCurrentBuildingWorking(-1);
                     groupOnDestination.GetComponent<CharacterGroup>().GetListOfCharacters().Add(aux_destinyListOfChars[i]);
                 }
+            }
+
+            // The destination roster is replaced in full by the panel's destination list.
+            groupOnDestination.GetComponent<CharacterGroup>().GetListOfCharacters().Clear();
+            foreach (CharacterStats charStats in aux_destinyListOfChars)
+            {
+                groupOnDestination.GetComponent<CharacterGroup>().GetListOfCharacters().Add(charStats);
             }
 
             //if there is nothing then there, we disable the discount destination group and handle

@@ -11,9 +11,12 @@ public partial class GameManager : MonoBehaviour
     /// </summary>
     void SetLootTypeLocation(GameObject locationLoots, int typeOfLocation)
     {
+        locationLoots.transform.GetChild(0).GetComponent<Image>().color = Color.white;
+        locationLoots.transform.GetChild(2).GetComponent<Image>().color = Color.white;
+        locationLoots.transform.GetChild(3).GetComponent<Image>().color = Color.white;
         switch (typeOfLocation)
         {
-            // An unknown location type leaves the icons exactly as the last location left them.
+            // An unknown location type leaves the icons shown exactly as the last location left them.
             default:
                 break;
 
@@ -57,8 +60,8 @@ public partial class GameManager : MonoBehaviour
                 locationLoots.transform.GetChild(0).gameObject.SetActive(false);
                 locationLoots.transform.GetChild(1).gameObject.SetActive(false);
                 locationLoots.transform.GetChild(2).gameObject.SetActive(true);
-                // Tinted icons stay tinted: no branch resets an Image color. An icon tinted here
-                // keeps this shade when a later location shows it.
+                // Tints are reset before the switch, so an icon tinted here shows untinted when a
+                // later location shows it without a tint.
                 locationLoots.transform.GetChild(2).GetComponent<Image>().color = new Color(0.65f, 0.65f, 0.65f);
                 locationLoots.transform.GetChild(3).gameObject.SetActive(false);
                 locationLoots.transform.GetChild(4).gameObject.SetActive(true);

@@ -337,7 +337,7 @@ public partial class GameManager : MonoBehaviour
         }
         if (language == 2)
         {
-            message = "<color=#ffdb00>Você conseguiu distrair zumbis suficientes para o sobrevivente escapar. O sobrevivente apreciou a ajuda e recompensou-o com um item.</color>";
+            message = "<color=#ffdb00>Você não conseguiu distrair zumbis suficientes para o sobrevivente escapar. O sobrevivente entrou em pânico, escorregou e virou almoço de zumbi.</color>";
         }
 
         StartCoroutine(SetTextConsoleScrollCorrect(message));

@@ -623,6 +623,9 @@ public partial class GameManager : MonoBehaviour
             {
                 //is building this item
                 EncampmentAssignWorkersBuild.SetActive(true);
+                EncampmentBuildingsBuildPanel.SetActive(false);
+                EncampmentRepairPanel.SetActive(false);
+                EncampmentBuildingsInformation.transform.GetChild(3).gameObject.SetActive(false);
                 // Every function panel is closed while construction runs, because none of them
                 // applies to an unfinished building.
                 EncampmentArmouryPanel.SetActive(false);

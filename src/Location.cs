@@ -1679,10 +1679,10 @@ public class Location : MonoBehaviour
         // bounds never returns its upper bound.
         int numberOfResourcesRaided = Random.Range(numberRecoursesToDamage, numberOfRawToDamage);
         
-        // This loop always makes 31 draws, whatever the budget. Each draw picks one of five stored
+        // This loop makes one draw per unit of budget. Each draw picks one of five stored
         // resources and takes one unit only if some is left. An empty stock therefore stays at
         // zero and never goes negative.
-        for (int i = 0; i <= 30; i++)
+        for (int i = 0; numberOfResourcesRaided > 0; i++)
         {
             // The upper bound 5 is exclusive, so resource slots 0 to 4 are picked with equal
             // chance. Stored wood is never touched by a raid.
@@ -1695,8 +1695,8 @@ public class Location : MonoBehaviour
                     {
                         currentConstructionMaterialsStored--;
                     }
-                    // The budget counts down on every draw, even when nothing was taken. It is
-                    // never checked afterwards, so it does not limit how many draws are made.
+                    // The budget counts down on every draw, even when nothing was taken. The loop
+                    // stops once it reaches zero, so it limits how many draws are made.
                     numberOfResourcesRaided--;
 
                     break;

@@ -178,6 +178,11 @@ public class DiplomacyTests
 
         Assert.True(camp.GetConstructionMaterialsNumber() + camp.GetToolsNumber() < 40);
         Assert.Equal(2, raider.currentBehaviourNPC);
+
+        // A single raider takes at most five units, whatever the stores hold.
+        int stored = camp.GetConstructionMaterialsNumber() + camp.GetToolsNumber();
+        camp.GetRaided(1);
+        Assert.True(stored - (camp.GetConstructionMaterialsNumber() + camp.GetToolsNumber()) <= 5);
         Assert.Empty(Engine.Errors);
     }
 }

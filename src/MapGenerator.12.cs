@@ -44,24 +44,22 @@ public partial class MapGenerator : MonoBehaviour
                 }
             }
             // Fallback when every direct neighbour is blocked. The inner loop tests and adds
-            // neighNumber, not neighNumber2, so with all direct neighbours blocked this adds
-            // nothing.
+            // the second ring of cells around the destination.
             if (listOfNeighbors.Count == 0)
             {
                 foreach (var neighNumber in grid.GetNeighbors(destinationCell))
                 {
                     foreach (var neighNumber2 in grid.GetAllNeighbors(neighNumber))
                     {
-                        if (IsCellAcessibleForNPCGroup(grid[neighNumber]))
+                        if (IsCellAcessibleForNPCGroup(grid[neighNumber2]))
                         {
-                            listOfNeighbors.Add(neighNumber);
+                            listOfNeighbors.Add(neighNumber2);
                         }
                     }
                 }
             }
-            // More than one candidate is required, so a single accessible neighbour leaves the
-            // group idle this tick.
-            if (listOfNeighbors.Count > 1)
+            // At least one candidate is required; with none the group stays idle this tick.
+            if (listOfNeighbors.Count > 0)
             {
                 newPoints = grid.AStar(thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell, listOfNeighbors.RandomItem(), (p, q) => p.DistanceFrom(q), IsCellAcessibleForNPCGroup, (p, q) => p.DistanceFrom(q));
                 if (newPoints != null && newPoints.ToPointList().Count > 1)

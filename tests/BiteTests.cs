@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using UnityEngine;
 using Xunit;
 
-// Job 22: the bitten survivor's windows and dismissing a survivor.
+// The bitten survivor's windows and dismissing a survivor.
 public class BiteTests
 {
     static string EventText(GameManager manager) => manager.EventPanel.transform.GetChild(2).GetComponent<Text>().text;

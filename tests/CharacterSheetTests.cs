@@ -3,7 +3,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 19: the character sheet opened from a survivor's card.
+// The character sheet opened from a survivor's card.
 public class CharacterSheetTests
 {
     // Opens the sheet of a survivor of the chosen level and stats, put first in the selected group.

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 10: melee and its counter-attack, throwables, mines, firearms without ammo.
+// Melee and its counter-attack, throwables, mines, firearms without ammo.
 public class CombatTests
 {
     // A horde of this size placed by the game's spawn at a free cell this far from the group.

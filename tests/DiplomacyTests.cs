@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 12: NPC survivor groups and diplomacy: talks, offers, trades, robbing and raids.
+// NPC survivor groups and diplomacy: talks, offers, trades, robbing and raids.
 public class DiplomacyTests
 {
     // A hostile camp's group spawned by the game next to the selected player group.

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 23 to 29: the encampment, its buildings and work, crafting, weapon mods, storage, radio and
+// The encampment, its buildings and work, crafting, weapon mods, storage, radio and
 // electric fence.
 public class EncampmentTests
 {

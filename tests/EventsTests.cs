@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 30 to 33 and 35 to 39: events and quests, endings, the objectives panel, the options,
+// Events and quests, endings, the objectives panel, the options,
 // notifications, messages and sounds, tooltips, the tutorial and the cheats.
 public class EventsTests
 {

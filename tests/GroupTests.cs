@@ -3,7 +3,7 @@ using Gamelogic.Grids;
 using UnityEngine;
 using Xunit;
 
-// Job 13: splitting a group onto a neighbour cell and joining groups again.
+// Splitting a group onto a neighbour cell and joining groups again.
 public class GroupTests
 {
     // Split/join mode on, then a click on the free neighbour cell opens the panel for it.

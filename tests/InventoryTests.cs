@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 20: the group's inventory and a survivor's equipment.
+// The group's inventory and a survivor's equipment.
 public class InventoryTests
 {
     // Opens the inventory of the selected group holding just these items.

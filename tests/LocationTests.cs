@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Gamelogic.Grids;
 using Xunit;
 
-// Jobs 14 to 16: exploring a location, the temporary places and collecting wood.
+// Exploring a location, the temporary places and collecting wood.
 public class LocationTests
 {
     // Sets the group down on a cell, as a finished move does.

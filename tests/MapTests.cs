@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 7, 8, 9, 11, 17 and 41: selecting and moving groups, fog of war, the zombies' turn, noise and
+// Selecting and moving groups, fog of war, the zombies' turn, noise and
 // spawning, rain and the camera. Inputs are chosen on the map that seed 1 generates.
 public class MapTests
 {

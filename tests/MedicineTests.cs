@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 21: consuming food and medicine from the inventory; the Z-virus injection and its cure.
+// Consuming food and medicine from the inventory; the Z-virus injection and its cure.
 public class MedicineTests
 {
     // The group receives the item and the player clicks it in the inventory, the survivor's sheet open.

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1 to 6 and 34, 42: the program's flow from the loading screen to the turns.
+// The program's flow from the loading screen to the turns.
 public class ProgramFlowTests
 {
     [Fact]

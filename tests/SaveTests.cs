@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 4 and 5: the autosave, exit to menu, Continue, game over and retry.
+// The autosave, exit to menu, Continue, game over and retry.
 public class SaveTests
 {
     static List<string> Snapshot()

@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Job 18: the survivor model.
+// The survivor model.
 public class SurvivorTests
 {
     [Fact]

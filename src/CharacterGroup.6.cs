@@ -8,8 +8,8 @@ public partial class CharacterGroup : MonoBehaviour
 {
 	public int SetRangedSurvivorAttackZombie(GameObject targetCharacterZombieGroup)
 	{
-		int num = 0;
-		int result = 0;
+		int zombiesKilled = 0;
+		int damageDealt = 0;
 		// Only characters with a firearm equipped take part, and each usable one fires once while
 		// the group has ammo.
 		List<CharacterStats> listOfCharactersWithFirearmsEquiped = GetListOfCharactersWithFirearmsEquiped();
@@ -21,7 +21,7 @@ public partial class CharacterGroup : MonoBehaviour
 			bool showAnimation4 = false;
 			if (listOfCharactersWithFirearmsEquiped[i].isEnableToAttack)
 			{
-				int num2 = listOfCharactersWithFirearmsEquiped[i].GetRandomAttackDamage();
+				int attackDamage = listOfCharactersWithFirearmsEquiped[i].GetRandomAttackDamage();
 				// Perks 19 and 20 can replace the shot with only a mood animation and no damage,
 				// and perk 20 takes precedence over 19. Under perk 19 alone this happens on 1 roll
 				// in 5; under perk 20 on 4 in 10.
@@ -42,23 +42,23 @@ public partial class CharacterGroup : MonoBehaviour
 					{
 						if (listOfCharactersWithFirearmsEquiped[i].EquipmentWeaponItem.GetItemID() == 3005)
 						{
-							num2 += (int)((float)num2 * 0.5f);
+							attackDamage += (int)((float)attackDamage * 0.5f);
 						}
 						else
 						{
-							num2 += (int)((float)num2 * 0.2f);
+							attackDamage += (int)((float)attackDamage * 0.2f);
 						}
 					}
 					// Perk 21 doubles on 1 roll in 10 only when perk 22 is absent; perk 22 doubles
 					// on 1 roll in 5. The two rolls never both apply.
 					if (listOfCharactersWithFirearmsEquiped[i].GetPerkList().Contains(21) && !listOfCharactersWithFirearmsEquiped[i].GetPerkList().Contains(22) && Random.Range(0, 10) == 1)
 					{
-						num2 *= 2;
+						attackDamage *= 2;
 						showAnimation3 = true;
 					}
 					if (listOfCharactersWithFirearmsEquiped[i].GetPerkList().Contains(22) && Random.Range(0, 5) == 1)
 					{
-						num2 *= 2;
+						attackDamage *= 2;
 						showAnimation4 = true;
 					}
 					// Rain level 2 removes 10% from every attack. At level 3 firearms lose 25% and
@@ -66,17 +66,17 @@ public partial class CharacterGroup : MonoBehaviour
 					// stays 3.
 					if (mapGenerator.GetCurrentRainLevel() == 2)
 					{
-						num2 -= (int)((float)num2 * 0.1f);
+						attackDamage -= (int)((float)attackDamage * 0.1f);
 					}
 					if (mapGenerator.GetCurrentRainLevel() == 3)
 					{
 						if (listOfCharactersWithFirearmsEquiped[i].EquipmentWeaponItem.IsFirearm())
 						{
-							num2 -= (int)((float)num2 * 0.25f);
+							attackDamage -= (int)((float)attackDamage * 0.25f);
 						}
 						else
 						{
-							num2 -= (int)((float)num2 * 0.2f);
+							attackDamage -= (int)((float)attackDamage * 0.2f);
 						}
 					}
 					// Ammo is spent only when the target still has members, so a shot at an empty
@@ -86,26 +86,26 @@ public partial class CharacterGroup : MonoBehaviour
 						Remove1Ammo();
 						// Damage of 6 or more can pass through several zombies. Below 6 it hits
 						// only the first zombie, with no carry-over.
-						if (num2 >= 6)
+						if (attackDamage >= 6)
 						{
-							while (num2 > 0)
+							while (attackDamage > 0)
 							{
 								if (targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters().Count <= 0)
 								{
 									break;
 								}
 								int currentHealth = targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].currentHealth;
-								if (num2 >= currentHealth)
+								if (attackDamage >= currentHealth)
 								{
 									targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].GetHit(6);
 									// Each kill adds the zombie's health, so with carry-over
 									// every point is counted once.
 									// Example: 15 kills an 8-health zombie and adds 8, then adds
 									// the remaining 7.
-									result += currentHealth;
+									damageDealt += currentHealth;
 									targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters().RemoveAt(0);
-									num++;
-									num2 -= currentHealth;
+									zombiesKilled++;
+									attackDamage -= currentHealth;
 									listOfCharactersWithFirearmsEquiped[i].IncreaseXP(1);
 									if (CharacterIsFullPolice(listOfCharactersWithFirearmsEquiped[i]))
 									{
@@ -118,12 +118,12 @@ public partial class CharacterGroup : MonoBehaviour
 								}
 								else
 								{
-									targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].GetHit(num2);
-									result += num2;
+									targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].GetHit(attackDamage);
+									damageDealt += attackDamage;
 									if (targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].currentHealth <= 0)
 									{
 										targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters().RemoveAt(0);
-										num++;
+										zombiesKilled++;
 										listOfCharactersWithFirearmsEquiped[i].IncreaseXP(1);
 										if (CharacterIsFullPolice(listOfCharactersWithFirearmsEquiped[i]))
 										{
@@ -134,18 +134,18 @@ public partial class CharacterGroup : MonoBehaviour
 											listOfCharactersWithFirearmsEquiped[i].IncreaseXP(1);
 										}
 									}
-									num2 = 0;
+									attackDamage = 0;
 								}
 							}
 						}
 						else
 						{
-							targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].GetHit(num2);
-							result += num2;
+							targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].GetHit(attackDamage);
+							damageDealt += attackDamage;
 							if (targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].currentHealth <= 0)
 							{
 								targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters().RemoveAt(0);
-								num++;
+								zombiesKilled++;
 								listOfCharactersWithFirearmsEquiped[i].IncreaseXP(1);
 								if (CharacterIsFullPolice(listOfCharactersWithFirearmsEquiped[i]))
 								{
@@ -168,7 +168,7 @@ public partial class CharacterGroup : MonoBehaviour
 				}
 			}
 		}
-		gameManager.AddCountToTotalZombiesKilled(num);
+		gameManager.AddCountToTotalZombiesKilled(zombiesKilled);
 		if (hasMadeNoise)
 		{
 			mapGenerator.SetZombiesHeardNoiseTo(currentPositionCell);
@@ -178,9 +178,9 @@ public partial class CharacterGroup : MonoBehaviour
 		// must read the return value according to the target group type.
 		if (targetCharacterZombieGroup.GetComponent<CharacterGroup>().typeOfZombieGroupValue == 5)
 		{
-			return result;
+			return damageDealt;
 		}
-		return num;
+		return zombiesKilled;
 	}
 	
 	/// <summary>
@@ -189,8 +189,8 @@ public partial class CharacterGroup : MonoBehaviour
 	/// </summary>
 	public int SetRangedSurvivorAttackNPCSurvivor(GameObject targetNPCSurvivorGroup)
 	{
-		int result = 0;
-		int num = 0;
+		int damageDealt = 0;
+		int charactersKilled = 0;
 		List<CharacterStats> listOfCharactersWithFirearmsEquiped = GetListOfCharactersWithFirearmsEquiped();
 		for (int i = 0; i < listOfCharactersWithFirearmsEquiped.Count; i++)
 		{
@@ -200,7 +200,7 @@ public partial class CharacterGroup : MonoBehaviour
 			bool showAnimation4 = false;
 			if (listOfCharactersWithFirearmsEquiped[i].isEnableToAttack)
 			{
-				int num2 = listOfCharactersWithFirearmsEquiped[i].GetRandomAttackDamage();
+				int attackDamage = listOfCharactersWithFirearmsEquiped[i].GetRandomAttackDamage();
 				if (listOfCharactersWithFirearmsEquiped[i].GetPerkList().Contains(19) && !listOfCharactersWithFirearmsEquiped[i].GetPerkList().Contains(20) && Random.Range(0, 5) == 2)
 				{
 					showAnimation = true;
@@ -215,36 +215,36 @@ public partial class CharacterGroup : MonoBehaviour
 					{
 						if (listOfCharactersWithFirearmsEquiped[i].EquipmentWeaponItem.GetItemID() == 3005)
 						{
-							num2 += (int)((float)num2 * 0.5f);
+							attackDamage += (int)((float)attackDamage * 0.5f);
 						}
 						else
 						{
-							num2 += (int)((float)num2 * 0.2f);
+							attackDamage += (int)((float)attackDamage * 0.2f);
 						}
 					}
 					if (listOfCharactersWithFirearmsEquiped[i].GetPerkList().Contains(21) && !listOfCharactersWithFirearmsEquiped[i].GetPerkList().Contains(22) && Random.Range(0, 10) == 1)
 					{
-						num2 *= 2;
+						attackDamage *= 2;
 						showAnimation3 = true;
 					}
 					if (listOfCharactersWithFirearmsEquiped[i].GetPerkList().Contains(22) && Random.Range(0, 5) == 1)
 					{
-						num2 *= 2;
+						attackDamage *= 2;
 						showAnimation4 = true;
 					}
 					if (mapGenerator.GetCurrentRainLevel() == 2)
 					{
-						num2 -= (int)((float)num2 * 0.1f);
+						attackDamage -= (int)((float)attackDamage * 0.1f);
 					}
 					if (mapGenerator.GetCurrentRainLevel() == 3)
 					{
 						if (listOfCharactersWithFirearmsEquiped[i].EquipmentWeaponItem.IsFirearm())
 						{
-							num2 -= (int)((float)num2 * 0.25f);
+							attackDamage -= (int)((float)attackDamage * 0.25f);
 						}
 						else
 						{
-							num2 -= (int)((float)num2 * 0.2f);
+							attackDamage -= (int)((float)attackDamage * 0.2f);
 						}
 					}
 					if (targetNPCSurvivorGroup.GetComponent<CharacterGroup>().ListOfAliveCharacters().Count > 0 && HasAtLeastOneAmmo())
@@ -254,23 +254,23 @@ public partial class CharacterGroup : MonoBehaviour
 						// Damage against survivors is divided by 3, then reduced by the target's
 						// endurance, with a minimum of 1. Example: 20 becomes 6, and endurance 4
 						// leaves 2.
-						num2 /= 3;
-						num2 -= randomAliveCharacter.GetEndurance();
-						if (num2 <= 0)
+						attackDamage /= 3;
+						attackDamage -= randomAliveCharacter.GetEndurance();
+						if (attackDamage <= 0)
 						{
-							num2 = 1;
+							attackDamage = 1;
 						}
 						// The hit chance out of 50 is 20 minus the target's speed, with a minimum
 						// of 1. Example: speed 8 gives a 12-in-50 chance.
-						int num3 = 20 - randomAliveCharacter.GetSpeed();
-						if (num3 <= 0)
+						int hitChance = 20 - randomAliveCharacter.GetSpeed();
+						if (hitChance <= 0)
 						{
-							num3 = 1;
+							hitChance = 1;
 						}
-						if (Random.Range(0, 50) < num3)
+						if (Random.Range(0, 50) < hitChance)
 						{
-							result += num2;
-							randomAliveCharacter.GetHit(num2);
+							damageDealt += attackDamage;
+							randomAliveCharacter.GetHit(attackDamage);
 							listOfCharactersWithFirearmsEquiped[i].IncreaseXP(1);
 							if (CharacterIsFullPolice(listOfCharactersWithFirearmsEquiped[i]))
 							{
@@ -284,7 +284,7 @@ public partial class CharacterGroup : MonoBehaviour
 							// use <= 0.
 							if (randomAliveCharacter.currentHealth == 0)
 							{
-								num++;
+								charactersKilled++;
 							}
 						}
 					}
@@ -296,10 +296,10 @@ public partial class CharacterGroup : MonoBehaviour
 				}
 			}
 		}
-		gameManager.AddCountToTotalCharactersKilled(num);
+		gameManager.AddCountToTotalCharactersKilled(charactersKilled);
 		// At least one kill tells the target group it lost a member, with this group passed as the
 		// one responsible.
-		if (num > 0)
+		if (charactersKilled > 0)
 		{
 			targetNPCSurvivorGroup.GetComponent<CharacterGroup>().LostCharacterMember(gameObject);
 		}
@@ -308,7 +308,7 @@ public partial class CharacterGroup : MonoBehaviour
 			mapGenerator.SetZombiesHeardNoiseTo(currentPositionCell);
 		}
 		hasMadeNoise = false;
-		return result;
+		return damageDealt;
 	}
 	
 	/// <summary>
@@ -317,8 +317,8 @@ public partial class CharacterGroup : MonoBehaviour
 	/// </summary>
 	public int SetSurvivorAttackZombie(GameObject targetCharacterZombieGroup)
 	{
-		int num = 0;
-		int result = 0;
+		int zombiesKilled = 0;
+		int damageDealt = 0;
 		List<CharacterStats> list = ListOfAliveCharacters();
 		list.Shuffle();
 		for (int i = 0; i < list.Count; i++)
@@ -329,7 +329,7 @@ public partial class CharacterGroup : MonoBehaviour
 			bool showAnimation4 = false;
 			if (list[i].isEnableToAttack)
 			{
-				int num2 = GetAttackFromCharacterList(list, i);
+				int attackDamage = GetAttackFromCharacterList(list, i);
 				if (list[i].GetPerkList().Contains(19) && !list[i].GetPerkList().Contains(20) && Random.Range(0, 5) == 2)
 				{
 					showAnimation = true;
@@ -344,26 +344,26 @@ public partial class CharacterGroup : MonoBehaviour
 					{
 						if (list[i].EquipmentWeaponItem.GetItemID() == 3005)
 						{
-							num2 += (int)((float)num2 * 0.5f);
+							attackDamage += (int)((float)attackDamage * 0.5f);
 						}
 						else
 						{
-							num2 += (int)((float)num2 * 0.2f);
+							attackDamage += (int)((float)attackDamage * 0.2f);
 						}
 					}
 					if (list[i].GetPerkList().Contains(21) && !list[i].GetPerkList().Contains(22) && Random.Range(0, 10) == 1)
 					{
-						num2 *= 2;
+						attackDamage *= 2;
 						showAnimation3 = true;
 					}
 					if (list[i].GetPerkList().Contains(22) && Random.Range(0, 5) == 1)
 					{
-						num2 *= 2;
+						attackDamage *= 2;
 						showAnimation4 = true;
 					}
 					if (mapGenerator.GetCurrentRainLevel() == 2)
 					{
-						num2 -= (int)((float)num2 * 0.1f);
+						attackDamage -= (int)((float)attackDamage * 0.1f);
 					}
 					if (mapGenerator.GetCurrentRainLevel() == 3)
 					{
@@ -372,16 +372,16 @@ public partial class CharacterGroup : MonoBehaviour
 						{
 							if (list[i].EquipmentWeaponItem.IsFirearm())
 							{
-								num2 -= (int)((float)num2 * 0.25f);
+								attackDamage -= (int)((float)attackDamage * 0.25f);
 							}
 							else
 							{
-								num2 -= (int)((float)num2 * 0.2f);
+								attackDamage -= (int)((float)attackDamage * 0.2f);
 							}
 						}
 						else
 						{
-							num2 -= (int)((float)num2 * 0.2f);
+							attackDamage -= (int)((float)attackDamage * 0.2f);
 						}
 					}
 					if (targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters().Count > 0)
@@ -392,22 +392,22 @@ public partial class CharacterGroup : MonoBehaviour
 						{
 							Remove1Ammo();
 						}
-						if (num2 >= 6)
+						if (attackDamage >= 6)
 						{
-							while (num2 > 0)
+							while (attackDamage > 0)
 							{
 								if (targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters().Count <= 0)
 								{
 									break;
 								}
 								int currentHealth = targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].currentHealth;
-								if (num2 >= currentHealth)
+								if (attackDamage >= currentHealth)
 								{
 									targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].GetHit(6);
-									result += currentHealth;
+									damageDealt += currentHealth;
 									targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters().RemoveAt(0);
-									num++;
-									num2 -= currentHealth;
+									zombiesKilled++;
+									attackDamage -= currentHealth;
 									list[i].IncreaseXP(1);
 									if (CharacterIsFullPolice(list[i]))
 									{
@@ -420,12 +420,12 @@ public partial class CharacterGroup : MonoBehaviour
 								}
 								else
 								{
-									targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].GetHit(num2);
-									result += num2;
+									targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].GetHit(attackDamage);
+									damageDealt += attackDamage;
 									if (targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].currentHealth <= 0)
 									{
 										targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters().RemoveAt(0);
-										num++;
+										zombiesKilled++;
 										list[i].IncreaseXP(1);
 										if (CharacterIsFullPolice(list[i]))
 										{
@@ -436,18 +436,18 @@ public partial class CharacterGroup : MonoBehaviour
 											list[i].IncreaseXP(1);
 										}
 									}
-									num2 = 0;
+									attackDamage = 0;
 								}
 							}
 						}
 						else
 						{
-							targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].GetHit(num2);
-							result += num2;
+							targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].GetHit(attackDamage);
+							damageDealt += attackDamage;
 							if (targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].currentHealth <= 0)
 							{
 								targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters().RemoveAt(0);
-								num++;
+								zombiesKilled++;
 								list[i].IncreaseXP(1);
 								if (CharacterIsFullPolice(list[i]))
 								{
@@ -468,7 +468,7 @@ public partial class CharacterGroup : MonoBehaviour
 				}
 			}
 		}
-		gameManager.AddCountToTotalZombiesKilled(num);
+		gameManager.AddCountToTotalZombiesKilled(zombiesKilled);
 		if (hasMadeNoise)
 		{
 			mapGenerator.SetZombiesHeardNoiseTo(currentPositionCell);
@@ -476,9 +476,9 @@ public partial class CharacterGroup : MonoBehaviour
 		hasMadeNoise = false;
 		if (targetCharacterZombieGroup.GetComponent<CharacterGroup>().typeOfZombieGroupValue == 5)
 		{
-			return result;
+			return damageDealt;
 		}
-		return num;
+		return zombiesKilled;
 	}
 	
 	/// <summary>
@@ -493,10 +493,10 @@ public partial class CharacterGroup : MonoBehaviour
 		{
 			if (list[i].isEnableToAttack)
 			{
-				int num = GetAttackFromCharacterList(list, i);
+				int attackDamage = GetAttackFromCharacterList(list, i);
 				if (mapGenerator.GetCurrentRainLevel() == 2)
 				{
-					num -= (int)((float)num * 0.1f);
+					attackDamage -= (int)((float)attackDamage * 0.1f);
 				}
 				if (mapGenerator.GetCurrentRainLevel() == 3)
 				{
@@ -504,51 +504,51 @@ public partial class CharacterGroup : MonoBehaviour
 					{
 						if (list[i].EquipmentWeaponItem.IsFirearm())
 						{
-							num -= (int)((float)num * 0.25f);
+							attackDamage -= (int)((float)attackDamage * 0.25f);
 						}
 						else
 						{
-							num -= (int)((float)num * 0.2f);
+							attackDamage -= (int)((float)attackDamage * 0.2f);
 						}
 					}
 					else
 					{
-						num -= (int)((float)num * 0.2f);
+						attackDamage -= (int)((float)attackDamage * 0.2f);
 					}
 				}
 				// This checks alive members, but the attack then hits the first entry of the full
 				// list.
 				if (targetCharacterZombieGroup.GetComponent<CharacterGroup>().ListOfAliveCharacters().Count > 0)
 				{
-					if (num >= 6)
+					if (attackDamage >= 6)
 					{
-						while (num > 0)
+						while (attackDamage > 0)
 						{
 							if (targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters().Count <= 0)
 							{
 								break;
 							}
 							int currentHealth = targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].currentHealth;
-							if (num >= currentHealth)
+							if (attackDamage >= currentHealth)
 							{
 								targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].GetHit(6);
 								targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters().RemoveAt(0);
-								num -= currentHealth;
+								attackDamage -= currentHealth;
 							}
 							else
 							{
-								targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].GetHit(num);
+								targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].GetHit(attackDamage);
 								if (targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].currentHealth <= 0)
 								{
 									targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters().RemoveAt(0);
 								}
-								num = 0;
+								attackDamage = 0;
 							}
 						}
 					}
 					else
 					{
-						targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].GetHit(num);
+						targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].GetHit(attackDamage);
 						if (targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].currentHealth <= 0)
 						{
 							targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters().RemoveAt(0);
@@ -570,8 +570,8 @@ public partial class CharacterGroup : MonoBehaviour
 	/// </summary>
 	public int SetSurvivorAttackNPCSurvivor(GameObject targetNPCSurvivorGroup)
 	{
-		int result = 0;
-		int num = 0;
+		int damageDealt = 0;
+		int charactersKilled = 0;
 		List<CharacterStats> list = ListOfAliveCharacters();
 		list.Shuffle();
 		for (int i = 0; i < list.Count; i++)
@@ -582,7 +582,7 @@ public partial class CharacterGroup : MonoBehaviour
 			bool showAnimation4 = false;
 			if (list[i].isEnableToAttack)
 			{
-				int num2 = GetAttackFromCharacterList(list, i);
+				int attackDamage = GetAttackFromCharacterList(list, i);
 				if (list[i].GetPerkList().Contains(19) && !list[i].GetPerkList().Contains(20) && Random.Range(0, 5) == 2)
 				{
 					showAnimation = true;
@@ -597,26 +597,26 @@ public partial class CharacterGroup : MonoBehaviour
 					{
 						if (list[i].EquipmentWeaponItem.GetItemID() == 3005)
 						{
-							num2 += (int)((float)num2 * 0.5f);
+							attackDamage += (int)((float)attackDamage * 0.5f);
 						}
 						else
 						{
-							num2 += (int)((float)num2 * 0.2f);
+							attackDamage += (int)((float)attackDamage * 0.2f);
 						}
 					}
 					if (list[i].GetPerkList().Contains(21) && !list[i].GetPerkList().Contains(22) && Random.Range(0, 10) == 1)
 					{
-						num2 *= 2;
+						attackDamage *= 2;
 						showAnimation3 = true;
 					}
 					if (list[i].GetPerkList().Contains(22) && Random.Range(0, 5) == 1)
 					{
-						num2 *= 2;
+						attackDamage *= 2;
 						showAnimation4 = true;
 					}
 					if (mapGenerator.GetCurrentRainLevel() == 2)
 					{
-						num2 -= (int)((float)num2 * 0.1f);
+						attackDamage -= (int)((float)attackDamage * 0.1f);
 					}
 					if (mapGenerator.GetCurrentRainLevel() == 3)
 					{
@@ -624,16 +624,16 @@ public partial class CharacterGroup : MonoBehaviour
 						{
 							if (list[i].EquipmentWeaponItem.IsFirearm())
 							{
-								num2 -= (int)((float)num2 * 0.25f);
+								attackDamage -= (int)((float)attackDamage * 0.25f);
 							}
 							else
 							{
-								num2 -= (int)((float)num2 * 0.2f);
+								attackDamage -= (int)((float)attackDamage * 0.2f);
 							}
 						}
 						else
 						{
-							num2 -= (int)((float)num2 * 0.2f);
+							attackDamage -= (int)((float)attackDamage * 0.2f);
 						}
 					}
 					if (targetNPCSurvivorGroup.GetComponent<CharacterGroup>().ListOfAliveCharacters().Count > 0)
@@ -643,21 +643,21 @@ public partial class CharacterGroup : MonoBehaviour
 						{
 							Remove1Ammo();
 						}
-						num2 /= 3;
-						num2 -= randomAliveCharacter.GetEndurance();
-						if (num2 <= 0)
+						attackDamage /= 3;
+						attackDamage -= randomAliveCharacter.GetEndurance();
+						if (attackDamage <= 0)
 						{
-							num2 = 1;
+							attackDamage = 1;
 						}
-						int num3 = 20 - randomAliveCharacter.GetSpeed();
-						if (num3 <= 0)
+						int hitChance = 20 - randomAliveCharacter.GetSpeed();
+						if (hitChance <= 0)
 						{
-							num3 = 1;
+							hitChance = 1;
 						}
-						if (Random.Range(0, 50) < num3)
+						if (Random.Range(0, 50) < hitChance)
 						{
-							result += num2;
-							randomAliveCharacter.GetHit(num2);
+							damageDealt += attackDamage;
+							randomAliveCharacter.GetHit(attackDamage);
 							list[i].IncreaseXP(1);
 							if (CharacterIsFullPolice(list[i]))
 							{
@@ -669,7 +669,7 @@ public partial class CharacterGroup : MonoBehaviour
 							}
 							if (randomAliveCharacter.currentHealth == 0)
 							{
-								num++;
+								charactersKilled++;
 							}
 						}
 					}
@@ -681,8 +681,8 @@ public partial class CharacterGroup : MonoBehaviour
 				}
 			}
 		}
-		gameManager.AddCountToTotalCharactersKilled(num);
-		if (num > 0)
+		gameManager.AddCountToTotalCharactersKilled(charactersKilled);
+		if (charactersKilled > 0)
 		{
 			targetNPCSurvivorGroup.GetComponent<CharacterGroup>().LostCharacterMember(gameObject);
 		}
@@ -691,7 +691,7 @@ public partial class CharacterGroup : MonoBehaviour
 			mapGenerator.SetZombiesHeardNoiseTo(currentPositionCell);
 		}
 		hasMadeNoise = false;
-		return result;
+		return damageDealt;
 	}
 	
 	/// <summary>
@@ -700,41 +700,41 @@ public partial class CharacterGroup : MonoBehaviour
 	/// </summary>
 	public int ZombieTakeDamageFromProxMine()
 	{
-		int num = 0;
-		int result = 0;
-		int num2 = Random.Range(new Item(104).GetMinAttackBonus(), new Item(104).GetMaxAttackBonus());
-		while (num2 > 0)
+		int zombiesKilled = 0;
+		int damageDealt = 0;
+		int mineDamage = Random.Range(new Item(104).GetMinAttackBonus(), new Item(104).GetMaxAttackBonus());
+		while (mineDamage > 0)
 		{
 			if (GetListOfCharacters().Count > 0)
 			{
 				int currentHealth = GetListOfCharacters()[0].currentHealth;
-				if (num2 >= currentHealth)
+				if (mineDamage >= currentHealth)
 				{
 					GetListOfCharacters()[0].GetHit(6);
-					result += currentHealth;
+					damageDealt += currentHealth;
 					GetListOfCharacters().RemoveAt(0);
-					num++;
-					num2 -= currentHealth;
+					zombiesKilled++;
+					mineDamage -= currentHealth;
 				}
 				else
 				{
-					GetListOfCharacters()[0].GetHit(num2);
-					result += num2;
+					GetListOfCharacters()[0].GetHit(mineDamage);
+					damageDealt += mineDamage;
 					if (GetListOfCharacters()[0].currentHealth <= 0)
 					{
 						GetListOfCharacters().RemoveAt(0);
-						num++;
+						zombiesKilled++;
 					}
-					num2 = 0;
+					mineDamage = 0;
 				}
 			}
 			else
 			{
-				num2 = 0;
+				mineDamage = 0;
 				break;
 			}
 		}
-		gameManager.AddCountToTotalZombiesKilled(num);
+		gameManager.AddCountToTotalZombiesKilled(zombiesKilled);
 		if (hasMadeNoise)
 		{
 			mapGenerator.SetZombiesHeardNoiseTo(currentPositionCell);
@@ -743,46 +743,46 @@ public partial class CharacterGroup : MonoBehaviour
 		// Group type 5 returns damage dealt; other groups return kills.
 		if (typeOfZombieGroupValue == 5)
 		{
-			return result;
+			return damageDealt;
 		}
-		return num;
+		return zombiesKilled;
 	}
 	
 	public int NPCGroupTakeDamageFromProxMine()
 	{
-		int num = 0;
-		int result = 0;
+		int charactersKilled = 0;
+		int damageDealt = 0;
 		// Mine damage is split evenly across alive members and truncated. A group with no alive
 		// members would divide by zero here.
-		int num2 = Random.Range(new Item(104).GetMinAttackBonus(), new Item(104).GetMaxAttackBonus()) / ListOfAliveCharacters().Count;
+		int mineDamage = Random.Range(new Item(104).GetMinAttackBonus(), new Item(104).GetMaxAttackBonus()) / ListOfAliveCharacters().Count;
 		// Between 1 and all alive members are hit, in shuffled order. Each later victim takes half
 		// of the previous damage, with a minimum of 1. Example: 24 against 3 members gives 8, then
 		// 4, then 2.
-		int num3 = Random.Range(1, ListOfAliveCharacters().Count + 1);
-		int num4 = 0;
+		int numberOfVictims = Random.Range(1, ListOfAliveCharacters().Count + 1);
+		int victimIndex = 0;
 		List<CharacterStats> list = ListOfAliveCharacters();
 		list.Shuffle();
-		for (; num4 < num3; num4++)
+		for (; victimIndex < numberOfVictims; victimIndex++)
 		{
-			list[num4].GetHit(num2);
-			if (list[num4].currentHealth == 0)
+			list[victimIndex].GetHit(mineDamage);
+			if (list[victimIndex].currentHealth == 0)
 			{
-				num++;
+				charactersKilled++;
 			}
-			result += num2;
-			num2 /= 2;
-			if (num2 <= 0)
+			damageDealt += mineDamage;
+			mineDamage /= 2;
+			if (mineDamage <= 0)
 			{
-				num2 = 1;
+				mineDamage = 1;
 			}
 		}
-		gameManager.AddCountToTotalCharactersKilled(num);
+		gameManager.AddCountToTotalCharactersKilled(charactersKilled);
 		if (hasMadeNoise)
 		{
 			mapGenerator.SetZombiesHeardNoiseTo(currentPositionCell);
 		}
 		hasMadeNoise = false;
-		return result;
+		return damageDealt;
 	}
 	
 	/// <summary>
@@ -805,8 +805,8 @@ public partial class CharacterGroup : MonoBehaviour
 		{
 			locationWithThePoint.GetComponent<Location>().DamageRandomBuildings();
 			// Both sprites are flipped together so the weapon stays lined up with the body.
-			bool flag = IsMoveLeftOrRight(currentPositionCell, thisTarget);
-			if (flag)
+			bool isMoveLeftOrRight = IsMoveLeftOrRight(currentPositionCell, thisTarget);
+			if (isMoveLeftOrRight)
 			{
 				characterSprite.GetComponent<SpriteRenderer>().flipX = true;
 				characterWeapon.GetComponent<SpriteRenderer>().flipX = true;
@@ -818,7 +818,7 @@ public partial class CharacterGroup : MonoBehaviour
 			}
 			SetZombieWeapon();
 			locationWithThePoint.GetComponent<Location>().GetHitByZombies();
-			StartCoroutine(ZombieAttackAnimation(flag, thisTarget));
+			StartCoroutine(ZombieAttackAnimation(isMoveLeftOrRight, thisTarget));
 		}
 		// The info panel is refreshed so the player sees the damage right away.
 		if ((Object)mapGenerator.selectedCharacterGroup != (Object)null && mapGenerator.HasSelectedPlayerCharacterGroup)
@@ -940,22 +940,22 @@ public partial class CharacterGroup : MonoBehaviour
 	/// </summary>
 	public void SetKillOnThisChar(int numberOfZombiesKilled)
 	{
-		string text = "Kills";
+		string killsLabel = "Kills";
 		switch (gameManager.GetLanguage())
 		{
 		case 0:
-			text = "Kills";
+			killsLabel = "Kills";
 			break;
 		case 1:
-			text = "Muertos";
+			killsLabel = "Muertos";
 			break;
 		case 2:
-			text = "Mortos";
+			killsLabel = "Mortos";
 			break;
 		}
 		StopCoroutine("FadeDamageTextOut");
 		LeanTween.cancel(characterTextDamage);
-		characterTextDamage.GetComponent<TextMeshPro>().text = numberOfZombiesKilled + " " + text;
+		characterTextDamage.GetComponent<TextMeshPro>().text = numberOfZombiesKilled + " " + killsLabel;
 		characterTextDamage.GetComponent<TextMeshPro>().color = new Color(1f, 1f, 1f, 1f);
 		// A random horizontal offset keeps messages that come one after another from landing on
 		// top of each other.
@@ -966,58 +966,58 @@ public partial class CharacterGroup : MonoBehaviour
 	
 	public void SetRetreatMessage()
 	{
-		string text = "Retreat!";
-		int num = 0;
+		string retreatMessage = "Retreat!";
+		int phraseIndex = 0;
 		// Picks one of three phrases. An unknown language keeps the English default.
-		num = Random.Range(0, 3);
+		phraseIndex = Random.Range(0, 3);
 		switch (gameManager.GetLanguage())
 		{
 		case 0:
-			if (num == 0)
+			if (phraseIndex == 0)
 			{
-				text = "Retreat!";
+				retreatMessage = "Retreat!";
 			}
-			if (num == 1)
+			if (phraseIndex == 1)
 			{
-				text = "Fall back!";
+				retreatMessage = "Fall back!";
 			}
-			if (num == 2)
+			if (phraseIndex == 2)
 			{
-				text = "Enough!";
+				retreatMessage = "Enough!";
 			}
 			break;
 		case 1:
-			if (num == 0)
+			if (phraseIndex == 0)
 			{
-				text = "¡Retirada!";
+				retreatMessage = "¡Retirada!";
 			}
-			if (num == 1)
+			if (phraseIndex == 1)
 			{
-				text = "¡Retroceder!";
+				retreatMessage = "¡Retroceder!";
 			}
-			if (num == 2)
+			if (phraseIndex == 2)
 			{
-				text = "Nó más!";
+				retreatMessage = "Nó más!";
 			}
 			break;
 		case 2:
-			if (num == 0)
+			if (phraseIndex == 0)
 			{
-				text = "Retirar!";
+				retreatMessage = "Retirar!";
 			}
-			if (num == 1)
+			if (phraseIndex == 1)
 			{
-				text = "Já chega!";
+				retreatMessage = "Já chega!";
 			}
-			if (num == 2)
+			if (phraseIndex == 2)
 			{
-				text = "Para tras!";
+				retreatMessage = "Para tras!";
 			}
 			break;
 		}
 		StopCoroutine("FadeDamageTextOut");
 		LeanTween.cancel(characterTextDamage);
-		characterTextDamage.GetComponent<TextMeshPro>().text = text;
+		characterTextDamage.GetComponent<TextMeshPro>().text = retreatMessage;
 		characterTextDamage.GetComponent<TextMeshPro>().color = new Color(1f, 1f, 1f, 1f);
 		characterTextDamage.transform.localPosition = new Vector3(Random.Range(-30, 30), 50f, 0f);
 		characterTextDamage.SetActive(true);
@@ -1026,22 +1026,22 @@ public partial class CharacterGroup : MonoBehaviour
 	
 	public void SetMineSetMessageOnChar()
 	{
-		string text = "Mine planted";
+		string mineMessage = "Mine planted";
 		if (gameManager.GetLanguage() == 0)
 		{
-			text = "Mine planted";
+			mineMessage = "Mine planted";
 		}
 		if (gameManager.GetLanguage() == 1)
 		{
-			text = "Mina plantada";
+			mineMessage = "Mina plantada";
 		}
 		if (gameManager.GetLanguage() == 2)
 		{
-			text = "Mina plantada";
+			mineMessage = "Mina plantada";
 		}
 		StopCoroutine("FadeDamageTextOut");
 		LeanTween.cancel(characterTextDamage);
-		characterTextDamage.GetComponent<TextMeshPro>().text = text;
+		characterTextDamage.GetComponent<TextMeshPro>().text = mineMessage;
 		characterTextDamage.GetComponent<TextMeshPro>().color = new Color(1f, 1f, 1f, 1f);
 		// Mine messages are always centered, unlike the kill and retreat texts.
 		characterTextDamage.transform.localPosition = new Vector3(0f, 50f, 0f);

@@ -8,39 +8,40 @@ public partial class GameManager : MonoBehaviour
 {
 	public void SetCorrectTooltip(bool isCharacterSlot, GameObject slotItem, int indexOfItem, bool isEncampmentStorageInventory, bool isEncampmentGroupInventory, bool isCurrentSelectedCharacterGroupItem, bool isDestinyCharacterGroupItem)
 	{
-		// English defaults are set here. Each language block then overwrites most of them. text2
-		// and text4 are never overwritten, so the damage prefix stays "DMG" in every language.
-		string text = "[Melee Damage]";
-		string text2 = "DMG";
-		string text3 = "[Firearm Damage]";
-		string text4 = "DMG";
-		string text5 = "[Accessory]";
-		string text6 = "[Clothing]";
-		string text7 = "[Headwear]";
-		string text8 = "[Consumable]";
-		string text9 = "[Food]";
-		string text10 = "[Resource]";
-		string text11 = "[Ammo]";
-		string text12 = "[Junk]";
-		string text13 = "Restore";
-		string text14 = "to all";
-		string text15 = "Decrease Hunger";
-		string text16 = "Action Point";
-		string text17 = "to equip";
-		string text18 = "to Equip as\nalternative";
-		string text19 = "to unequip";
-		string text20 = "to consume";
-		string text21 = "to consume";
-		string text22 = "to transfer";
-		string text23 = "to scrap";
-		string text24 = "to remove";
-		string text25 = "to divide";
-		string text26 = "STR";
-		string text27 = "SPD";
-		string text28 = "FOC";
-		string text29 = "END";
-		string text30 = "INT";
-		string text31 = "Item will be removed!";
+		// English defaults are set here. Each language block then overwrites most of them.
+		// meleeDamagePrefix and firearmDamagePrefix are never overwritten, so the damage prefix stays
+		// "DMG" in every language.
+		string meleeDamageLabel = "[Melee Damage]";
+		string meleeDamagePrefix = "DMG";
+		string firearmDamageLabel = "[Firearm Damage]";
+		string firearmDamagePrefix = "DMG";
+		string accessoryLabel = "[Accessory]";
+		string clothingLabel = "[Clothing]";
+		string headwearLabel = "[Headwear]";
+		string consumableLabel = "[Consumable]";
+		string foodLabel = "[Food]";
+		string resourceLabel = "[Resource]";
+		string ammoLabel = "[Ammo]";
+		string junkLabel = "[Junk]";
+		string restoreLabel = "Restore";
+		string toAllLabel = "to all";
+		string decreaseHungerLabel = "Decrease Hunger";
+		string actionPointLabel = "Action Point";
+		string equipLabel = "to equip";
+		string equipAsAlternativeLabel = "to Equip as\nalternative";
+		string unequipLabel = "to unequip";
+		string consumeLabel = "to consume";
+		string consumeMedicOnlyLabel = "to consume";
+		string transferLabel = "to transfer";
+		string scrapLabel = "to scrap";
+		string throwAwayLabel = "to remove";
+		string divideLabel = "to divide";
+		string strengthLabel = "STR";
+		string speedLabel = "SPD";
+		string focusLabel = "FOC";
+		string enduranceLabel = "END";
+		string intelligenceLabel = "INT";
+		string itemWillBeRemovedLabel = "Item will be removed!";
 
 
 
@@ -48,99 +49,99 @@ public partial class GameManager : MonoBehaviour
 		// place of the throw-away label and the ranged label has no noise note.
 		if (language == 0)
 		{
-			text = "[Melee Attack]";
-			text3 = "[Ranged Attack, makes noise]";
-			text5 = "[Accessory]";
-			text6 = "[Clothing]";
-			text7 = "[Headwear]";
-			text8 = "[Consumable]";
-			text9 = "[Food]";
-			text10 = "[Resource]";
-			text12 = "[Junk]";
-			text13 = "Restore";
-			text16 = "Action Point";
-			text14 = "to all";
-			text15 = "Decrease Hunger";
-			text17 = "to equip";
-			text19 = "to unequip";
-			text20 = "to consume";
-			text25 = "to divide";
-			text21 = "to consume (Medic Only)";
-			text18 = "to Equip as\nalternative";
-			text22 = "to transfer";
-			text23 = "to scrap";
-			text31 = "Item will be removed!";
-			text11 = "[Ammo]";
-			text24 = "to throw away";
-			text26 = "STR";
-			text27 = "SPD";
-			text28 = "FOC";
-			text29 = "END";
-			text30 = "INT";
+			meleeDamageLabel = "[Melee Attack]";
+			firearmDamageLabel = "[Ranged Attack, makes noise]";
+			accessoryLabel = "[Accessory]";
+			clothingLabel = "[Clothing]";
+			headwearLabel = "[Headwear]";
+			consumableLabel = "[Consumable]";
+			foodLabel = "[Food]";
+			resourceLabel = "[Resource]";
+			junkLabel = "[Junk]";
+			restoreLabel = "Restore";
+			actionPointLabel = "Action Point";
+			toAllLabel = "to all";
+			decreaseHungerLabel = "Decrease Hunger";
+			equipLabel = "to equip";
+			unequipLabel = "to unequip";
+			consumeLabel = "to consume";
+			divideLabel = "to divide";
+			consumeMedicOnlyLabel = "to consume (Medic Only)";
+			equipAsAlternativeLabel = "to Equip as\nalternative";
+			transferLabel = "to transfer";
+			scrapLabel = "to scrap";
+			itemWillBeRemovedLabel = "Item will be removed!";
+			ammoLabel = "[Ammo]";
+			throwAwayLabel = "to throw away";
+			strengthLabel = "STR";
+			speedLabel = "SPD";
+			focusLabel = "FOC";
+			enduranceLabel = "END";
+			intelligenceLabel = "INT";
 		}
 		if (language == 1)
 		{
-			text = "[Ataque Cuerpo-Cuerpo]";
-			text3 = "[Ataque de Distancia, hace ruido]";
-			text5 = "[Accesorio]";
-			text6 = "[Vestimenta]";
-			text7 = "[Cabeça]";
-			text8 = "[Consumible]";
-			text12 = "[Basura]";
-			text9 = "[Comida]";
-			text10 = "[Recurso]";
-			text16 = "Punto de Acción";
-			text13 = "Restaura";
-			text14 = "a todos";
-			text15 = "Disminuí la Hambre";
-			text17 = "equipar";
-			text19 = "desequipar";
-			text20 = "consumir";
-			text25 = "dividir";
-			text21 = "consumir (sólo Médico)";
-			text18 = "equipar como\nalternativa";
-			text22 = "transferir";
-			text23 = "para desguazar";
-			text31 = "¡Objeto será eliminado!";
-			text11 = "[Munición]";
-			text24 = "descartar";
-			text26 = "FUZ";
-			text27 = "VEL";
-			text28 = "ATN";
-			text29 = "RES";
-			text30 = "INT";
+			meleeDamageLabel = "[Ataque Cuerpo-Cuerpo]";
+			firearmDamageLabel = "[Ataque de Distancia, hace ruido]";
+			accessoryLabel = "[Accesorio]";
+			clothingLabel = "[Vestimenta]";
+			headwearLabel = "[Cabeça]";
+			consumableLabel = "[Consumible]";
+			junkLabel = "[Basura]";
+			foodLabel = "[Comida]";
+			resourceLabel = "[Recurso]";
+			actionPointLabel = "Punto de Acción";
+			restoreLabel = "Restaura";
+			toAllLabel = "a todos";
+			decreaseHungerLabel = "Disminuí la Hambre";
+			equipLabel = "equipar";
+			unequipLabel = "desequipar";
+			consumeLabel = "consumir";
+			divideLabel = "dividir";
+			consumeMedicOnlyLabel = "consumir (sólo Médico)";
+			equipAsAlternativeLabel = "equipar como\nalternativa";
+			transferLabel = "transferir";
+			scrapLabel = "para desguazar";
+			itemWillBeRemovedLabel = "¡Objeto será eliminado!";
+			ammoLabel = "[Munición]";
+			throwAwayLabel = "descartar";
+			strengthLabel = "FUZ";
+			speedLabel = "VEL";
+			focusLabel = "ATN";
+			enduranceLabel = "RES";
+			intelligenceLabel = "INT";
 		}
 		if (language == 2)
 		{
-			text = "[Ataque Corpo-a-Corpo]";
-			text3 = "[Ataque de Distancia, faz barulho]";
-			text5 = "[Acessório]";
-			text6 = "[Roupas]";
-			text7 = "[Cabeça]";
-			text8 = "[Consumível]";
-			text9 = "[Comida]";
-			text12 = "[Lixo]";
-			text10 = "[Recurso]";
-			text13 = "Restaura";
-			text16 = "Ponto de Acão";
-			text14 = "a todos";
-			text15 = "Diminui a Fome";
-			text17 = "equipar";
-			text19 = "desequipar";
-			text20 = "consumir";
-			text21 = "consumir (apenas Médico)";
-			text22 = "transferir";
-			text25 = "dividir";
-			text23 = "para reciclar";
-			text31 = "Item será removido!";
-			text11 = "[Munição]";
-			text24 = "deitar fora";
-			text18 = "equipar como\nalternativa";
-			text26 = "FOR";
-			text27 = "VEL";
-			text28 = "FOC";
-			text29 = "RES";
-			text30 = "INT";
+			meleeDamageLabel = "[Ataque Corpo-a-Corpo]";
+			firearmDamageLabel = "[Ataque de Distancia, faz barulho]";
+			accessoryLabel = "[Acessório]";
+			clothingLabel = "[Roupas]";
+			headwearLabel = "[Cabeça]";
+			consumableLabel = "[Consumível]";
+			foodLabel = "[Comida]";
+			junkLabel = "[Lixo]";
+			resourceLabel = "[Recurso]";
+			restoreLabel = "Restaura";
+			actionPointLabel = "Ponto de Acão";
+			toAllLabel = "a todos";
+			decreaseHungerLabel = "Diminui a Fome";
+			equipLabel = "equipar";
+			unequipLabel = "desequipar";
+			consumeLabel = "consumir";
+			consumeMedicOnlyLabel = "consumir (apenas Médico)";
+			transferLabel = "transferir";
+			divideLabel = "dividir";
+			scrapLabel = "para reciclar";
+			itemWillBeRemovedLabel = "Item será removido!";
+			ammoLabel = "[Munição]";
+			throwAwayLabel = "deitar fora";
+			equipAsAlternativeLabel = "equipar como\nalternativa";
+			strengthLabel = "FOR";
+			speedLabel = "VEL";
+			focusLabel = "FOC";
+			enduranceLabel = "RES";
+			intelligenceLabel = "INT";
 		}
 
 		Item item = null;
@@ -217,7 +218,7 @@ public partial class GameManager : MonoBehaviour
             if (InventoryUI.activeSelf && characterStatsPanel.activeSelf)
             {
                 TooltipItemSlot.transform.GetChild(6).gameObject.SetActive(true);
-                TooltipItemSlot.transform.GetChild(6).GetChild(0).GetComponent<Text>().text = text19;
+                TooltipItemSlot.transform.GetChild(6).GetChild(0).GetComponent<Text>().text = unequipLabel;
             }
         }
 		else
@@ -225,7 +226,7 @@ public partial class GameManager : MonoBehaviour
             if (InventoryUI.activeSelf && !isCharacterSlot)
             {
                 TooltipItemSlot.transform.GetChild(8).gameObject.SetActive(true);
-                TooltipItemSlot.transform.GetChild(8).GetChild(0).GetComponent<Text>().text = text24;
+                TooltipItemSlot.transform.GetChild(8).GetChild(0).GetComponent<Text>().text = throwAwayLabel;
                 // An index past the end of the group inventory is an empty slot. The method
                 // returns here, with only the throw-away button set and the tooltip still hidden.
                 if (indexOfItem >= mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory().Count && !isCharacterSlot)
@@ -238,7 +239,7 @@ public partial class GameManager : MonoBehaviour
                 if (item.GetItemID() == 100)
                 {
                     TooltipItemSlot.transform.GetChild(9).gameObject.SetActive(true);
-                    TooltipItemSlot.transform.GetChild(9).GetChild(0).GetComponent<Text>().text = text25;
+                    TooltipItemSlot.transform.GetChild(9).GetChild(0).GetComponent<Text>().text = divideLabel;
                 }
                 // With the stats panel open, child 6 becomes the main action (equip or consume)
                 // and child 7 holds throw-away. Child 8 is then hidden.
@@ -246,25 +247,25 @@ public partial class GameManager : MonoBehaviour
                 {
                     TooltipItemSlot.transform.GetChild(8).gameObject.SetActive(false);
                     TooltipItemSlot.transform.GetChild(6).gameObject.SetActive(true);
-                    TooltipItemSlot.transform.GetChild(6).GetChild(0).GetComponent<Text>().text = text17;
+                    TooltipItemSlot.transform.GetChild(6).GetChild(0).GetComponent<Text>().text = equipLabel;
 
                     TooltipItemSlot.transform.GetChild(7).gameObject.SetActive(true);
-                    TooltipItemSlot.transform.GetChild(7).GetChild(0).GetComponent<Text>().text = text24;
+                    TooltipItemSlot.transform.GetChild(7).GetChild(0).GetComponent<Text>().text = throwAwayLabel;
 
                     // Both firearms and melee weapons can go in the alternative weapon slot.
                     if (item.IsFirearm() || item.IsMelee())
                     {
                         TooltipItemSlot.transform.GetChild(10).gameObject.SetActive(true);
-                        TooltipItemSlot.transform.GetChild(10).GetChild(0).GetComponent<Text>().text = text18;
+                        TooltipItemSlot.transform.GetChild(10).GetChild(0).GetComponent<Text>().text = equipAsAlternativeLabel;
                     }
 
                     if (item.GetTypeOfItem() == Item.TypeOfItem.isMedicalConsumable || item.GetTypeOfItem() == Item.TypeOfItem.isFood)
                     {
-                        TooltipItemSlot.transform.GetChild(6).GetChild(0).GetComponent<Text>().text = text20;
+                        TooltipItemSlot.transform.GetChild(6).GetChild(0).GetComponent<Text>().text = consumeLabel;
                         // Item 6010 uses the medic-only consume label in place of the plain one.
                         if (item.GetItemID().Equals(6010))
                         {
-                            TooltipItemSlot.transform.GetChild(6).GetChild(0).GetComponent<Text>().text = text21;
+                            TooltipItemSlot.transform.GetChild(6).GetChild(0).GetComponent<Text>().text = consumeMedicOnlyLabel;
                         }
                     }
                     // These types cannot be equipped or consumed. Child 7 is swapped back out for
@@ -273,7 +274,7 @@ public partial class GameManager : MonoBehaviour
                     {
                         TooltipItemSlot.transform.GetChild(7).gameObject.SetActive(false);
                         TooltipItemSlot.transform.GetChild(8).gameObject.SetActive(true);
-                        TooltipItemSlot.transform.GetChild(8).GetChild(0).GetComponent<Text>().text = text24;
+                        TooltipItemSlot.transform.GetChild(8).GetChild(0).GetComponent<Text>().text = throwAwayLabel;
                     }
                 }
             }
@@ -282,7 +283,7 @@ public partial class GameManager : MonoBehaviour
             if (isEncampmentStorageInventory || isEncampmentGroupInventory)
             {
                 TooltipItemSlot.transform.GetChild(6).gameObject.SetActive(true);
-                TooltipItemSlot.transform.GetChild(6).GetChild(0).GetComponent<Text>().text = text22;
+                TooltipItemSlot.transform.GetChild(6).GetChild(0).GetComponent<Text>().text = transferLabel;
 
                 // If both flags are set, the storage lookup runs last, and its item is the one the
                 // tooltip describes.
@@ -293,7 +294,7 @@ public partial class GameManager : MonoBehaviour
                     if (item.IsScrapable())
                     {
                         TooltipItemSlot.transform.GetChild(7).gameObject.SetActive(true);
-                        TooltipItemSlot.transform.GetChild(7).GetChild(0).GetComponent<Text>().text = text23;
+                        TooltipItemSlot.transform.GetChild(7).GetChild(0).GetComponent<Text>().text = scrapLabel;
                     }
                 }
                 if (isEncampmentStorageInventory)
@@ -303,7 +304,7 @@ public partial class GameManager : MonoBehaviour
                     if (item.IsScrapable())
                     {
                         TooltipItemSlot.transform.GetChild(7).gameObject.SetActive(true);
-                        TooltipItemSlot.transform.GetChild(7).GetChild(0).GetComponent<Text>().text = text23;
+                        TooltipItemSlot.transform.GetChild(7).GetChild(0).GetComponent<Text>().text = scrapLabel;
                     }
                 }
             }
@@ -312,154 +313,153 @@ public partial class GameManager : MonoBehaviour
             if (SplitJoinGroupPanel.activeSelf && !isCharacterSlot)
             {
                 TooltipItemSlot.transform.GetChild(6).gameObject.SetActive(true);
-                TooltipItemSlot.transform.GetChild(6).GetChild(0).GetComponent<Text>().text = text22;
+                TooltipItemSlot.transform.GetChild(6).GetChild(0).GetComponent<Text>().text = transferLabel;
 
                 // The item comes from whichever list the slot belongs to. If both flags are set,
                 // the destination item wins because it is read last.
                 if (isCurrentSelectedCharacterGroupItem)
                 {
                     item = aux_itemOnListOfSelectedChars[indexOfItem];
-                    int num = 0;
+                    int selectedDownedCarryDeduction = 0;
                     // This sums the carry value of downed characters in the selected group. Their
                     // capacity is taken away from the group total.
                     for (int j = 0; j < aux_currentListOfSelectedChars.Count; j++)
                     {
                         if (aux_currentListOfSelectedChars[j].currentHealth <= 0)
                         {
-                            num += aux_currentListOfSelectedChars[j].GetCarryValueOfCharacter();
+                            selectedDownedCarryDeduction += aux_currentListOfSelectedChars[j].GetCarryValueOfCharacter();
                         }
                     }
                     // Slots past the group's usable carry capacity get the removal warning.
                     // Characters at zero or lower health add nothing to that capacity. For
                     // example, a max carry of 10 with one downed member carrying 3 flags index 7
                     // and above.
-                    if (indexOfItem >= GetMaxCarryValueFromListOfStats(aux_currentListOfSelectedChars) - num)
+                    if (indexOfItem >= GetMaxCarryValueFromListOfStats(aux_currentListOfSelectedChars) - selectedDownedCarryDeduction)
                     {
                         TooltipItemSlot.transform.GetChild(6).GetChild(2).gameObject.SetActive(true);
-                        TooltipItemSlot.transform.GetChild(6).GetChild(2).GetChild(0).GetComponent<Text>().text = text31;
+                        TooltipItemSlot.transform.GetChild(6).GetChild(2).GetChild(0).GetComponent<Text>().text = itemWillBeRemovedLabel;
                     }
                 }
                 if (isDestinyCharacterGroupItem)
                 {
                     item = aux_itemsOnDestinyListOfChars[indexOfItem];
-                    int num2 = 0;
+                    int destinyDownedCarryDeduction = 0;
                     for (int k = 0; k < aux_destinyListOfChars.Count; k++)
                     {
                         if (aux_destinyListOfChars[k].currentHealth <= 0)
                         {
-                            num2 += aux_destinyListOfChars[k].GetCarryValueOfCharacter();
+                            destinyDownedCarryDeduction += aux_destinyListOfChars[k].GetCarryValueOfCharacter();
                         }
                     }
                     // This is the same capacity rule, applied to the destination group's list.
-                    if (indexOfItem >= GetMaxCarryValueFromListOfStats(aux_destinyListOfChars) - num2)
+                    if (indexOfItem >= GetMaxCarryValueFromListOfStats(aux_destinyListOfChars) - destinyDownedCarryDeduction)
                     {
                         TooltipItemSlot.transform.GetChild(6).GetChild(2).gameObject.SetActive(true);
-                        TooltipItemSlot.transform.GetChild(6).GetChild(2).GetChild(0).GetComponent<Text>().text = text31;
+                        TooltipItemSlot.transform.GetChild(6).GetChild(2).GetChild(0).GetComponent<Text>().text = itemWillBeRemovedLabel;
                     }
                 }
             }
         }
-        // num3 is the tooltip height and num4 is a vertical offset. Each type branch below adjusts
-        // them from these defaults.
-        float num3 = 62f;
-        float num4 = 0f;
+        // Each type branch below adjusts the tooltip height and vertical offset from these defaults.
+        float tooltipHeight = 62f;
+        float tooltipVerticalOffset = 0f;
         TooltipItemSlot.transform.GetChild(1).GetComponent<Text>().text = item.GetItemName(language);
         if (item.GetTypeOfItem() == Item.TypeOfItem.isMelee)
         {
-            TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = text;
+            TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = meleeDamageLabel;
             TooltipItemSlot.transform.GetChild(5).gameObject.SetActive(true);
-            TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = text2 + "<color=#FF0000>  " + item.GetMinAttackBonus() + "-" + item.GetMaxAttackBonus() + "</color>";
+            TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = meleeDamagePrefix + "<color=#FF0000>  " + item.GetMinAttackBonus() + "-" + item.GetMaxAttackBonus() + "</color>";
         }
         if (item.GetTypeOfItem() == Item.TypeOfItem.isFireArm)
         {
-            TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = text3;
+            TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = firearmDamageLabel;
             TooltipItemSlot.transform.GetChild(5).gameObject.SetActive(true);
-            TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = text4 + "<color=#FF0000>  " + item.GetMinAttackBonus() + "-" + item.GetMaxAttackBonus() + "</color>";
+            TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = firearmDamagePrefix + "<color=#FF0000>  " + item.GetMinAttackBonus() + "-" + item.GetMaxAttackBonus() + "</color>";
         }
         if (item.GetTypeOfItem() == Item.TypeOfItem.isArmor || item.GetTypeOfItem() == Item.TypeOfItem.isAccessory || item.GetTypeOfItem() == Item.TypeOfItem.isHelmet)
         {
             if (item.GetTypeOfItem() == Item.TypeOfItem.isAccessory)
             {
-                TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = text5;
+                TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = accessoryLabel;
             }
             if (item.GetTypeOfItem() == Item.TypeOfItem.isArmor)
             {
-                TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = text6;
+                TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = clothingLabel;
             }
             if (item.GetTypeOfItem() == Item.TypeOfItem.isHelmet)
             {
-                TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = text7;
+                TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = headwearLabel;
             }
 
             // Wearables start smaller than the default 62 and grow one line per positive stat.
-            // With two bonuses, for example, the height is 48 + 2*15 = 78 and num4 is -7 + 2*7 =
-            // 7, which moves the tooltip 7 units lower.
-            num3 = 48f;
-            num4 = -7f;
+            // With two bonuses, for example, the height is 48 + 2*15 = 78 and the offset is
+            // -7 + 2*7 = 7, which moves the tooltip 7 units lower.
+            tooltipHeight = 48f;
+            tooltipVerticalOffset = -7f;
 
             // Only bonuses above zero get a line. A wearable with no positive bonus keeps height
             // 48 and an empty child 5.
-            string text32 = "";
+            string statBonusesText = "";
             if (item.GetStrenghBonus() > 0)
             {
-                text32 = text32 + text26 + "  +<color=#FFFF00>" + item.GetStrenghBonus() + "</color>\n";
-                num3 += 15f;
-                num4 += 7f;
+                statBonusesText = statBonusesText + strengthLabel + "  +<color=#FFFF00>" + item.GetStrenghBonus() + "</color>\n";
+                tooltipHeight += 15f;
+                tooltipVerticalOffset += 7f;
             }
             if (item.GetSpeedBonus() > 0)
             {
-                text32 = text32 + text27 + "  +<color=#FFFF00>" + item.GetSpeedBonus() + "</color>\n";
-                num3 += 15f;
-                num4 += 7f;
+                statBonusesText = statBonusesText + speedLabel + "  +<color=#FFFF00>" + item.GetSpeedBonus() + "</color>\n";
+                tooltipHeight += 15f;
+                tooltipVerticalOffset += 7f;
             }
             if (item.GetFocusBonus() > 0)
             {
-                text32 = text32 + text28 + "  +<color=#FFFF00>" + item.GetFocusBonus() + "</color>\n";
-                num3 += 15f;
-                num4 += 7f;
+                statBonusesText = statBonusesText + focusLabel + "  +<color=#FFFF00>" + item.GetFocusBonus() + "</color>\n";
+                tooltipHeight += 15f;
+                tooltipVerticalOffset += 7f;
             }
             if (item.GetEnduranceBonus() > 0)
             {
-                text32 = text32 + text29 + "  +<color=#FFFF00>" + item.GetEnduranceBonus() + "</color>\n";
-                num3 += 15f;
-                num4 += 7f;
+                statBonusesText = statBonusesText + enduranceLabel + "  +<color=#FFFF00>" + item.GetEnduranceBonus() + "</color>\n";
+                tooltipHeight += 15f;
+                tooltipVerticalOffset += 7f;
             }
             if (item.GetIntelligenceBonus() > 0)
             {
-                text32 = text32 + text30 + "  +<color=#FFFF00>" + item.GetIntelligenceBonus() + "</color>\n";
-                num3 += 15f;
-                num4 += 7f;
+                statBonusesText = statBonusesText + intelligenceLabel + "  +<color=#FFFF00>" + item.GetIntelligenceBonus() + "</color>\n";
+                tooltipHeight += 15f;
+                tooltipVerticalOffset += 7f;
             }
-            TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = text32;
+            TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = statBonusesText;
             TooltipItemSlot.transform.GetChild(5).gameObject.SetActive(true);
         }
         if (item.GetTypeOfItem() == Item.TypeOfItem.isMedicalConsumable)
         {
             TooltipItemSlot.transform.GetChild(5).gameObject.SetActive(true);
-            TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = text8;
-            string text33 = text13 + " " + item.GetHpRestore() + " HP";
-            TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = text33;
+            TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = consumableLabel;
+            string consumableEffectText = restoreLabel + " " + item.GetHpRestore() + " HP";
+            TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = consumableEffectText;
 
             // Item 6010 restores HP to the whole group, so "to all" is added to the text.
             if (item.GetItemID() == 6010)
             {
-                text33 = text13 + " " + item.GetHpRestore() + " HP " + text14;
-                TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = text33;
+                consumableEffectText = restoreLabel + " " + item.GetHpRestore() + " HP " + toAllLabel;
+                TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = consumableEffectText;
             }
 
             // Item 6002 restores action points rather than HP. The same restore value is shown
             // with the action point label.
             if (item.GetItemID() == 6002)
             {
-                text33 = text13 + " " + item.GetHpRestore() + " " + text16;
-                TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = text33;
+                consumableEffectText = restoreLabel + " " + item.GetHpRestore() + " " + actionPointLabel;
+                TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = consumableEffectText;
             }
 
             // Items 6011 and 6012 replace the restore line with a fixed description, and each adds
             // a line of height.
             if (item.GetItemID() == 6011)
             {
-                num3 += 15f;
+                tooltipHeight += 15f;
                 TooltipItemSlot.transform.GetChild(5).gameObject.SetActive(true);
 
                 if (language == 0)
@@ -478,7 +478,7 @@ public partial class GameManager : MonoBehaviour
 
             if (item.GetItemID() == 6012)
             {
-                num3 += 15f;
+                tooltipHeight += 15f;
                 TooltipItemSlot.transform.GetChild(5).gameObject.SetActive(true);
 
                 if (language == 0)
@@ -500,52 +500,52 @@ public partial class GameManager : MonoBehaviour
         if (item.GetTypeOfItem() == Item.TypeOfItem.isFood)
         {
             TooltipItemSlot.transform.GetChild(5).gameObject.SetActive(true);
-            string text34 = text13 + " " + item.GetHpRestore() + " HP\n" + text15;
-            TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = text9;
-            num3 += 15f;
-            num4 += 7f;
-            TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = text34;
+            string foodEffectText = restoreLabel + " " + item.GetHpRestore() + " HP\n" + decreaseHungerLabel;
+            TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = foodLabel;
+            tooltipHeight += 15f;
+            tooltipVerticalOffset += 7f;
+            TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = foodEffectText;
         }
         // Resources have no detail row, so the tooltip shrinks by 22.
         if (item.GetTypeOfItem() == Item.TypeOfItem.isResource)
         {
-            TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = text10;
-            num3 -= 22f;
-            num4 -= 7f;
+            TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = resourceLabel;
+            tooltipHeight -= 22f;
+            tooltipVerticalOffset -= 7f;
         }
         if (item.GetTypeOfItem() == Item.TypeOfItem.isAmmo)
         {
-            TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = text11;
+            TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = ammoLabel;
             // Ammo that works as a support weapon shows a damage range with the melee prefix.
             // Other ammo has no detail row and shrinks like resources.
             if (item.GetIsSupportWeapon())
             {
 
                 TooltipItemSlot.transform.GetChild(5).gameObject.SetActive(true);
-                TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = text2 + "<color=#FF0000>  " + item.GetMinAttackBonus() + "-" + item.GetMaxAttackBonus() + "</color>";
+                TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = meleeDamagePrefix + "<color=#FF0000>  " + item.GetMinAttackBonus() + "-" + item.GetMaxAttackBonus() + "</color>";
 
-                num4 += 7f;
+                tooltipVerticalOffset += 7f;
             }
             else
             {
-                num3 -= 22f;
-                num4 -= 7f;
+                tooltipHeight -= 22f;
+                tooltipVerticalOffset -= 7f;
             }
         }
         // Junk has no detail row and shrinks by the same amount as resources.
         if (item.GetTypeOfItem() == Item.TypeOfItem.isJunk)
         {
-            TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = text12;
-            num3 -= 22f;
-            num4 -= 7f;
+            TooltipItemSlot.transform.GetChild(2).GetComponent<Text>().text = junkLabel;
+            tooltipHeight -= 22f;
+            tooltipVerticalOffset -= 7f;
         }
         // Height and offset are settled only after every type branch has run. The panel is 180
-        // wide and num3 tall, and it sits 215 - num4 above the slot and 200 to its left. For
-        // example, a resource ends at height 62 - 22 = 40 with num4 = -7, so it sits 222 above the
-        // slot.
-        TooltipItemSlot.GetComponent<RectTransform>().sizeDelta = new Vector2(180f, num3);   
+        // wide and tooltipHeight tall, and it sits 215 - tooltipVerticalOffset above the slot and
+        // 200 to its left. For example, a resource ends at height 62 - 22 = 40 with an offset of -7,
+        // so it sits 222 above the slot.
+        TooltipItemSlot.GetComponent<RectTransform>().sizeDelta = new Vector2(180f, tooltipHeight);   
         TooltipItemSlot.SetActive(true);
-        TooltipItemSlot.GetComponent<RectTransform>().anchoredPosition = slotItem.GetComponent<RectTransform>().anchoredPosition + new Vector2(-200f, 215f - num4);
+        TooltipItemSlot.GetComponent<RectTransform>().anchoredPosition = slotItem.GetComponent<RectTransform>().anchoredPosition + new Vector2(-200f, 215f - tooltipVerticalOffset);
     }
 
 	/// <summary>

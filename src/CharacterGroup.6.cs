@@ -42,11 +42,11 @@ public partial class CharacterGroup : MonoBehaviour
 					{
 						if (listOfCharactersWithFirearmsEquiped[i].EquipmentWeaponItem.GetItemID() == 3005)
 						{
-							attackDamage += (int)((float)attackDamage * 0.5f);
+							attackDamage += (int)(attackDamage * 0.5f);
 						}
 						else
 						{
-							attackDamage += (int)((float)attackDamage * 0.2f);
+							attackDamage += (int)(attackDamage * 0.2f);
 						}
 					}
 					// Perk 21 doubles on 1 roll in 10 only when perk 22 is absent; perk 22 doubles
@@ -66,17 +66,17 @@ public partial class CharacterGroup : MonoBehaviour
 					// stays 3.
 					if (mapGenerator.GetCurrentRainLevel() == 2)
 					{
-						attackDamage -= (int)((float)attackDamage * 0.1f);
+						attackDamage -= (int)(attackDamage * 0.1f);
 					}
 					if (mapGenerator.GetCurrentRainLevel() == 3)
 					{
 						if (listOfCharactersWithFirearmsEquiped[i].EquipmentWeaponItem.IsFirearm())
 						{
-							attackDamage -= (int)((float)attackDamage * 0.25f);
+							attackDamage -= (int)(attackDamage * 0.25f);
 						}
 						else
 						{
-							attackDamage -= (int)((float)attackDamage * 0.2f);
+							attackDamage -= (int)(attackDamage * 0.2f);
 						}
 					}
 					// Ammo is spent only when the target still has members, so a shot at an empty
@@ -215,11 +215,11 @@ public partial class CharacterGroup : MonoBehaviour
 					{
 						if (listOfCharactersWithFirearmsEquiped[i].EquipmentWeaponItem.GetItemID() == 3005)
 						{
-							attackDamage += (int)((float)attackDamage * 0.5f);
+							attackDamage += (int)(attackDamage * 0.5f);
 						}
 						else
 						{
-							attackDamage += (int)((float)attackDamage * 0.2f);
+							attackDamage += (int)(attackDamage * 0.2f);
 						}
 					}
 					if (listOfCharactersWithFirearmsEquiped[i].GetPerkList().Contains(21) && !listOfCharactersWithFirearmsEquiped[i].GetPerkList().Contains(22) && Random.Range(0, 10) == 1)
@@ -234,17 +234,17 @@ public partial class CharacterGroup : MonoBehaviour
 					}
 					if (mapGenerator.GetCurrentRainLevel() == 2)
 					{
-						attackDamage -= (int)((float)attackDamage * 0.1f);
+						attackDamage -= (int)(attackDamage * 0.1f);
 					}
 					if (mapGenerator.GetCurrentRainLevel() == 3)
 					{
 						if (listOfCharactersWithFirearmsEquiped[i].EquipmentWeaponItem.IsFirearm())
 						{
-							attackDamage -= (int)((float)attackDamage * 0.25f);
+							attackDamage -= (int)(attackDamage * 0.25f);
 						}
 						else
 						{
-							attackDamage -= (int)((float)attackDamage * 0.2f);
+							attackDamage -= (int)(attackDamage * 0.2f);
 						}
 					}
 					if (targetNPCSurvivorGroup.GetComponent<CharacterGroup>().ListOfAliveCharacters().Count > 0 && HasAtLeastOneAmmo())
@@ -344,11 +344,11 @@ public partial class CharacterGroup : MonoBehaviour
 					{
 						if (list[i].EquipmentWeaponItem.GetItemID() == 3005)
 						{
-							attackDamage += (int)((float)attackDamage * 0.5f);
+							attackDamage += (int)(attackDamage * 0.5f);
 						}
 						else
 						{
-							attackDamage += (int)((float)attackDamage * 0.2f);
+							attackDamage += (int)(attackDamage * 0.2f);
 						}
 					}
 					if (list[i].GetPerkList().Contains(21) && !list[i].GetPerkList().Contains(22) && Random.Range(0, 10) == 1)
@@ -363,7 +363,7 @@ public partial class CharacterGroup : MonoBehaviour
 					}
 					if (mapGenerator.GetCurrentRainLevel() == 2)
 					{
-						attackDamage -= (int)((float)attackDamage * 0.1f);
+						attackDamage -= (int)(attackDamage * 0.1f);
 					}
 					if (mapGenerator.GetCurrentRainLevel() == 3)
 					{
@@ -372,16 +372,16 @@ public partial class CharacterGroup : MonoBehaviour
 						{
 							if (list[i].EquipmentWeaponItem.IsFirearm())
 							{
-								attackDamage -= (int)((float)attackDamage * 0.25f);
+								attackDamage -= (int)(attackDamage * 0.25f);
 							}
 							else
 							{
-								attackDamage -= (int)((float)attackDamage * 0.2f);
+								attackDamage -= (int)(attackDamage * 0.2f);
 							}
 						}
 						else
 						{
-							attackDamage -= (int)((float)attackDamage * 0.2f);
+							attackDamage -= (int)(attackDamage * 0.2f);
 						}
 					}
 					if (targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters().Count > 0)
@@ -496,7 +496,7 @@ public partial class CharacterGroup : MonoBehaviour
 				int attackDamage = GetAttackFromCharacterList(list, i);
 				if (mapGenerator.GetCurrentRainLevel() == 2)
 				{
-					attackDamage -= (int)((float)attackDamage * 0.1f);
+					attackDamage -= (int)(attackDamage * 0.1f);
 				}
 				if (mapGenerator.GetCurrentRainLevel() == 3)
 				{
@@ -504,16 +504,16 @@ public partial class CharacterGroup : MonoBehaviour
 					{
 						if (list[i].EquipmentWeaponItem.IsFirearm())
 						{
-							attackDamage -= (int)((float)attackDamage * 0.25f);
+							attackDamage -= (int)(attackDamage * 0.25f);
 						}
 						else
 						{
-							attackDamage -= (int)((float)attackDamage * 0.2f);
+							attackDamage -= (int)(attackDamage * 0.2f);
 						}
 					}
 					else
 					{
-						attackDamage -= (int)((float)attackDamage * 0.2f);
+						attackDamage -= (int)(attackDamage * 0.2f);
 					}
 				}
 				// This checks alive members, but the attack then hits the first entry of the full
@@ -597,11 +597,11 @@ public partial class CharacterGroup : MonoBehaviour
 					{
 						if (list[i].EquipmentWeaponItem.GetItemID() == 3005)
 						{
-							attackDamage += (int)((float)attackDamage * 0.5f);
+							attackDamage += (int)(attackDamage * 0.5f);
 						}
 						else
 						{
-							attackDamage += (int)((float)attackDamage * 0.2f);
+							attackDamage += (int)(attackDamage * 0.2f);
 						}
 					}
 					if (list[i].GetPerkList().Contains(21) && !list[i].GetPerkList().Contains(22) && Random.Range(0, 10) == 1)
@@ -616,7 +616,7 @@ public partial class CharacterGroup : MonoBehaviour
 					}
 					if (mapGenerator.GetCurrentRainLevel() == 2)
 					{
-						attackDamage -= (int)((float)attackDamage * 0.1f);
+						attackDamage -= (int)(attackDamage * 0.1f);
 					}
 					if (mapGenerator.GetCurrentRainLevel() == 3)
 					{
@@ -624,16 +624,16 @@ public partial class CharacterGroup : MonoBehaviour
 						{
 							if (list[i].EquipmentWeaponItem.IsFirearm())
 							{
-								attackDamage -= (int)((float)attackDamage * 0.25f);
+								attackDamage -= (int)(attackDamage * 0.25f);
 							}
 							else
 							{
-								attackDamage -= (int)((float)attackDamage * 0.2f);
+								attackDamage -= (int)(attackDamage * 0.2f);
 							}
 						}
 						else
 						{
-							attackDamage -= (int)((float)attackDamage * 0.2f);
+							attackDamage -= (int)(attackDamage * 0.2f);
 						}
 					}
 					if (targetNPCSurvivorGroup.GetComponent<CharacterGroup>().ListOfAliveCharacters().Count > 0)
@@ -821,7 +821,7 @@ public partial class CharacterGroup : MonoBehaviour
 			StartCoroutine(ZombieAttackAnimation(isMoveLeftOrRight, thisTarget));
 		}
 		// The info panel is refreshed so the player sees the damage right away.
-		if ((Object)mapGenerator.selectedCharacterGroup != (Object)null && mapGenerator.HasSelectedPlayerCharacterGroup)
+		if (mapGenerator.selectedCharacterGroup != null && mapGenerator.HasSelectedPlayerCharacterGroup)
 		{
 			gameManager.ShowAndRefreshCharacterGroupInfo(mapGenerator.selectedCharacterGroup);
 		}

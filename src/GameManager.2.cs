@@ -74,7 +74,7 @@ public partial class GameManager : MonoBehaviour
             int maxCharacterHealth = characterGroupInfo.GetComponent<CharacterGroup>().GetListOfCharacters()[i].GetMaxHealth();
             // Health fill is current over max as a float. For example, 3 of 12 gives 0.25. A max
             // health of 0 would divide by zero, giving an infinite or NaN fill.
-            float healthPOrcentage = (float)currentCharacterHealth / (float)maxCharacterHealth;
+            float healthPOrcentage = currentCharacterHealth / (float)maxCharacterHealth;
             bool isCharacterInfected = characterGroupInfo.GetComponent<CharacterGroup>().GetListOfCharacters()[i].IsCharacterInfected();
             int characterIDInfo = characterGroupInfo.GetComponent<CharacterGroup>().GetListOfCharacters()[i].characterID;
             SetCorrectPortrait(characterIDInfo, characterGroupListingList[i].transform.GetChild(1).gameObject);
@@ -102,7 +102,7 @@ public partial class GameManager : MonoBehaviour
 
                 // Hunger runs on a 0–400 scale, so fill is the level divided by 400. For example,
                 // 100 gives 0.25 and 400 gives a full bar.
-                float hungerPOrcentage = (float)currentCharacterHungerLevel / 400f;
+                float hungerPOrcentage = currentCharacterHungerLevel / 400f;
                 // The four bands share edges and do not overlap: (200,400] green, (100,200] olive,
                 // (40,100] amber, [0,40] red. A value outside 0–400 matches no band, and the bar
                 // keeps whatever fill and colour it had before.
@@ -252,7 +252,7 @@ public partial class GameManager : MonoBehaviour
                     characterGroupListingList[i].transform.GetChild(8).gameObject.SetActive(false);
 
                     characterGroupListingList[i].transform.GetChild(3).GetChild(1).GetComponent<Text>().text = string.Concat(currentCharacterHealth, " / ", maxCharacterHealth);
-                    float hungerPOrcentage = (float)currentCharacterHungerLevel / 400f;
+                    float hungerPOrcentage = currentCharacterHungerLevel / 400f;
                     if (currentCharacterHungerLevel <= 400 && currentCharacterHungerLevel > 200)
                     {
                         characterGroupListingList[i].transform.GetChild(23).GetChild(0).GetComponent<Image>().fillAmount = hungerPOrcentage;

@@ -415,7 +415,7 @@ public partial class GameManager : MonoBehaviour
         // The marker is placed at reputation minus 50, so a reputation of 0 sits at x = -50, 50 at
         // x = 0 and 100 at x = 50. The y offset stays at -12.5.
         int pos = (npcCharacter.GetComponent<CharacterGroup>().currentReputation) - 50;//-50 50
-        DiplomaticChatPanel.transform.GetChild(8).GetChild(5).GetComponent<RectTransform>().anchoredPosition = new Vector2((float)pos, -12.5f);
+        DiplomaticChatPanel.transform.GetChild(8).GetChild(5).GetComponent<RectTransform>().anchoredPosition = new Vector2(pos, -12.5f);
         // Stance bands are 0-39 hostile, 40-79 neutral and 80 and above friendly. A reputation
         // below 0 matches no band, so the label, its colour and currentStance keep their previous
         // values.
@@ -740,7 +740,7 @@ public partial class GameManager : MonoBehaviour
         // reputation. currentStance is not updated here, so it keeps the value set when the chat
         // opened until SetDiplomaticChat runs again.
         int pos = auxNPCCharInDiplomacy.GetComponent<CharacterGroup>().currentReputation - 50;
-        DiplomaticChatPanel.transform.GetChild(8).GetChild(5).GetComponent<RectTransform>().anchoredPosition = new Vector2((float)pos, -12.5f);
+        DiplomaticChatPanel.transform.GetChild(8).GetChild(5).GetComponent<RectTransform>().anchoredPosition = new Vector2(pos, -12.5f);
         if (auxNPCCharInDiplomacy.GetComponent<CharacterGroup>().currentReputation >= 0 && auxNPCCharInDiplomacy.GetComponent<CharacterGroup>().currentReputation < 40)
         {
             DiplomaticChatPanel.transform.GetChild(8).GetChild(6).GetComponent<Text>().text = GetNPCSurvivorStance(0);

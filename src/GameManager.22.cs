@@ -135,15 +135,15 @@ public partial class GameManager : MonoBehaviour
     int ValueOfChanceOfRobbing(GameObject playerGroup, GameObject otherGroup)
     {
         //miss
-        if(playerGroup.GetComponent<CharacterGroup>().ListOfAliveCharacters().Count >= (int)((float)otherGroup.GetComponent<CharacterGroup>().GetListOfCharacters().Count * 1.5f) && playerGroup.GetComponent<CharacterGroup>().ListOfAliveCharacters().Count < (int)((float)otherGroup.GetComponent<CharacterGroup>().GetListOfCharacters().Count * 2.0f) )
+        if(playerGroup.GetComponent<CharacterGroup>().ListOfAliveCharacters().Count >= (int)(otherGroup.GetComponent<CharacterGroup>().GetListOfCharacters().Count * 1.5f) && playerGroup.GetComponent<CharacterGroup>().ListOfAliveCharacters().Count < (int)(otherGroup.GetComponent<CharacterGroup>().GetListOfCharacters().Count * 2.0f) )
             return 3;
 
         //match
-        if(playerGroup.GetComponent<CharacterGroup>().ListOfAliveCharacters().Count >= (int)((float)otherGroup.GetComponent<CharacterGroup>().GetListOfCharacters().Count * 2.0f)  && playerGroup.GetComponent<CharacterGroup>().ListOfAliveCharacters().Count < (int)((float)otherGroup.GetComponent<CharacterGroup>().GetListOfCharacters().Count * 3.0f) )
+        if(playerGroup.GetComponent<CharacterGroup>().ListOfAliveCharacters().Count >= (int)(otherGroup.GetComponent<CharacterGroup>().GetListOfCharacters().Count * 2.0f)  && playerGroup.GetComponent<CharacterGroup>().ListOfAliveCharacters().Count < (int)(otherGroup.GetComponent<CharacterGroup>().GetListOfCharacters().Count * 3.0f) )
             return 6;
 
         //hit
-        if(playerGroup.GetComponent<CharacterGroup>().ListOfAliveCharacters().Count >= (int)((float)otherGroup.GetComponent<CharacterGroup>().GetListOfCharacters().Count * 3.0f) )
+        if(playerGroup.GetComponent<CharacterGroup>().ListOfAliveCharacters().Count >= (int)(otherGroup.GetComponent<CharacterGroup>().GetListOfCharacters().Count * 3.0f) )
             return 9;
 
         //do not hit

@@ -194,7 +194,7 @@ public partial class GameManager : MonoBehaviour
                     int randomDeath = UnityEngine.Random.Range(0, percentage);
                     // chanceOfSuccess = 1 - 2/percentage. That gives 0.6 at 5, about 0.714 at 7,
                     // 0.75 at 8 and 0.8 at 10. Only having both perks reaches the 0.8 band.
-                    float chanceOfSuccess = 1.0f - (2.0f/ (float)percentage);
+                    float chanceOfSuccess = 1.0f - (2.0f/ percentage);
                     if (chanceOfSuccess < 0.3f)
                     {
                         // The three green levels of the option-1 label tint it by odds: high green

@@ -276,7 +276,7 @@ public partial class GameManager : MonoBehaviour {
 				// New slots are appended under the list in creation order, which keeps child index
 				// equal to list index. The scale is reset to 1 because reparenting under a scaled
 				// canvas can change it.
-				GameObject workshopItem = Instantiate(WorkshopItem, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity) as GameObject;
+				GameObject workshopItem = Instantiate(WorkshopItem, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
 				workshopItem.transform.SetParent(EncampmentArmouryWorkshopList.transform);
 				workshopItem.GetComponent<RectTransform>().localScale = new Vector3(1.0f, 1.0f, 1.0f);
 				// indexOfWorkshopItem is only set at creation. Reused slots keep their first

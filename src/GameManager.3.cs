@@ -272,7 +272,7 @@ public partial class GameManager : MonoBehaviour
 
                     // The fill is current health over maximum health. For example, 30 health out
                     // of 40 gives a fill of 0.75 and the label "30 / 40".
-                    float percentage = (float)maxHealth / (float)currentHealth;
+                    float percentage = maxHealth / (float)currentHealth;
                     characterGroupListingList[i].transform.GetChild(3).GetChild(0).GetComponent<Image>().color = new Color(12/255f, 73/255f, 0f/255f);
                     characterGroupListingList[i].transform.GetChild(3).GetChild(0).GetComponent<Image>().fillAmount = percentage;
                     characterGroupListingList[i].transform.GetChild(3).GetChild(1).GetComponent<Text>().text = maxHealth + " / " + currentHealth;

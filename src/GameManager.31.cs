@@ -571,7 +571,7 @@ public partial class GameManager : MonoBehaviour
             // branch would point at the wrong slot or be out of range.
             if (i >= currentSlotsCreatedStorage)
             {
-                GameObject auxItemSlotInventoryPrefab = (GameObject)Instantiate(InventorySlotItemPrefab, new Vector3(0f, 0f, 0f), Quaternion.identity);
+                GameObject auxItemSlotInventoryPrefab = Instantiate(InventorySlotItemPrefab, new Vector3(0f, 0f, 0f), Quaternion.identity);
                 auxItemSlotInventoryPrefab.transform.SetParent(EncampmentStorageInventoryContent.transform);
                 auxItemSlotInventoryPrefab.GetComponent<ItemSlotScript>().indexInTheInventory = i;
                 auxItemSlotInventoryPrefab.GetComponent<ItemSlotScript>().SetIsEncampmentStorageItem();
@@ -618,7 +618,7 @@ public partial class GameManager : MonoBehaviour
         {
             if (i >= currentSlotsCreatedGroupStorage)
             {
-                GameObject auxItemSlotInventoryPrefab = (GameObject)Instantiate(InventorySlotItemPrefab, new Vector3(0f, 0f, 0f), Quaternion.identity);
+                GameObject auxItemSlotInventoryPrefab = Instantiate(InventorySlotItemPrefab, new Vector3(0f, 0f, 0f), Quaternion.identity);
                 auxItemSlotInventoryPrefab.transform.SetParent(EncampmentGroupInventoryContent.transform);
                 auxItemSlotInventoryPrefab.GetComponent<ItemSlotScript>().SetIsEncampmentGroupItem();
                 auxItemSlotInventoryPrefab.GetComponent<RectTransform>().localScale = new Vector3(1f, 1f, 1f);

@@ -79,7 +79,7 @@ public partial class GameManager : MonoBehaviour
 					EncampmentBuildings[i].transform.GetChild(6).gameObject.SetActive(false);
 
 					EncampmentBuildings[i].transform.GetChild(5).GetComponent<Image>().color = new Color(0.07450981f, 0.36862746f, 0f);
-					EncampmentBuildings[i].transform.GetChild(5).GetComponent<Image>().fillAmount = (float)auxCurrentLocation.GetComponent<Location>().GetCurrentBuildingCondition(i) / (float)auxCurrentLocation.GetComponent<Location>().GetBuildingCondition(i);
+					EncampmentBuildings[i].transform.GetChild(5).GetComponent<Image>().fillAmount = auxCurrentLocation.GetComponent<Location>().GetCurrentBuildingCondition(i) / (float)auxCurrentLocation.GetComponent<Location>().GetBuildingCondition(i);
 					if (auxCurrentLocation.GetComponent<Location>().GetCurrentBuildingCondition(i) < (auxCurrentLocation.GetComponent<Location>().GetBuildingCondition(i) / 2) && auxCurrentLocation.GetComponent<Location>().GetCurrentBuildingCondition(i) > (auxCurrentLocation.GetComponent<Location>().GetBuildingCondition(i) / 4))
 					{
 						EncampmentBuildings[i].transform.GetChild(5).GetComponent<Image>().color = new Color(0.84705883f, 0.68235296f, 0f);
@@ -136,7 +136,7 @@ public partial class GameManager : MonoBehaviour
 					}
 				}
 
-				EncampmentBuildings[i].transform.GetChild(5).GetComponent<Image>().fillAmount = ((float)auxCurrentLocation.GetComponent<Location>().GetTimesToFinishBuilding(i) - (float)auxCurrentLocation.GetComponent<Location>().GetCurrentTimesBuildings(i)) / (float)auxCurrentLocation.GetComponent<Location>().GetTimesToFinishBuilding(i); //la linea verde depende del progreso
+				EncampmentBuildings[i].transform.GetChild(5).GetComponent<Image>().fillAmount = (auxCurrentLocation.GetComponent<Location>().GetTimesToFinishBuilding(i) - (float)auxCurrentLocation.GetComponent<Location>().GetCurrentTimesBuildings(i)) / auxCurrentLocation.GetComponent<Location>().GetTimesToFinishBuilding(i); //la linea verde depende del progreso
 			}
 		}
 

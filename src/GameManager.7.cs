@@ -249,7 +249,7 @@ public partial class GameManager : MonoBehaviour
                 // The bar fill is progress divided by the ready value. For example, 30 of 120
                 // gives 0.25. The casts to float keep integer division from flooring the result to
                 // 0.
-                EncampmentExtensionManagerBuildingList[i].transform.GetChild(5).GetComponent<Image>().fillAmount = (float)mapGenerator.GetTempLocationWithThePoint(mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().currentPositionCell).GetComponent<TempLocation>().GetReadyToBeLootedValue()
+                EncampmentExtensionManagerBuildingList[i].transform.GetChild(5).GetComponent<Image>().fillAmount = mapGenerator.GetTempLocationWithThePoint(mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().currentPositionCell).GetComponent<TempLocation>().GetReadyToBeLootedValue()
                 / (float)mapGenerator.GetTempLocationWithThePoint(mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().currentPositionCell).GetComponent<TempLocation>().GetFarmReadyValue();
             }
         }

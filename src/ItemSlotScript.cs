@@ -670,7 +670,7 @@ public class ItemSlotScript : MonoBehaviour, IBeginDragHandler, IEventSystemHand
                 if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory().Count != 0 && !itsCharacterEquipment)
                 {
                     //WEAPONS?
-                    if ((mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isFireArm || (int)mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == 0)
+                    if ((mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isFireArm || mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == 0)
                         && !itsCharacterEquipment && !isAltKey)
                     {
                         // Counts weapon equips. The tutorial step advances only when this count
@@ -810,7 +810,7 @@ public class ItemSlotScript : MonoBehaviour, IBeginDragHandler, IEventSystemHand
                         isSelectionDone = true;
                     }
                     //WEAPON SECONDARY
-                    else if ((mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isFireArm || (int)mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == 0)
+                    else if ((mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isFireArm || mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == 0)
                         && !itsCharacterEquipment && isAltKey)
                     {
                         var itemToEquip = new Item(mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory]);
@@ -1005,7 +1005,7 @@ public class ItemSlotScript : MonoBehaviour, IBeginDragHandler, IEventSystemHand
                     gameManager.SelectItemOnEncampment(indexInTheInventory, true);
                 }
                 else if (!isLeft && !isMultipleSelection && (gameManager.auxCurrentLocation.GetComponent<Location>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isFireArm
-                   || (int)gameManager.auxCurrentLocation.GetComponent<Location>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == 0
+                   || gameManager.auxCurrentLocation.GetComponent<Location>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == 0
                    || gameManager.auxCurrentLocation.GetComponent<Location>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isArmor
                    || gameManager.auxCurrentLocation.GetComponent<Location>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isAccessory
                    || gameManager.auxCurrentLocation.GetComponent<Location>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isJunk
@@ -1072,7 +1072,7 @@ public class ItemSlotScript : MonoBehaviour, IBeginDragHandler, IEventSystemHand
                     gameManager.SelectItemOnEncampment(indexInTheInventory, false);
                 }
                 else if (!isLeft && !isMultipleSelection && (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isFireArm
-                    || (int)mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == 0
+                    || mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == 0
                     || mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isArmor
                     || mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isAccessory
                     || mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[indexInTheInventory].GetTypeOfItem() == Item.TypeOfItem.isJunk

@@ -2659,17 +2659,17 @@ LocationEncampment.transform.GetChild(12).gameObject.SetActive(true);
         {
             // Condition can go below 0 here. UpdateEncampmentDefense clamps only the sum, not each
             // building.
-            buildingCurrentCondition[3] -= (int)(numberOfZombies / buildingsToDamage);
+            buildingCurrentCondition[3] -= numberOfZombies / buildingsToDamage;
         }
 
         if (GetHasThisBuilding(4) && buildingCurrentCondition[4] > 0)  //Barricades
         {
-            buildingCurrentCondition[4] -= (int)(numberOfZombies / buildingsToDamage);
+            buildingCurrentCondition[4] -= numberOfZombies / buildingsToDamage;
         }
 
         if (GetHasThisBuilding(5)&& buildingCurrentCondition[5] > 0)  //Trap
         {
-            buildingCurrentCondition[5] -= (int)(numberOfZombies / buildingsToDamage);
+            buildingCurrentCondition[5] -= numberOfZombies / buildingsToDamage;
         }
 
         // The defence total and its label are refreshed after every hit so the display follows the

@@ -171,11 +171,11 @@ public partial class MapGenerator : MonoBehaviour
         _instantiate.GetComponent<CharacterGroup>().currentPositionToGo = map[transform.GetChild(currentPosition).gameObject.transform.localPosition];
         // Faction value 0 and npcSurvivor both get their member list and visuals restored here,
         // but only faction 0 reads an inventory.
-        if ( (int)_instantiate.GetComponent<CharacterGroup>().SupportFaction == 0 || _instantiate.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.npcSurvivor )
+        if ( _instantiate.GetComponent<CharacterGroup>().SupportFaction == 0 || _instantiate.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.npcSurvivor )
         { //if survivor
                 // Inventory and member keys are suffixed with the same index the group string was
                 // saved under, so both must be written with matching indices.
-                if (ES2.Exists("savegame.txt?tag=characterGroupInventory" + indexOfLocationInSave) && (int)_instantiate.GetComponent<CharacterGroup>().SupportFaction == 0)
+                if (ES2.Exists("savegame.txt?tag=characterGroupInventory" + indexOfLocationInSave) && _instantiate.GetComponent<CharacterGroup>().SupportFaction == 0)
                 {
                     // Inventory entries are ';'-separated. An entry with two comma parts is
                     // "id,quantity"; one with four parts is "id,mod0,mod1,mod2"; one with no comma

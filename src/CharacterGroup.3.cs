@@ -214,8 +214,6 @@ public partial class CharacterGroup : MonoBehaviour
             .SetActive(false);
         var groupToAttack = mapGenerator.ReturnCharacterGroupIn(targetPoint);
 
-        var itemID = GetThrowableItemBeingUsed().GetItemID();
-
         RemoveThrowableItem();
 
         bool moveLeftorRight;

@@ -826,7 +826,6 @@ public partial class CharacterGroup : MonoBehaviour
 				case 4: // Screamer Zombie
 					
 					IsControllable 			= false;
-					int currentTurnNumber = mapGenerator.GetTurnNumber();
 						
 					CharacterGroupBehavior 	= GroupBehavior.migration;
 					SupportFaction 			= Faction.zombie;

@@ -48,9 +48,6 @@ public partial class GameManager : MonoBehaviour
         {
             //selected group of chars doesnt have any character
             GameObject shouldDisable = mapGenerator.selectedCharacterGroup;
-            // The cell is looked up while the group is still selected, because it is read through
-            // selectedCharacterGroup.
-            SpriteCell currentPositionSelected = mapGenerator.GetGrid()[mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().currentPositionCell];
             // Deselecting before disabling leaves selectedCharacterGroup null, so the inventory
             // step below is skipped for the emptied group.
             mapGenerator.DeselectAnyCharacterGroup();
@@ -134,9 +131,6 @@ public partial class GameManager : MonoBehaviour
             //if there is nothing then there, we disable the discount destination group and handle
             if (groupOnDestination.GetComponent<CharacterGroup>().GetListOfCharacters().Count == 0 || aux_destinyListOfChars.Count == 0)
             {
-                // The cell is looked up before DisableCharacterGroup runs, while
-                // currentPositionCell still holds this group's position.
-                SpriteCell currentCellDestination = mapGenerator.GetGrid()[groupOnDestination.GetComponent<CharacterGroup>().currentPositionCell];
                 groupOnDestination.GetComponent<CharacterGroup>().DisableCharacterGroup();
             }
 
@@ -174,9 +168,6 @@ public partial class GameManager : MonoBehaviour
                 // Taking the sorting order from the destination hex sprite layers the group with
                 // that tile, not with the tile it came from.
                 groupOnDestination.GetComponent<CharacterGroup>().SetSortingLayer(orderLayer);
-
-                // cellOfGroup is looked up from the position that was just assigned.
-                SpriteCell cellOfGroup = mapGenerator.GetGrid()[groupOnDestination.GetComponent<CharacterGroup>().currentPositionCell];
 
                 //try to do the same of a moving cg but only with LOS
                 //SetLineOfSight needs the cellIndex changed

@@ -33,8 +33,6 @@ public partial class GameManager : MonoBehaviour
 		{
 			GameObject objectToBeHidden = mapGenerator.selectedCharacterGroup;
 
-			_ = mapGenerator.GetGrid()[mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().currentPositionCell];
-
 			// Deselect before disabling so the map generator stops pointing at a group that is
 			// about to be switched off.
 			mapGenerator.DeselectAnyCharacterGroup();
@@ -45,8 +43,6 @@ public partial class GameManager : MonoBehaviour
 		// group; otherwise nothing receives them.
 		if(mapGenerator.HasPlayerSurvivorGroup(aux_pointClicked))
 		{
-			mapGenerator.ReturnCharacterGroupIn(aux_pointClicked);
-
 			foreach(CharacterStats char_aux in aux_destinyListOfChars)
 			{
 				// Each character leaves any exploration, location, zone, job and building, because

@@ -708,7 +708,6 @@ public partial class GameManager : MonoBehaviour
                     SetCorrectPortrait(thisCharacter.GetComponent<CharacterGroup>().GetListOfCharacters()[characterNumberInvolved].characterID, EventPanel.transform.GetChild(3).gameObject);
                     EventPanel.transform.GetChild(1).gameObject.SetActive(true);
                     
-                    string survivorName = thisCharacter.GetComponent<CharacterGroup>().GetListOfCharacters()[characterNumberInvolved].CharacterName;
                     if (language == 0)
                     {
                         if(survivorID_Found<16) EventPanel.transform.GetChild(1).GetComponent<Text>().text = "Suddenly the floor collapsed, " + thisCharacter.GetComponent<CharacterGroup>().GetListOfCharacters()[characterNumberInvolved].CharacterName + " fell and suffered damage, he's now surrounded by zombies.";
@@ -739,7 +738,6 @@ public partial class GameManager : MonoBehaviour
                     survivorID_Found = thisCharacter.GetComponent<CharacterGroup>().GetListOfCharacters()[characterNumberInvolved].characterID;
                     SetCorrectPortrait(thisCharacter.GetComponent<CharacterGroup>().GetListOfCharacters()[characterNumberInvolved].characterID, EventPanel.transform.GetChild(3).gameObject);
                     EventPanel.transform.GetChild(1).gameObject.SetActive(true);
-                    string survivorName = thisCharacter.GetComponent<CharacterGroup>().GetListOfCharacters()[characterNumberInvolved].CharacterName;
                     if (language == 0)
                     {
                         EventPanel.transform.GetChild(1).GetComponent<Text>().text = thisCharacter.GetComponent<CharacterGroup>().GetListOfCharacters()[characterNumberInvolved].CharacterName + " just triggered a pressure plate, wired to a grenade trap. ";
@@ -779,7 +777,6 @@ public partial class GameManager : MonoBehaviour
                     
                     // The event sprite replaces the generated portrait set before the switch.
                     EventPanel.transform.GetChild(3).GetComponent<Image>().sprite = EventSprites[0];
-                    string survivorName = thisCharacter.GetComponent<CharacterGroup>().GetListOfCharacters()[characterNumberInvolved].CharacterName;
                     if (language == 0)
                     {
                         EventPanel.transform.GetChild(7).GetComponent<Text>().text = "From a far, a gruesome and dreadful roar has been heard. \nSomething is coming...";

@@ -79,9 +79,6 @@ public class PerkScript : MonoBehaviour
     /// </summary>
     private void SetButtonStaticTooltip (GameObject tooltip)
     {
-        // The character is found from the selected group and the card index from gameManager, so
-        // the tooltip always follows the card selected at hover time.
-        CharacterStats selectedCharacter = mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[gameManager.GetCurrentSelectedCardCharacterIndex()];
         // Hide the requirements line:
         tooltip.transform.GetChild(3).gameObject.SetActive(false);
 

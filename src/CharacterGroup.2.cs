@@ -815,11 +815,11 @@ using TMPro;
     /// The control point sits above the target by distance divided by divisionFactor. For a
     /// distance of 12 and a factor of 6, it is 2 units higher, which gives the step a small hop.
     /// </summary>
-    Vector3 GetFirstBezierPoint(Vector3 vector1, Vector3 vector2, int divisionFactor)
+    Vector3 GetFirstBezierPoint(Vector3 currentPosition, Vector3 targetPosition, int divisionFactor)
     {
 
-        float midPointDistanceBetweenThem = Vector3.Distance(vector1, vector2);
-        Vector3 yOffsetVector = new Vector3(vector2.x, vector2.y + (midPointDistanceBetweenThem / divisionFactor), vector2.z);
+        float midPointDistanceBetweenThem = Vector3.Distance(currentPosition, targetPosition);
+        Vector3 yOffsetVector = new Vector3(targetPosition.x, targetPosition.y + (midPointDistanceBetweenThem / divisionFactor), targetPosition.z);
 
         return yOffsetVector;
     }

@@ -12,17 +12,17 @@ public partial class CharacterGroup : MonoBehaviour
     /// <summary>
     /// Returns a point above the current position, raised by the distance between both points divided by the division factor
     /// </summary>
-    /// <param name="vector1"> current cell world position </param>
-    /// <param name="vector2"> cell world position that it wants to go to </param>
+    /// <param name="currentPosition"> current cell world position </param>
+    /// <param name="targetPosition"> cell world position that it wants to go to </param>
     /// <returns></returns>
-    private Vector3 GetSecondBezierPoint(Vector3 vector1, Vector3 vector2, int divisionFactor)
+    private Vector3 GetSecondBezierPoint(Vector3 currentPosition, Vector3 targetPosition, int divisionFactor)
     {
-        var distance = Vector3.Distance(vector1, vector2);
+        var distance = Vector3.Distance(currentPosition, targetPosition);
 
         // The lift grows with the distance, so a throw twice as far arcs twice as high; with
         // points 10 units apart and a division factor of 2 the control point sits 5 units above
-        // vector1.
-        return new Vector3(vector1.x, vector1.y + distance / divisionFactor, vector1.z);
+        // currentPosition.
+        return new Vector3(currentPosition.x, currentPosition.y + distance / divisionFactor, currentPosition.z);
     }
 
     /// <summary>

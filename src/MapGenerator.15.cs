@@ -425,7 +425,7 @@ public partial class MapGenerator : MonoBehaviour
                         if (charactersConstructing > 0)
                         {
                             PointyHexPoint currentCharPos = listOfPlayerGroups[i].GetComponent<CharacterGroup>().currentPositionCell;
-                            int num = GetLocationWithThePoint(currentCharPos).GetComponent<Location>().GetCurrentTimesBuildings(j);
+                            int workLeftToBuild = GetLocationWithThePoint(currentCharPos).GetComponent<Location>().GetCurrentTimesBuildings(j);
                             if (GetLocationWithThePoint(currentCharPos).GetComponent<Location>().GetIsBuildingThisBuilding(j) == 1)
                             {
                                 if (hasInstantBuilding)
@@ -435,7 +435,7 @@ public partial class MapGenerator : MonoBehaviour
                                 }
                                 else
                                 {
-                                    GetLocationWithThePoint(currentCharPos).GetComponent<Location>().SetCurrentTimesBuildings(j, num - charactersConstructing);
+                                    GetLocationWithThePoint(currentCharPos).GetComponent<Location>().SetCurrentTimesBuildings(j, workLeftToBuild - charactersConstructing);
                                 }
                             }
 

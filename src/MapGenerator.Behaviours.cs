@@ -17,29 +17,29 @@ public partial class MapGenerator : MonoBehaviour {
         // adjacent survivors, then a player in sight, then a heard noise, then the default
         // movement for the behaviour.
         bool executed = false;
-        GameObject teste;
+        GameObject foundGroup;
 
         switch (thisCharacterNPC.GetComponent<CharacterGroup>().CharacterGroupBehavior) {
 
             //let the zombie roam the map
             case CharacterGroup.GroupBehavior.migration:
-                if (!executed && IsSurvivorGroupNextToThisZombieGroup(thisCharacterNPC, out teste)) {
+                if (!executed && IsSurvivorGroupNextToThisZombieGroup(thisCharacterNPC, out foundGroup)) {
                     executed = true;
                     // Only type 4 groups can call for help, 1 time in 3 (value 1 of 0 to 2), and
                     // only against a controllable target. Otherwise they attack normally.
-                    if (Random.Range(0,3) == 1 && thisCharacterNPC.GetComponent<CharacterGroup>().typeOfZombieGroupValue == 4 && teste.GetComponent<CharacterGroup>().IsControllable)
+                    if (Random.Range(0,3) == 1 && thisCharacterNPC.GetComponent<CharacterGroup>().typeOfZombieGroupValue == 4 && foundGroup.GetComponent<CharacterGroup>().IsControllable)
                     {
                         thisCharacterNPC.GetComponent<CharacterGroup>().ZombieCallerAbility();
                     }
                     else
                     {
-                        thisCharacterNPC.GetComponent<CharacterGroup>().AttackCharacterSurvivorGroup(teste);
+                        thisCharacterNPC.GetComponent<CharacterGroup>().AttackCharacterSurvivorGroup(foundGroup);
                     }
                                                       
                 }
-                if (!executed && IsPlayerInLineOfSightOfZombie(thisCharacterNPC, out teste)) {
+                if (!executed && IsPlayerInLineOfSightOfZombie(thisCharacterNPC, out foundGroup)) {
                     executed = true;
-                    MoveZombieChaseSurvivor(thisCharacterNPC, teste);
+                    MoveZombieChaseSurvivor(thisCharacterNPC, foundGroup);
                 }
                 if (!executed && thisCharacterNPC.GetComponent<CharacterGroup>().hasHeardSound) {
                     executed = true;
@@ -53,19 +53,19 @@ public partial class MapGenerator : MonoBehaviour {
 
             //let the zombie roam and scavage the map
             case CharacterGroup.GroupBehavior.explorer:
-                if (!executed && IsSurvivorGroupNextToThisZombieGroup(thisCharacterNPC, out teste)) {
+                if (!executed && IsSurvivorGroupNextToThisZombieGroup(thisCharacterNPC, out foundGroup)) {
                     executed = true;
 
-                    if (Random.Range(0,3) == 1 && thisCharacterNPC.GetComponent<CharacterGroup>().typeOfZombieGroupValue == 4 && teste.GetComponent<CharacterGroup>().IsControllable) {
+                    if (Random.Range(0,3) == 1 && thisCharacterNPC.GetComponent<CharacterGroup>().typeOfZombieGroupValue == 4 && foundGroup.GetComponent<CharacterGroup>().IsControllable) {
                         thisCharacterNPC.GetComponent<CharacterGroup>().ZombieCallerAbility();
                     }
                     else {
-                        thisCharacterNPC.GetComponent<CharacterGroup>().AttackCharacterSurvivorGroup(teste);
+                        thisCharacterNPC.GetComponent<CharacterGroup>().AttackCharacterSurvivorGroup(foundGroup);
                     }
                 }
-                if (!executed && IsPlayerInLineOfSightOfZombie(thisCharacterNPC, out teste)) {
+                if (!executed && IsPlayerInLineOfSightOfZombie(thisCharacterNPC, out foundGroup)) {
                     executed = true;
-                    MoveZombieChaseSurvivor(thisCharacterNPC, teste);
+                    MoveZombieChaseSurvivor(thisCharacterNPC, foundGroup);
                 }
                 if (!executed && thisCharacterNPC.GetComponent<CharacterGroup>().hasHeardSound) {
                     executed = true;
@@ -80,14 +80,14 @@ public partial class MapGenerator : MonoBehaviour {
             //let the zombie going betwen two point
             case CharacterGroup.GroupBehavior.patrol:
 
-                if (!executed && IsSurvivorGroupNextToThisZombieGroup(thisCharacterNPC, out teste)) {
+                if (!executed && IsSurvivorGroupNextToThisZombieGroup(thisCharacterNPC, out foundGroup)) {
                     executed = true;
-                    thisCharacterNPC.GetComponent<CharacterGroup>().AttackCharacterSurvivorGroup(teste);
+                    thisCharacterNPC.GetComponent<CharacterGroup>().AttackCharacterSurvivorGroup(foundGroup);
                                         
                 }                               
-                if (!executed && IsPlayerInLineOfSightOfZombie(thisCharacterNPC, out teste)) {
+                if (!executed && IsPlayerInLineOfSightOfZombie(thisCharacterNPC, out foundGroup)) {
                     executed = true;
-                    MoveZombieChaseSurvivor(thisCharacterNPC, teste);
+                    MoveZombieChaseSurvivor(thisCharacterNPC, foundGroup);
                                        
                 }
                                            
@@ -111,26 +111,26 @@ public partial class MapGenerator : MonoBehaviour {
             //let the zombie go and destroy this location
             case CharacterGroup.GroupBehavior.attacker:
 
-                if (!executed && IsSurvivorGroupNextToThisZombieGroup(thisCharacterNPC, out teste)) {
+                if (!executed && IsSurvivorGroupNextToThisZombieGroup(thisCharacterNPC, out foundGroup)) {
                     executed = true;
 
                     // Boss call: type 5 only, against a controllable group standing on the player
                     // encampment, 1 time in 7 (value 0 of 0 to 6). Otherwise a normal attack.
-                    if (thisCharacterNPC.GetComponent<CharacterGroup>().typeOfZombieGroupValue == 5 && teste.GetComponent<CharacterGroup>().IsControllable && Random.Range(0,7) == 0 && IsCurrentPositionPlayerEncampment(teste.GetComponent<CharacterGroup>().currentPositionCell))
+                    if (thisCharacterNPC.GetComponent<CharacterGroup>().typeOfZombieGroupValue == 5 && foundGroup.GetComponent<CharacterGroup>().IsControllable && Random.Range(0,7) == 0 && IsCurrentPositionPlayerEncampment(foundGroup.GetComponent<CharacterGroup>().currentPositionCell))
                     {
-                        thisCharacterNPC.GetComponent<CharacterGroup>().ZombieBossCallEffect(teste.GetComponent<CharacterGroup>().currentPositionCell);
+                        thisCharacterNPC.GetComponent<CharacterGroup>().ZombieBossCallEffect(foundGroup.GetComponent<CharacterGroup>().currentPositionCell);
                     }
                     else
                     {
-                        thisCharacterNPC.GetComponent<CharacterGroup>().AttackCharacterSurvivorGroup(teste);
+                        thisCharacterNPC.GetComponent<CharacterGroup>().AttackCharacterSurvivorGroup(foundGroup);
                     }
                 }
 
                 // Attackers only leave their course to chase a seen player when they are within 5
                 // of their own target cell. Farther away they keep going.
-                if (!executed && IsPlayerInLineOfSightOfZombie(thisCharacterNPC, out teste) && RealDistanceFromPoints(thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell, thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionToGo) <= 5) {
+                if (!executed && IsPlayerInLineOfSightOfZombie(thisCharacterNPC, out foundGroup) && RealDistanceFromPoints(thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell, thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionToGo) <= 5) {
                     executed = true;
-                    MoveZombieChaseSurvivor(thisCharacterNPC, teste);
+                    MoveZombieChaseSurvivor(thisCharacterNPC, foundGroup);
                                         
                 }
               
@@ -170,9 +170,9 @@ public partial class MapGenerator : MonoBehaviour {
         // executed makes the checks a priority list. The first check that acts claims the turn and
         // every later check is skipped, so reordering the blocks changes the behaviour.
         bool executed = false;
-        // teste is reused as the out target of every detection call and holds only the result of
+        // foundGroup is reused as the out target of every detection call and holds only the result of
         // the latest one.
-        GameObject teste = null;
+        GameObject foundGroup = null;
 
         // Reputation picks the group type: 0 to 40 bandit, 41 to 80 civilian, 81 to 100 lawmaker.
         // A value outside 0 to 100 matches no band, so the group does nothing this call apart from
@@ -185,7 +185,7 @@ public partial class MapGenerator : MonoBehaviour {
                 case CharacterGroup.GroupBehavior.defender:
 
                     if (!executed) {
-                        if (IsSurvivorGroupNextToThisNPCGroup(thisCharacterNPC, out teste)) {
+                        if (IsSurvivorGroupNextToThisNPCGroup(thisCharacterNPC, out foundGroup)) {
                             // Only states 0 and 1 react to a neighbouring group. In state 0 the
                             // defender first offers a parley; after that, or while another parley
                             // panel is open, it sets state 1 and fights.
@@ -196,12 +196,12 @@ public partial class MapGenerator : MonoBehaviour {
                                 // attacking.
                                 if (thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC == 0 && !gameManager.DiplomaticChatPanel.activeSelf) {
                                     executed = true;
-                                    gameManager.SetDiplomaticChat(thisCharacterNPC, teste, 0, false);
+                                    gameManager.SetDiplomaticChat(thisCharacterNPC, foundGroup, 0, false);
                                 }
                                 else {
                                     executed = true;
                                     thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC = 1;
-                                    thisCharacterNPC.GetComponent<CharacterGroup>().NPCGroupAttackSurvivorGroupNear(teste);
+                                    thisCharacterNPC.GetComponent<CharacterGroup>().NPCGroupAttackSurvivorGroupNear(foundGroup);
                                 }
                             }
                         }
@@ -211,25 +211,25 @@ public partial class MapGenerator : MonoBehaviour {
                     if (!executed) {
                         // Armed groups engage a visible player at range. The next block handles
                         // unarmed groups, so each group takes exactly one of the two paths.
-                        if (IsPlayerInLineOfSightOfNPCGroup(thisCharacterNPC, out teste) && thisCharacterNPC.GetComponent<CharacterGroup>().HasCharactersWithFirearms()) {
+                        if (IsPlayerInLineOfSightOfNPCGroup(thisCharacterNPC, out foundGroup) && thisCharacterNPC.GetComponent<CharacterGroup>().HasCharactersWithFirearms()) {
 
                             if (thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC == 0 || thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC == 1) {
 
                                 if (thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC == 0 && !gameManager.DiplomaticChatPanel.activeSelf) {
                                     executed = true;
-                                    gameManager.SetDiplomaticChat(thisCharacterNPC, teste, 0, false);
+                                    gameManager.SetDiplomaticChat(thisCharacterNPC, foundGroup, 0, false);
                                 }
                                 else {
                                     executed = true;
                                     thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC = 1;
-                                    thisCharacterNPC.GetComponent<CharacterGroup>().NPCGroupAttackSurvivorGroupAtRange(teste);
+                                    thisCharacterNPC.GetComponent<CharacterGroup>().NPCGroupAttackSurvivorGroupAtRange(foundGroup);
                                 }
                             }
                         }
                     }
 
                     if (!executed) {
-                        if (IsPlayerInLineOfSightOfNPCGroup(thisCharacterNPC, out teste)) {
+                        if (IsPlayerInLineOfSightOfNPCGroup(thisCharacterNPC, out foundGroup)) {
                             if (thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC == 0 || thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC == 1) {
 
                                 // Unarmed defenders have to close the distance, so they chase
@@ -238,12 +238,12 @@ public partial class MapGenerator : MonoBehaviour {
 
                                     if (thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC == 0 && !gameManager.DiplomaticChatPanel.activeSelf) {
                                         executed = true;
-                                        gameManager.SetDiplomaticChat(thisCharacterNPC, teste, 0, false);
+                                        gameManager.SetDiplomaticChat(thisCharacterNPC, foundGroup, 0, false);
                                     }
                                     else {
                                         executed = true;
                                         thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC = 1;
-                                        MoveNPCSurvivorChaseSurvivor(thisCharacterNPC, teste);
+                                        MoveNPCSurvivorChaseSurvivor(thisCharacterNPC, foundGroup);
                                     }
                                 }                                                                
                             }
@@ -293,33 +293,33 @@ public partial class MapGenerator : MonoBehaviour {
                 case CharacterGroup.GroupBehavior.raider:
 
                     if (!executed) {
-                        if (IsSurvivorGroupNextToThisNPCGroup(thisCharacterNPC, out teste)) {
+                        if (IsSurvivorGroupNextToThisNPCGroup(thisCharacterNPC, out foundGroup)) {
                             // Raiders only act on contact in states 1 and 3; states 0, 2 and 4
                             // leave the neighbour alone.
                             if (thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC == 1 || thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC == 3) {
                                 executed = true;
-                                thisCharacterNPC.GetComponent<CharacterGroup>().NPCGroupAttackSurvivorGroupNear(teste);
+                                thisCharacterNPC.GetComponent<CharacterGroup>().NPCGroupAttackSurvivorGroupNear(foundGroup);
                             }
                         }
                     }                                        
                     if (!executed) {
                         // Same split as the defender: armed raiders shoot at range and the next
                         // block makes unarmed ones chase. Neither opens a parley.
-                        if (IsPlayerInLineOfSightOfNPCGroup(thisCharacterNPC, out teste)) {
+                        if (IsPlayerInLineOfSightOfNPCGroup(thisCharacterNPC, out foundGroup)) {
                             if (thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC == 1 || thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC == 3) {
                                 if (thisCharacterNPC.GetComponent<CharacterGroup>().HasCharactersWithFirearms()) {
                                     executed = true;
-                                    thisCharacterNPC.GetComponent<CharacterGroup>().NPCGroupAttackSurvivorGroupAtRange(teste);
+                                    thisCharacterNPC.GetComponent<CharacterGroup>().NPCGroupAttackSurvivorGroupAtRange(foundGroup);
                                 }
                             }
                         }
                     }
                     if (!executed) {
-                        if (IsPlayerInLineOfSightOfNPCGroup(thisCharacterNPC, out teste)) {
+                        if (IsPlayerInLineOfSightOfNPCGroup(thisCharacterNPC, out foundGroup)) {
                             if (thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC == 1 || thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC == 3) {
                                 if (!thisCharacterNPC.GetComponent<CharacterGroup>().HasCharactersWithFirearms()) {
                                     executed = true;
-                                    MoveNPCSurvivorChaseSurvivor(thisCharacterNPC, teste);
+                                    MoveNPCSurvivorChaseSurvivor(thisCharacterNPC, foundGroup);
                                 }
                             }
                         }
@@ -327,7 +327,7 @@ public partial class MapGenerator : MonoBehaviour {
 
                     // With no player in sight, a raider in state 1 keeps raiding 3 times in 4
                     // (values 0 to 2 of 0 to 3). Otherwise it switches to state 3 and heads home.
-                    if (!executed && !IsPlayerInLineOfSightOfNPCGroup(thisCharacterNPC, out teste)) {
+                    if (!executed && !IsPlayerInLineOfSightOfNPCGroup(thisCharacterNPC, out foundGroup)) {
                         if (thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC == 1) {
                             if (Random.Range(0, 4) <= 2) {
                                 thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC = 1;
@@ -366,26 +366,26 @@ public partial class MapGenerator : MonoBehaviour {
                 case CharacterGroup.GroupBehavior.scavange:
 
                     if (!executed) {
-                        if (IsSurvivorGroupNextToThisNPCGroup(thisCharacterNPC, out teste)) {
+                        if (IsSurvivorGroupNextToThisNPCGroup(thisCharacterNPC, out foundGroup)) {
                             // Scavengers only fight in state 2, and even then only 4 times in 5
                             // (values 0 to 3 of 0 to 4). A failed roll lets the later checks run.
                             if (thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC == 2 && Random.Range(0, 5) < 4) {
                                 executed = true;
-                                thisCharacterNPC.GetComponent<CharacterGroup>().NPCGroupAttackSurvivorGroupNear(teste);
+                                thisCharacterNPC.GetComponent<CharacterGroup>().NPCGroupAttackSurvivorGroupNear(foundGroup);
                             }
                         }
                     }
                     if (!executed) {
-                        if (IsPlayerInLineOfSightOfNPCGroup(thisCharacterNPC, out teste) && thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC == 2) {
+                        if (IsPlayerInLineOfSightOfNPCGroup(thisCharacterNPC, out foundGroup) && thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC == 2) {
                             if (thisCharacterNPC.GetComponent<CharacterGroup>().HasCharactersWithFirearms() && Random.Range(0, 5) < 4) {
                                 executed = true;
-                                thisCharacterNPC.GetComponent<CharacterGroup>().NPCGroupAttackSurvivorGroupAtRange(teste);
+                                thisCharacterNPC.GetComponent<CharacterGroup>().NPCGroupAttackSurvivorGroupAtRange(foundGroup);
                             }
                         }
                     }
 
                     // A new scavenging point is only picked in state 0 while no player is visible.
-                    if (!executed && !IsPlayerInLineOfSightOfNPCGroup(thisCharacterNPC, out teste)) {
+                    if (!executed && !IsPlayerInLineOfSightOfNPCGroup(thisCharacterNPC, out foundGroup)) {
                         if (thisCharacterNPC.GetComponent<CharacterGroup>().currentBehaviourNPC == 0) {
                             executed = true;
                             GenerateScavagingPoint(thisCharacterNPC);
@@ -715,25 +715,25 @@ public partial class MapGenerator : MonoBehaviour {
     private void NpcBehaviour(GameObject thisCharacterNPC) {
 
         bool executed = false;
-        GameObject teste;
+        GameObject foundGroup;
 
         switch (thisCharacterNPC.GetComponent<CharacterGroup>().CharacterGroupBehavior) {
 
             //let the zombie roam the map
             case CharacterGroup.GroupBehavior.migration:
-                if (!executed && IsSurvivorGroupNextToThisZombieGroup(thisCharacterNPC, out teste)) {
+                if (!executed && IsSurvivorGroupNextToThisZombieGroup(thisCharacterNPC, out foundGroup)) {
                     executed = true;
                     // Type 4 calls for help 1 time in 3 here, whoever the neighbour is.
                     if (Random.Range(0, 3) == 1 && thisCharacterNPC.GetComponent<CharacterGroup>().typeOfZombieGroupValue == 4) {
                         thisCharacterNPC.GetComponent<CharacterGroup>().ZombieCallerAbility();
                     } else {
-                        thisCharacterNPC.GetComponent<CharacterGroup>().AttackCharacterSurvivorGroup(teste);
+                        thisCharacterNPC.GetComponent<CharacterGroup>().AttackCharacterSurvivorGroup(foundGroup);
                     }
 
                 }
-                if (!executed && IsPlayerInLineOfSightOfZombie(thisCharacterNPC, out teste)) {
+                if (!executed && IsPlayerInLineOfSightOfZombie(thisCharacterNPC, out foundGroup)) {
                     executed = true;
-                    MoveZombieChaseSurvivor(thisCharacterNPC, teste);
+                    MoveZombieChaseSurvivor(thisCharacterNPC, foundGroup);
                 }
                 if (!executed && thisCharacterNPC.GetComponent<CharacterGroup>().hasHeardSound) {
                     executed = true;
@@ -748,18 +748,18 @@ public partial class MapGenerator : MonoBehaviour {
 
             //let the zombie roam and scavage the map
             case CharacterGroup.GroupBehavior.explorer:
-                if (!executed && IsSurvivorGroupNextToThisZombieGroup(thisCharacterNPC, out teste)) {
+                if (!executed && IsSurvivorGroupNextToThisZombieGroup(thisCharacterNPC, out foundGroup)) {
                     executed = true;
 
                     if (Random.Range(0, 3) == 1 && thisCharacterNPC.GetComponent<CharacterGroup>().typeOfZombieGroupValue == 4) {
                         thisCharacterNPC.GetComponent<CharacterGroup>().ZombieCallerAbility();
                     } else {
-                        thisCharacterNPC.GetComponent<CharacterGroup>().AttackCharacterSurvivorGroup(teste);
+                        thisCharacterNPC.GetComponent<CharacterGroup>().AttackCharacterSurvivorGroup(foundGroup);
                     }
                 }
-                if (!executed && IsPlayerInLineOfSightOfZombie(thisCharacterNPC, out teste)) {
+                if (!executed && IsPlayerInLineOfSightOfZombie(thisCharacterNPC, out foundGroup)) {
                     executed = true;
-                    MoveZombieChaseSurvivor(thisCharacterNPC, teste);
+                    MoveZombieChaseSurvivor(thisCharacterNPC, foundGroup);
                 }
                 if (!executed && thisCharacterNPC.GetComponent<CharacterGroup>().hasHeardSound) {
                     executed = true;
@@ -775,14 +775,14 @@ public partial class MapGenerator : MonoBehaviour {
             //let the zombie going betwen two point
             case CharacterGroup.GroupBehavior.patrol:
 
-                if (!executed && IsSurvivorGroupNextToThisZombieGroup(thisCharacterNPC, out teste)) {
+                if (!executed && IsSurvivorGroupNextToThisZombieGroup(thisCharacterNPC, out foundGroup)) {
                     executed = true;
-                    thisCharacterNPC.GetComponent<CharacterGroup>().AttackCharacterSurvivorGroup(teste);
+                    thisCharacterNPC.GetComponent<CharacterGroup>().AttackCharacterSurvivorGroup(foundGroup);
 
                 }
-                if (!executed && IsPlayerInLineOfSightOfZombie(thisCharacterNPC, out teste)) {
+                if (!executed && IsPlayerInLineOfSightOfZombie(thisCharacterNPC, out foundGroup)) {
                     executed = true;
-                    MoveZombieChaseSurvivor(thisCharacterNPC, teste);
+                    MoveZombieChaseSurvivor(thisCharacterNPC, foundGroup);
 
                 }
 
@@ -805,14 +805,14 @@ public partial class MapGenerator : MonoBehaviour {
             //let the zombie go and destroy this location
             case CharacterGroup.GroupBehavior.attacker:
 
-                if (!executed && IsSurvivorGroupNextToThisZombieGroup(thisCharacterNPC, out teste)) {
+                if (!executed && IsSurvivorGroupNextToThisZombieGroup(thisCharacterNPC, out foundGroup)) {
                     executed = true;
-                    thisCharacterNPC.GetComponent<CharacterGroup>().AttackCharacterSurvivorGroup(teste);
+                    thisCharacterNPC.GetComponent<CharacterGroup>().AttackCharacterSurvivorGroup(foundGroup);
                 }
 
-                if (!executed && IsPlayerInLineOfSightOfZombie(thisCharacterNPC, out teste)) {
+                if (!executed && IsPlayerInLineOfSightOfZombie(thisCharacterNPC, out foundGroup)) {
                     executed = true;
-                    MoveZombieChaseSurvivor(thisCharacterNPC, teste);
+                    MoveZombieChaseSurvivor(thisCharacterNPC, foundGroup);
 
                 }
 

@@ -30,17 +30,17 @@ public partial class MapGenerator : MonoBehaviour
          * 9 - advancedToolsValue */
 
         //##########1#########
-        int myInt;
+        int parsedValue;
         int thisLocationPosition = 0;
         // If the position fails to parse, it stays 0 and the location is placed on child 0 of the
         // grid.
-        if (int.TryParse(thisLocationInfo[1], out myInt))
+        if (int.TryParse(thisLocationInfo[1], out parsedValue))
         {
-            thisLocationPosition = myInt;
+            thisLocationPosition = parsedValue;
         }
         else
         {
-            myInt = -1;
+            parsedValue = -1;
         }
 
         //##############################
@@ -50,14 +50,14 @@ public partial class MapGenerator : MonoBehaviour
         //##########0#########
         int thisLocationType;
         // An unparsable type skips SetLocationType, so the prefab's default type stays in place.
-        if (int.TryParse(thisLocationInfo[0], out myInt))
+        if (int.TryParse(thisLocationInfo[0], out parsedValue))
         {
-            thisLocationType = myInt;
+            thisLocationType = parsedValue;
             newLocation.GetComponent<Location>().SetLocationType(thisLocationType);
         }
         else
         {
-            myInt = -1;
+            parsedValue = -1;
         }
 
         //##########2#########
@@ -82,74 +82,74 @@ public partial class MapGenerator : MonoBehaviour
 
         //##########4#########
         int woodValue;
-        if (int.TryParse(thisLocationInfo[4], out myInt))
+        if (int.TryParse(thisLocationInfo[4], out parsedValue))
         {
-            woodValue = myInt;
+            woodValue = parsedValue;
             newLocation.GetComponent<Location>().SetWoodValue(woodValue);
         }
         else
         {
-            myInt = -1;
+            parsedValue = -1;
         }
 
         //##########5#########
         int constructionMaterialValue;
-        if (int.TryParse(thisLocationInfo[5], out myInt))
+        if (int.TryParse(thisLocationInfo[5], out parsedValue))
         {
-            constructionMaterialValue = myInt;
+            constructionMaterialValue = parsedValue;
             newLocation.GetComponent<Location>().SetConstructionMaterialsValue(constructionMaterialValue);
         }
         else
         {
-            myInt = -1;
+            parsedValue = -1;
         }
 
         //##########6#########
         int toolsValue;
-        if (int.TryParse(thisLocationInfo[6], out myInt))
+        if (int.TryParse(thisLocationInfo[6], out parsedValue))
         {
-            toolsValue = myInt;
+            toolsValue = parsedValue;
             newLocation.GetComponent<Location>().SetToolsValue(toolsValue);
         }
         else
         {
-            myInt = -1;
+            parsedValue = -1;
         }
 
         //##########7#########
         int mechanicPiecesValue;
-        if (int.TryParse(thisLocationInfo[7], out myInt))
+        if (int.TryParse(thisLocationInfo[7], out parsedValue))
         {
-            mechanicPiecesValue = myInt;
+            mechanicPiecesValue = parsedValue;
             newLocation.GetComponent<Location>().SetMechanicPiecesValue(mechanicPiecesValue);
         }
         else
         {
-            myInt = -1;
+            parsedValue = -1;
         }
 
         //##########8#########
         int circuitsValue;
-        if (int.TryParse(thisLocationInfo[8], out myInt))
+        if (int.TryParse(thisLocationInfo[8], out parsedValue))
         {
-            circuitsValue = myInt;
+            circuitsValue = parsedValue;
             newLocation.GetComponent<Location>().SetCircuitsValue(circuitsValue);
         }
         else
         {
-            myInt = -1;
+            parsedValue = -1;
         }
 
         //##########9#########
         int advancedToolsValue;
-        if (int.TryParse(thisLocationInfo[9], out myInt))
+        if (int.TryParse(thisLocationInfo[9], out parsedValue))
         {
-            advancedToolsValue = myInt;
+            advancedToolsValue = parsedValue;
             newLocation.GetComponent<Location>().SetAdvancedToolsValue(advancedToolsValue);
         }
         else
         {
-            myInt = -1;
+            parsedValue = -1;
         }
 
         // float.Parse throws on a missing or malformed value, unlike the TryParse fields above. It
@@ -167,28 +167,28 @@ public partial class MapGenerator : MonoBehaviour
         if(thisLocationInfo.Length > 15)
         {
             int thisEncampmentLevel;
-            if (int.TryParse(thisLocationInfo[15], out myInt))
+            if (int.TryParse(thisLocationInfo[15], out parsedValue))
             {
-                thisEncampmentLevel = myInt;
+                thisEncampmentLevel = parsedValue;
                 newLocation.GetComponent<Location>().SetEncampmentLevel(thisEncampmentLevel);
             }
             else
             {
-                myInt = -1;
+                parsedValue = -1;
             }
         }
 
         if (thisLocationInfo.Length > 16)
         {
             int pillageCounter;
-            if (int.TryParse(thisLocationInfo[16], out myInt))
+            if (int.TryParse(thisLocationInfo[16], out parsedValue))
             {
-                pillageCounter = myInt;
+                pillageCounter = parsedValue;
                 newLocation.GetComponent<Location>().SetPillageCounter(pillageCounter);
             }
             else
             {
-                myInt = -1;
+                parsedValue = -1;
             }
         }
 
@@ -211,14 +211,14 @@ public partial class MapGenerator : MonoBehaviour
 
         if (thisLocationInfo.Length > 19)
         {
-            if (int.TryParse(thisLocationInfo[19], out myInt))
+            if (int.TryParse(thisLocationInfo[19], out parsedValue))
             {
-                int groupNameIndex = myInt;
+                int groupNameIndex = parsedValue;
                 newLocation.GetComponent<Location>().SetGroupNameAndFlagIDAssociated(groupNameIndex);
             }
             else
             {
-                myInt = -1;
+                parsedValue = -1;
             }
         }
 
@@ -248,40 +248,40 @@ public partial class MapGenerator : MonoBehaviour
 
         if (thisLocationInfo.Length > 22)
         {
-            if (int.TryParse(thisLocationInfo[22], out myInt))
+            if (int.TryParse(thisLocationInfo[22], out parsedValue))
             {
-                int spikedKills = myInt;
+                int spikedKills = parsedValue;
                 newLocation.GetComponent<Location>().SetSpikedKills(spikedKills);
             }
             else
             {
-                myInt = -1;
+                parsedValue = -1;
             }
         }
 
         if (thisLocationInfo.Length > 23)
         {
-            if (int.TryParse(thisLocationInfo[23], out myInt))
+            if (int.TryParse(thisLocationInfo[23], out parsedValue))
             {
-                int electricFenceKills = myInt;
+                int electricFenceKills = parsedValue;
                 newLocation.GetComponent<Location>().SetElectricFenceKills(electricFenceKills);
             }
             else
             {
-                myInt = -1;
+                parsedValue = -1;
             }
         }
 
         if (thisLocationInfo.Length > 24)
         {
-            if (int.TryParse(thisLocationInfo[24], out myInt))
+            if (int.TryParse(thisLocationInfo[24], out parsedValue))
             {
-                int trapKills = myInt;
+                int trapKills = parsedValue;
                 newLocation.GetComponent<Location>().SetTrapKills(trapKills);
             }
             else
             {
-                myInt = -1;
+                parsedValue = -1;
             }
         }
 
@@ -382,15 +382,15 @@ public partial class MapGenerator : MonoBehaviour
                         Item normalItem;
                         if(items[i].Split(',').Length == 2)
                         {
-                            if (int.TryParse(itemInfo[0], out myInt))
+                            if (int.TryParse(itemInfo[0], out parsedValue))
                             {
-                                normalItem = new Item(myInt);
+                                normalItem = new Item(parsedValue);
 
                                 // A two-field item is added only if both id and quantity parse. A
                                 // bad quantity drops the whole item.
-                                if (int.TryParse(itemInfo[1], out myInt))
+                                if (int.TryParse(itemInfo[1], out parsedValue))
                                 {
-                                    normalItem.NewQuantiy(myInt);
+                                    normalItem.NewQuantiy(parsedValue);
                                     newLocation.GetComponent<Location>().GetItemsInInventory().Add(normalItem);
                                 }
                             }
@@ -398,23 +398,23 @@ public partial class MapGenerator : MonoBehaviour
 
                         if (items[i].Split(',').Length == 4)
                         {
-                            if (int.TryParse(itemInfo[0], out myInt))
+                            if (int.TryParse(itemInfo[0], out parsedValue))
                             {
-                                normalItem = new Item(myInt);
+                                normalItem = new Item(parsedValue);
 
                                 // For a four-field item, each mod that fails to parse is skipped,
                                 // and the item is still added.
-                                if (int.TryParse(itemInfo[1], out myInt))
+                                if (int.TryParse(itemInfo[1], out parsedValue))
                                 {
-                                    normalItem.SetMod(myInt, 0);
+                                    normalItem.SetMod(parsedValue, 0);
                                 }
-                                if (int.TryParse(itemInfo[2], out myInt))
+                                if (int.TryParse(itemInfo[2], out parsedValue))
                                 {
-                                    normalItem.SetMod(myInt, 1);
+                                    normalItem.SetMod(parsedValue, 1);
                                 }
-                                if (int.TryParse(itemInfo[3], out myInt))
+                                if (int.TryParse(itemInfo[3], out parsedValue))
                                 {
-                                    normalItem.SetMod(myInt, 2);
+                                    normalItem.SetMod(parsedValue, 2);
                                 }
                                 newLocation.GetComponent<Location>().GetItemsInInventory().Add(normalItem);
                             }
@@ -426,10 +426,10 @@ public partial class MapGenerator : MonoBehaviour
                         // A single field is a bare item id. Id 0 is skipped, and so is an empty
                         // entry, such as the one a trailing ';' leaves, because TryParse fails on
                         // it.
-                        if (int.TryParse(items[i], out myInt))
+                        if (int.TryParse(items[i], out parsedValue))
                         {
-                            if(myInt != 0)
-                                newLocation.GetComponent<Location>().GetItemsInInventory().Add(new Item(myInt));
+                            if(parsedValue != 0)
+                                newLocation.GetComponent<Location>().GetItemsInInventory().Add(new Item(parsedValue));
                         }
                     }
                 }
@@ -464,27 +464,27 @@ public partial class MapGenerator : MonoBehaviour
         /* 2 - roomFull or cant spawn at all yet*/
         /* 3 - quest Number*/
 
-        int myInt;
+        int parsedValue;
         int locationPosition = 0;
-        if (int.TryParse(thisLocationInfo[1], out myInt))
+        if (int.TryParse(thisLocationInfo[1], out parsedValue))
         {
-            locationPosition = myInt;
+            locationPosition = parsedValue;
         }
         else
         {
-            myInt = -1;
+            parsedValue = -1;
         }
 
         // If the type fails to parse, it is 0, which is still inside the 0 to 3 range below, so
         // the cell is marked as a temp location.
         int thisLocationType = 0;
-        if (int.TryParse(thisLocationInfo[0], out myInt))
+        if (int.TryParse(thisLocationInfo[0], out parsedValue))
         {
-            thisLocationType = myInt;
+            thisLocationType = parsedValue;
         }
         else
         {
-            myInt = -1;
+            parsedValue = -1;
         }
 
         GameObject newLocation = Instantiate(tempLocationPrefab, transform.GetChild(locationPosition).gameObject.transform.localPosition + new Vector3(0, 0, 0), Quaternion.identity);
@@ -497,26 +497,26 @@ public partial class MapGenerator : MonoBehaviour
         newLocation.GetComponent<TempLocation>().SetSortingOrder(transform.GetChild(locationPosition).GetComponent<WalkableNodeCell>().hexObject.GetComponent<SpriteRenderer>().sortingOrder);
 
         int readyToBeLooted = 0;
-        if (int.TryParse(thisLocationInfo[2], out myInt))
+        if (int.TryParse(thisLocationInfo[2], out parsedValue))
         {
-            readyToBeLooted = myInt;
+            readyToBeLooted = parsedValue;
         }
         else
         {
-            myInt = -1;
+            parsedValue = -1;
         }
 
         //#########3#########
         int thisQuestNumber = 0;
         if (thisLocationInfo.Length > 3)
         {
-            if (int.TryParse(thisLocationInfo[3], out myInt))
+            if (int.TryParse(thisLocationInfo[3], out parsedValue))
             {
-                thisQuestNumber = myInt;
+                thisQuestNumber = parsedValue;
             }
             else
             {
-                myInt = -1;
+                parsedValue = -1;
             }
         }
 

@@ -774,8 +774,8 @@ public partial class MapGenerator : MonoBehaviour
             thisTile.GetComponent<WalkableNodeCell>().fogHex.SetActive(true);
         }
 
-        int value1 = 0;
-        int value2 = 0;
+        int parsedValue = 0;
+        int terrainType = 0;
 
         // All terrain flags are cleared first, so that at most one is set by the switch.
         thisTile.GetComponent<WalkableNodeCell>().IsForest = false;
@@ -783,19 +783,19 @@ public partial class MapGenerator : MonoBehaviour
         thisTile.GetComponent<WalkableNodeCell>().IsMountain = false;
         thisTile.GetComponent<WalkableNodeCell>().IsHighGround = false;
 
-        // An unparsable terrain value leaves value2 at 0, so the switch marks the tile as forest.
+        // An unparsable terrain value leaves terrainType at 0, so the switch marks the tile as forest.
         // Any number outside 0..4 sets no terrain flag.
-        if (int.TryParse(values[6], out value1))
+        if (int.TryParse(values[6], out parsedValue))
         {
-            value2 = value1;
+            terrainType = parsedValue;
         }
         else
         {
-            value1 = -1;
+            parsedValue = -1;
         }
 
      
-        switch (value2)
+        switch (terrainType)
         {
          
             case 0:
@@ -820,9 +820,9 @@ public partial class MapGenerator : MonoBehaviour
 
         }
 
-        if (values.Length > 7 && int.TryParse(values[7],out value1))
+        if (values.Length > 7 && int.TryParse(values[7],out parsedValue))
         {
-            thisTile.GetComponent<WalkableNodeCell>().usefullValue = value1;
+            thisTile.GetComponent<WalkableNodeCell>().usefullValue = parsedValue;
         }
 
         if (values.Length > 8)

@@ -96,8 +96,7 @@ public partial class GameManager : MonoBehaviour
             //refresh location with the aux destiny list of chars, only if some char has been added
             for(int i = 0; i < (aux_destinyListOfChars.Count); i++)
             {
-                // A character is added only when no member of the group has the same characterID,
-                // so nobody is listed twice.
+                // A character is new to the group only when no member has the same characterID.
                 bool shouldAdd = true;
                 for(int k = 0; k < groupOnDestination.GetComponent<CharacterGroup>().GetListOfCharacters().Count; k++)
                 {
@@ -109,15 +108,14 @@ public partial class GameManager : MonoBehaviour
                 }
                 if(shouldAdd)
                 {
-                    // A character who is added is cleared of location, zone, job and building,
-                    // with -1 or none meaning "not set".
+                    // A new character is cleared of location, zone, job and building, with -1 or
+                    // none meaning "not set". The roster itself is replaced below.
                     aux_destinyListOfChars[i].SetTypeOfLocationExploring(-1);
                     aux_destinyListOfChars[i].SetTypeOfLocationExploring(-1);
                     aux_destinyListOfChars[i].SetIndexOfCurrentLocation(-1);
                     aux_destinyListOfChars[i].SetCurrentLocationZoneExploring(-1);
                     aux_destinyListOfChars[i].currentJob = CharacterStats.Job.none;
                     aux_destinyListOfChars[i].SetCurrentBuildingWorking(-1);
-                    groupOnDestination.GetComponent<CharacterGroup>().GetListOfCharacters().Add(aux_destinyListOfChars[i]);
                 }
             }
 

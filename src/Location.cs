@@ -1682,7 +1682,7 @@ public class Location : MonoBehaviour
         // This loop makes one draw per unit of budget. Each draw picks one of five stored
         // resources and takes one unit only if some is left. An empty stock therefore stays at
         // zero and never goes negative.
-        for (int i = 0; numberOfResourcesRaided > 0; i++)
+        while (numberOfResourcesRaided > 0)
         {
             // The upper bound 5 is exclusive, so resource slots 0 to 4 are picked with equal
             // chance. Stored wood is never touched by a raid.

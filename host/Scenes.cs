@@ -199,6 +199,9 @@ public static class Scenes
             card.indexOfCard = i;
             card.isCurrentSelectedCharacterCard = false;
         }
+        // Each side's list takes the cards dropped on it.
+        Add<CharacterExchangeDropZone>(manager.SplitJoinListOfCharactersSelected);
+        Add<CharacterExchangeDropZone>(manager.SplitJoinListOfCharactersDestiny).isCurrentSelectedCharacterDropZone = false;
         // The camp panels that take a dragged survivor card, and the five training rows (one per
         // stat) with their three survivor slots each.
         foreach (var zone in new[] { manager.EncampmentAssignWorkersBuild, manager.EncampmentWatchTowerPanel, manager.EncampmentWoodHousesRecoverPanel,

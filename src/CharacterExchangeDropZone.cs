@@ -33,6 +33,9 @@ public class CharacterExchangeDropZone : MonoBehaviour, IDropHandler
             // Clearing the flag before the move means a single drag can trigger only one move.
             // This relies on numberOfCharacterCardBeingDragged still holding the dragged index.
             gameManager.isDraggingCharacterCard = false;
+            // A card dropped on its own side's zone stays where it is.
+            if (eventData.pointerDrag.GetComponent<CharacterCardSplitJoin>().isCurrentSelectedCharacterCard == isCurrentSelectedCharacterDropZone)
+                return;
             if (isCurrentSelectedCharacterDropZone)
             {
                 gameManager.MoveAuxCharacterToCurrentGroup();

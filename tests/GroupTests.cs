@@ -21,6 +21,15 @@ public class GroupTests
         (fromSelected ? manager.SplitJoinListOfCharactersSelected : manager.SplitJoinListOfCharactersDestiny)
             .transform.GetChild(card).GetComponent<CharacterCardSplitJoin>().OnPointerClick(null);
 
+    // Drags a survivor's card from one side's list and drops it on a side's list.
+    static void DragSurvivor(int card, GameObject fromList, GameObject ontoList)
+    {
+        var dragged = fromList.transform.GetChild(card).GetComponent<CharacterCardSplitJoin>();
+        dragged.OnBeginDrag(null);
+        ontoList.GetComponent<CharacterExchangeDropZone>().OnDrop(new UnityEngine.EventSystems.PointerEventData(null) { pointerDrag = dragged.gameObject });
+        dragged.OnEndDrag(null);
+    }
+
     static void MoveItem(GameManager manager, int slot) =>
         manager.SplitJoinItemsInCharacterSelected.transform.GetChild(slot).GetComponent<ItemSplitJoin>().OnPointerClick(null);
 
@@ -34,7 +43,9 @@ public class GroupTests
         var (survivors, items) = (player.GetListOfCharacters().ToList(), player.GetItemsInInventory().ToList());
 
         var target = OpenSplitPanel(manager, player);
-        MoveSurvivor(manager, 1, true);
+        // A card dropped back on its own side stays there; dropped on the other side it moves.
+        DragSurvivor(0, manager.SplitJoinListOfCharactersSelected, manager.SplitJoinListOfCharactersSelected);
+        DragSurvivor(1, manager.SplitJoinListOfCharactersSelected, manager.SplitJoinListOfCharactersDestiny);
         MoveItem(manager, 2);
         manager.PressAcceptSplitJoinPanel();
         Engine.Step(10);

@@ -59,6 +59,8 @@ namespace UnityEngine.EventSystems
         public enum InputButton { Left, Right, Middle }
 
         public InputButton button;
+        // The object whose drag handler took the drag under way.
+        public GameObject pointerDrag;
 
         public PointerEventData(EventSystem eventSystem) { }
     }

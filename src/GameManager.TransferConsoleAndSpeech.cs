@@ -627,6 +627,10 @@ public partial class GameManager : MonoBehaviour
 	//set character random talk
 	public void SetCharacterRandomTalk()
     {
+		//the talk needs two living survivors, else the repick below never ends
+		if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().ListOfAliveCharacters().Count < 2)
+			return;
+
 		//first get a random char index
 		int charIndex = mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().ReturnRandomAliveCharIndex();
 
@@ -645,9 +649,9 @@ public partial class GameManager : MonoBehaviour
 		//not all lines required a random alive later
 		if(randomLine < 3)
         {
-			// secondCharIndex indexes the alive-character list, the same list
-			// ReturnRandomAliveCharIndex picks from.
-			string aux = mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().ListOfAliveCharacters()[secondCharIndex].CharacterName;
+			// secondCharIndex indexes the whole character list, the list ReturnRandomAliveCharIndex
+			// picks from.
+			string aux = mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[secondCharIndex].CharacterName;
 			switch (randomLine)
 			{
 				case 0:

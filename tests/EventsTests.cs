@@ -250,6 +250,15 @@ public class EventsTests
         Assert.Equal(1f, rain.volume);
         Play.MapGenerator.SetRainingLevel(0);
         Assert.True(Engine.RunUntil(() => !rain.isPlaying, 200));
+
+        // Random talk names a living survivor even behind a dead one, and a lone survivor gets none.
+        var survivors = Play.MapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters();
+        survivors[0].GetHit(100);
+        for (int i = 0; i < 30; i++) manager.SetCharacterRandomTalk();
+        foreach (var survivor in survivors.Skip(2)) survivor.GetHit(100);
+        var talk = new System.Threading.Thread(manager.SetCharacterRandomTalk) { IsBackground = true };
+        talk.Start();
+        Assert.True(talk.Join(5000));
         Assert.Empty(Engine.Errors);
     }
 

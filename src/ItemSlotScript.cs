@@ -602,7 +602,8 @@ public class ItemSlotScript : MonoBehaviour, IBeginDragHandler, IEventSystemHand
     {
         // Button and modifier state is captured on pointer down for OnSelected to read. The checks
         // run in order, so Shift or Alt with a left click overrides the earlier settings. isAltKey
-        // is set here and cleared only after a secondary-weapon equip.
+        // holds only for the click that sets it.
+        isAltKey = false;
         if (Input.GetMouseButtonDown(0) && !Input.GetKey(KeyCode.LeftControl))
         {
             isLeft = true;

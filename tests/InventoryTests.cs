@@ -88,6 +88,13 @@ public class InventoryTests
         Game.Click(weaponSlot, 0);
         Assert.Null(survivor.EquipmentWeaponItem);
         Assert.Equal(new[] { 6000, 2001 }, group.GetItemsInInventory().Select(i => i.GetItemID()));
+
+        // Alt holds only for its own click: after an Alt+click eats the food, a plain click on the
+        // weapon now in that slot equips it as the main weapon.
+        Game.Click(Slot(manager, 0), 0, KeyCode.LeftAlt);
+        Assert.Equal(new[] { 2001 }, group.GetItemsInInventory().Select(i => i.GetItemID()));
+        Game.Click(Slot(manager, 0), 0);
+        Assert.Equal(2001, survivor.EquipmentWeaponItem.GetItemID());
         Assert.Empty(Engine.Errors);
     }
 }

@@ -3596,8 +3596,7 @@ LocationEncampment.transform.GetChild(12).gameObject.SetActive(true);
     
     /// <summary>
     /// Entries are separated by ';' and the fields inside an entry by ','. Ammo stores its quantity
-    /// after the ID. Only the first entry, when it is a firearm, also stores its three mods; any
-    /// other entry saves just the ID.
+    /// after the ID, and a firearm its three mods; any other entry saves just the ID.
     /// </summary>
     public string GetLocationInventorySaveInfo()
     {
@@ -3630,6 +3629,11 @@ LocationEncampment.transform.GetChild(12).gameObject.SetActive(true);
                 {
                     infoToReturn = infoToReturn + ";" + itemsInInventory[i].GetItemID() + "," +
                                    itemsInInventory[i].GetQuantity();
+                }
+                else if (itemsInInventory[i].GetTypeOfItem() == Item.TypeOfItem.isFireArm)
+                {
+                    infoToReturn = infoToReturn + ";" + itemsInInventory[i].GetItemID() + "," + itemsInInventory[i].GetMods()[0] + "," +
+                                   itemsInInventory[i].GetMods()[1] + "," + itemsInInventory[i].GetMods()[2];
                 }
                 else
                 {
@@ -3727,15 +3731,15 @@ LocationEncampment.transform.GetChild(12).gameObject.SetActive(true);
     }
 
     /// <summary>
-    /// IDs below 1000 are dropped, so only item IDs from 1000 up are rebuilt. Quantities and mods
-    /// from the save string are not restored here, so each item is rebuilt from its ID alone.
+    /// IDs of 0 are empty spaces and dropped. Quantities and mods from the save string are not
+    /// restored here, so each item is rebuilt from its ID alone.
     /// </summary>
     public void SetInventoryAll(int[] listWithIDs)
     {
         //Remove empty spaces
         for (int i = 0; i < listWithIDs.Length; i++)
         {
-            if (listWithIDs[i] >= 1000)
+            if (listWithIDs[i] != 0)
             {
                 itemsInInventory.Add(new Item(listWithIDs[i]));
             }

@@ -409,6 +409,18 @@ public class EncampmentTests
         Assert.Equal(new[] { 1002, 2000, 1100 }, inventory.Select(i => i.GetItemID()));
         Assert.Equal(new[] { 4001 }, camp.GetItemsInInventory().Select(i => i.GetItemID()));
         Assert.Equal(resources, Resources(camp));
+
+        // A gun stored behind another item keeps its fitted sight in the save.
+        var gun = new Item(3001);
+        gun.SetMod(1, 0);
+        camp.GetItemsInInventory().Add(gun);
+        manager.PressExitToMenu();
+        manager.PressYesExitApplication();
+        Assert.True(Play.UntilMenu());
+        GameObject.FindGameObjectWithTag("mainmenu").GetComponent<MainMenu>().PressContinue();
+        Assert.True(Play.UntilWorldIsReady());
+        var loaded = Play.MapGenerator.GetListOfLocations().Select(l => l.GetComponent<Location>()).Single(l => l.myPointyHexPoint.Equals(camp.myPointyHexPoint));
+        Assert.Equal(new[] { 1, 0, 0 }, loaded.GetItemsInInventory()[1].GetMods());
         Assert.Empty(Engine.Errors);
     }
 
